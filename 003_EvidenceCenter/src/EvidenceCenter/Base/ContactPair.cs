@@ -1,0 +1,15 @@
+using Fennetor.Core;
+using EvidenceCenter.Base.DiskLims;
+using EvidenceCenter.Base.Entities_old;
+using EvidenceCenter.Base.Entities;
+namespace EvidenceCenter.Base
+{
+    /// <summary>
+    /// Directed link from FromUin to ToUin. Both start null until set.
+    /// </summary>
+    public sealed class ContactPair
+    {
+        public string FromUin { get; set;}
+        public string ToUin { get; set; }
+    }
+}

@@ -1,0 +1,14 @@
+namespace EvidenceCenter.Base
+{
+  using System.Diagnostics.CodeAnalysis;
+
+  /// <summary>
+  /// How a traversal ended.
+  /// </summary>
+  public enum TraverseState
+  {
+    HasErrors,
+    Cancelled,
+    Completed    
+  }
+}

@@ -1,0 +1,52 @@
+using System;
+using System.IO;
+using System.Linq;
+using EvidenceCenter.Acquisition.MobileImager.AndroidAcquisition.AdbMessages;
+using Fennetor.Core.Logging;
+using static EvidenceCenter.Acquisition.MobileImager.AndroidAcquisition.Sync.FileSyncConnection<EvidenceCenter.Acquisition.MobileImager.AndroidAcquisition.Sync.ByteArrayKeeper>;
+using static EvidenceCenter.Acquisition.MobileImager.AndroidAcquisition.Sync.FileSyncConnection<EvidenceCenter.Acquisition.MobileImager.AndroidAcquisition.Sync.ByteArrayKeeper>.FileSyncMessageType;
+
+namespace EvidenceCenter.Acquisition.MobileImager.AndroidAcquisition.Sync
+{
+    /// <summary>
+    /// Pulls one file from the device over a sync connection and writes its bytes to a local path;
+    /// every packet body is copied in order.
+    /// </summary>
+    internal class LoadFileConnection : FileSyncConnection<ByteArrayKeeper>
+    {
+        private const int HeaderSize = 8;
+
+        private readonly string destenationPath;
+
+        public LoadFileConnection(AndroidDevice device, string sourcePath, string destenationPath)
+            : base(OpenMessage.OpenShellConnection(device), HeaderSize)
+        {
+            this.destenationPath = destenationPath;
+
+            var srcPath = sourcePath.Trim('"', '\'');
+            // Request is the Recv id and the path length as two 4-byte values from BitConverter,
+            // then the ASCII path; quotes are trimmed first so the length counts only what is
+            // sent.
+            SendBuffer = new[] { FileSyncMessageId[Recv], srcPath.Length }.SelectMany(BitConverter.GetBytes).ToArray().Concat(System.Text.Encoding.ASCII.GetBytes(srcPath)).ToArray();
+        }
+
+        public void LoadFile()
+        {
+            // OpenWrite does not truncate, so a destination longer than the pulled data keeps its
+            // old tail bytes.
+            using (var fileStream = File.OpenWrite(destenationPath))
+            using (var writer = new BinaryWriter(fileStream))
+            {
+                // Packets are written in arrival order until the Done message ends the stream.
+                foreach (var packet in GetPacketsUntil(Done))
+                {
+                    writer.Write(packet.Data);
+                }
+            }
+        }
+
+        protected override ByteArrayKeeper GetPacketObject() {
+            return new ByteArrayKeeper();
+        }
+    }
+}

@@ -1,0 +1,23 @@
+using EvidenceCenter;
+using Telerik.WinControls.UI;
+using System.Windows.Forms;
+using EvidenceCenter.Forms.Controllers;
+using EvidenceCenter.Forms.MainForm;
+using EvidenceCenter.Models;
+using EvidenceCenter.Base.Task;
+using EvidenceCenter.Base.Db;
+using EvidenceCenter.DataModel;
+using EvidenceCenter.Forms;
+using EvidenceCenter.Forms.Acquisition;
+namespace EvidenceCenter
+{
+	/// <summary>
+	/// Empty placeholder; constructing it has no effect.
+	/// </summary>
+	internal sealed class SearchTask
+	{
+		public SearchTask()
+		{
+		}
+	}
+}

@@ -1,0 +1,9 @@
+using ProtoBuf;
+
+namespace EvidenceCenter.Tasks.Export
+{
+	[ProtoContract]
+	public partial class ExportHistoryProcessWorker : BaseApplicationWorker
+	{
+	}
+}

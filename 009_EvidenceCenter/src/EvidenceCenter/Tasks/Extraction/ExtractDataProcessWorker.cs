@@ -1,0 +1,9 @@
+using ProtoBuf;
+
+namespace EvidenceCenter.Tasks.Extraction
+{
+	[ProtoContract]
+	internal partial class ExtractDataProcessWorker : BaseApplicationWorker
+	{
+	}
+}

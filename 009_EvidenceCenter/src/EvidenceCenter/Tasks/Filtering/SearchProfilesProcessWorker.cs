@@ -1,0 +1,9 @@
+using ProtoBuf;
+
+namespace EvidenceCenter.Tasks.Filtering
+{
+	[ProtoContract]
+	internal partial class SearchProfilesProcessWorker : BaseApplicationWorker
+	{
+	}
+}

@@ -1,0 +1,9 @@
+using ProtoBuf;
+
+namespace EvidenceCenter.Tasks.SearchHistory
+{
+	[ProtoContract]
+	internal partial class SearchProcessWorker : BaseApplicationWorker
+	{
+	}
+}

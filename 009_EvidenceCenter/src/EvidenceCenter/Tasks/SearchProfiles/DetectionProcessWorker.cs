@@ -1,0 +1,9 @@
+using ProtoBuf;
+
+namespace EvidenceCenter.Tasks.SearchProfiles
+{
+	[ProtoContract]
+	internal partial class DetectionProcessWorker : BaseApplicationWorker
+	{
+	}
+}

@@ -1,0 +1,36 @@
+using System.Xml.Serialization;
+
+namespace ElsaTia {
+	/// <summary>
+	/// Ids are only assigned by the path constructor. The parameterless one, used by XmlSerializer,
+	/// leaves Id at 0 or the stored value.
+	/// </summary>
+	public class CloudFile : IPathContainer {
+		/// <summary>
+		/// The counter is shared by every instance in the process. It is not reset after loading
+		/// and is not thread-safe.
+		/// </summary>
+		private static int idCounter = 0;
+
+		public CloudFile() { }
+
+		public CloudFile(string filePath) {
+			FilePath = filePath;
+			Id = idCounter++;
+		}
+
+		[XmlText()]
+		public string FilePath { get; set; }
+
+		[XmlAttribute()]
+		public int Id { get; set; }
+
+		public void ConvertAllAbsolutePathsIntoRelative(string basePath) {
+			FilePath = PathHelper.GetRelativePath(FilePath, basePath);
+		}
+
+		public void ConvertAllRelativePathsIntoAbsolute(string basePath) {
+			FilePath = PathHelper.GetAbsolutePath(FilePath, basePath);
+		}
+	}
+}
