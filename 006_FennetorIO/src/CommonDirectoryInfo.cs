@@ -115,6 +115,13 @@ namespace Fennetor.IO {
             if (Utils.IsInternalDirectory(path))
                 yield break;
 
+            // kernel32 is not there off Windows: list the folder with the framework instead.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT) {
+                foreach (var child in GetChildrenManaged(path, pattern, option, foldersOnly))
+                    yield return child;
+                yield break;
+            }
+
             // WIN32_FIND_DATA is a very big structure, allocate it once per pattern, dont
             // reallocate for each file.
             WIN32_FIND_DATA wfd = new WIN32_FIND_DATA();
@@ -188,6 +195,44 @@ namespace Fennetor.IO {
                     // It is impossible to keep track of the items inside the folder
                     ++currentIndexBase;
                 } while (FindNextFile(handle, wfd));
+            }
+        }
+
+        /// <summary>
+        /// Same listing as GetChildren through System.IO: reparse points are skipped and take no
+        /// index, and the pattern is matched here for both search options.
+        /// </summary>
+        private static IEnumerable<Tuple<String, UInt32>> GetChildrenManaged(string path, string pattern, SearchOption option, bool foldersOnly) {
+            IList<FileSystemInfo> entries = null;
+            try {
+                entries = new System.IO.DirectoryInfo(path).GetFileSystemInfos();
+            } catch (UnauthorizedAccessException) {
+                throw new UnauthorizedAccessException(String.Format("Access to the folder {0}\\{1} denied", path, pattern));
+            } catch (System.IO.IOException) {
+                // assume we do not have access to this media
+            }
+            if (entries == null)
+                yield break;
+
+            UInt32 currentIndexBase = 0;
+            var fmp = Utils.FileMatcher.Create(pattern);
+            foreach (var entry in entries) {
+                if ((entry.Attributes & FileAttributes.ReparsePoint) != 0)
+                    continue;
+
+                string childName = Path.Combine(path, entry.Name);
+                bool matched = fmp.IsMatch(entry.Name);
+                if ((entry.Attributes & FileAttributes.Directory) != 0) {
+                    if (foldersOnly && matched)
+                        yield return new Tuple<String, UInt32>(childName, currentIndexBase);
+                    if (option == SearchOption.AllDirectories) {
+                        foreach (var result in GetChildrenManaged(childName, pattern, option, foldersOnly))
+                            yield return result;
+                    }
+                } else if (!foldersOnly && matched) {
+                    yield return new Tuple<String, UInt32>(childName, currentIndexBase);
+                }
+                ++currentIndexBase;
             }
         }
 

@@ -163,6 +163,9 @@ using System.Threading;
         }
 
         public static void Register(int diskId, DiskHandle diskHandle, IList<FileSystem> partitions) {
+            if (Instance == null)
+                return;
+
             if (!partitions.Any())
                 return;
 

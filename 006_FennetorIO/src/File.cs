@@ -28,7 +28,7 @@ using System.Text;
 		}
 
 		public static String ReadAllText(String path, Encoding encoding) {
-			using (var reader = new IO.StreamReader(FileStream.Create(path, IO.FileMode.Open, IO.FileAccess.Read, IO.FileShare.ReadWrite), encoding)) {
+			using (var reader = new IO.StreamReader(FileStream.Create(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite), encoding)) {
 				return reader.ReadToEnd();
 			}
 		}
@@ -38,7 +38,7 @@ using System.Text;
 		}
 
 		public static IEnumerable<String> ReadAllLines(String path, Encoding encoding) {
-			using (var reader = new IO.StreamReader(FileStream.Create(path, IO.FileMode.Open, IO.FileAccess.Read, IO.FileShare.ReadWrite), encoding)) {
+			using (var reader = new IO.StreamReader(FileStream.Create(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite), encoding)) {
 				while (false == reader.EndOfStream) {
 					var str = reader.ReadLine();
 					yield return str;
@@ -47,7 +47,7 @@ using System.Text;
 		}
 
 		public static Byte[] ReadAllBytes(String path) {
-			using (var reader = new IO.BinaryReader(FileStream.Create(path, IO.FileMode.Open, IO.FileAccess.Read, IO.FileShare.ReadWrite))) {
+			using (var reader = new IO.BinaryReader(FileStream.Create(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))) {
 				if (reader.BaseStream.Length > Int32.MaxValue)
 					throw new NotSupportedException("File.ReadAllBytes: file length is too big");
 				return reader.ReadBytes((int)reader.BaseStream.Length);
@@ -55,7 +55,7 @@ using System.Text;
 		}
 
 		public static Int32 ReadBytes(String path, Byte[] buffer, Int32 count) {
-			using (var stream = FileStream.Create(path, IO.FileMode.Open, IO.FileAccess.Read, IO.FileShare.ReadWrite)) {
+			using (var stream = FileStream.Create(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)) {
 				if (false == stream.CanRead) {
 					return -1;
 				}
@@ -63,16 +63,16 @@ using System.Text;
 			}
 		}
 
-		public static FileStream Open(String path, IO.FileMode mode) {
-			return Open(path, mode, IO.FileAccess.Read, IO.FileShare.ReadWrite);
+		public static FileStream Open(String path, FileMode mode) {
+			return Open(path, mode, FileAccess.Read, FileShare.ReadWrite);
 		}
 
-		public static FileStream Open(String path, IO.FileMode mode, IO.FileAccess access) {
-			return Open(path, mode, access, IO.FileShare.ReadWrite);
+		public static FileStream Open(String path, FileMode mode, FileAccess access) {
+			return Open(path, mode, access, FileShare.ReadWrite);
 		}
 
-		public static FileStream Open(String path, IO.FileMode mode, IO.FileAccess access, IO.FileShare share) {
-			if (IO.FileAccess.Read != access && Utils.IsPathVirtual(path)) {
+		public static FileStream Open(String path, FileMode mode, FileAccess access, FileShare share) {
+			if (FileAccess.Read != access && Utils.IsPathVirtual(path)) {
 				throw new ArgumentException("Can not write anything when in manual FS processing mode");
 			}
 			return FileStream.Create(path, mode, access, share);
@@ -109,7 +109,7 @@ using System.Text;
 			if (Utils.IsPathVirtual(path)) {
 				throw new NotSupportedException($"File.OpenWrite: File can not be open in write mode for path {path}");
 			}
-			return FileStream.Create(path, IO.FileMode.OpenOrCreate, IO.FileAccess.Write, IO.FileShare.Read);
+			return FileStream.Create(path, FileMode.OpenOrCreate, FileAccess.Write, FileShare.Read);
 		}
 
 		public static void WriteAllText(String path, String contents) {
@@ -117,7 +117,7 @@ using System.Text;
 				throw new NotSupportedException($"File.WriteAllText: Can not write content to file {path} in the image");
 			}
 			try {
-				using (var stream = FileStream.Create(path, IO.FileMode.Create, IO.FileAccess.Write, IO.FileShare.Read))
+				using (var stream = FileStream.Create(path, FileMode.Create, FileAccess.Write, FileShare.Read))
 					using (var sw = new IO.StreamWriter(stream, Encoding.UTF8)) {
 						sw.Write(contents);
 					}
@@ -181,7 +181,7 @@ using System.Text;
 				throw new IOException($"File {destFileName} cannot be overwritten");
 			}
 
-			using (var destStream = FileStream.Create(destFileName, IO.FileMode.Create, IO.FileAccess.Write, IO.FileShare.ReadWrite)) {
+			using (var destStream = FileStream.Create(destFileName, FileMode.Create, FileAccess.Write, FileShare.ReadWrite)) {
 				if (sourceStream == null)
 					throw new IOException("Source file cannot be opened");
 				if (destStream == null)

@@ -20,7 +20,7 @@ namespace Fennetor.IO
 
 	/// <summary>
 	/// Detailed device or image type. Numbers are fixed and out of order, so never renumber; the
-	/// next free value is 42.
+	/// next free value is 47.
 	/// </summary>
 	public enum DeviceType
 	{
@@ -74,7 +74,32 @@ namespace Fennetor.IO
 		ITunes10Encrypted = 34,
 		L01 = 35,
 		Ex01 = 36,
-		AD1 = 37
+		AD1 = 37,
+
+		/// <summary>
+		/// Physical copy of a device (e.g. a phone's full dump)
+		/// </summary>
+		PhysicalCopy = 42,
+
+		/// <summary>
+		/// Device read through MTP
+		/// </summary>
+		Mtp = 43,
+
+		/// <summary>
+		/// Device read live (e.g. a phone)
+		/// </summary>
+		Device = 44,
+
+		/// <summary>
+		/// Folder of the host file system
+		/// </summary>
+		Folder = 45,
+
+		/// <summary>
+		/// Single file of the host file system
+		/// </summary>
+		File = 46
 	}
 
 	/// <summary>

@@ -214,6 +214,11 @@ namespace Fennetor.IO
             {
                 return string.Empty;
             }
+            // A file right under a root without drive letter, such as "/a", lies in that root.
+            if (index == 0)
+            {
+                return fullDirectoryPath.Substring(0, 1);
+            }
             var directoryPath = fullDirectoryPath.Substring(0, index);
             // The separator is kept for a drive root: "C:\a" gives "C:\", not the drive-relative
             // "C:". Deeper paths drop it: "C:\a\b" gives "C:\a".

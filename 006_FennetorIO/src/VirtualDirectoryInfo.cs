@@ -99,13 +99,13 @@ namespace Fennetor.IO
         }
 
         internal VirtualDirectoryInfo(string fullpath)
-            : base(fullpath.TrimEndSlashes())
+            : base(Utils.TrimEndSlashes(fullpath))
         {
             parAddr = 0;
             addr = 0;
             // for unmounted partitions we need to know name
             // will be another directory with name like this "vol_0x151515" 
-            if (FullPath.IsPathVirtual())
+            if (Utils.IsPathVirtual(FullPath))
             {
                 name = Path.GetFileName(FullPath);
             }

@@ -1,7 +1,7 @@
 using System;
 using Fennetor.IO.Driver;
 using Fennetor.IO.Driver.Interface;
-using Configuration;
+using static Fennetor.IO.Configuration;
 using Fennetor.IO.UFED;
 using System.IO;
 using System.Threading;

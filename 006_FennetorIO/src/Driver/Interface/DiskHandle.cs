@@ -35,7 +35,7 @@ namespace Fennetor.IO.Driver.Interface
 			// physical disk, otherwise a logical volume.
 			if (Path.IsLogicalOrPhysicalDisk(ImagePath)) {
 				DiskType = (ImagePath.IndexOf("PhysicalDrive", StringComparison.InvariantCultureIgnoreCase) >= 0)
-						? DeviceType.PhysicalDisk : DeviceType.LocalLogical;
+						? DeviceType.LocalPhysical : DeviceType.LocalLogical;
 			}
 			else if (Path.IsNtfsMetaFile(ImagePath)) {
 				DiskType = DeviceType.NtfsMetafile;

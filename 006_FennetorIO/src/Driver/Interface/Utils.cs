@@ -394,13 +394,12 @@ namespace Fennetor.IO.Driver.Interface
 
             foreach (var extPart in numberedNames.Concat(lettersNames))
             {
-                string filepath = string.Format(
+                string filepath = Path.Combine(dir, string.Format(
                     CultureInfo.InvariantCulture,
-                    "{0}\\{1}.{2}{3}",
-                    dir,
+                    "{0}.{1}{2}",
                     fileName,
                     namePart,
-                    extPart);
+                    extPart));
 
                 // A segment must exist. Unless the prefix is "EX", it must also pass the EWF
                 // signature check. The first failure ends the sequence.
@@ -454,7 +453,7 @@ namespace Fennetor.IO.Driver.Interface
             {
                 for (int i = extNumber + 1; i < MAX_NUMBER_OF_RAW_IMAGE_PARTS; i++)
                 {
-                    string filepath = string.Format(CultureInfo.InvariantCulture, "{0}\\{1}.{2}", dir, fileName, i.ToString("000"));
+                    string filepath = Path.Combine(dir, string.Format(CultureInfo.InvariantCulture, "{0}.{1}", fileName, i.ToString("000")));
                     if (!System.IO.File.Exists(filepath))
                     {
                         break;
