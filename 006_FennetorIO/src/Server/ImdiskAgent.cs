@@ -510,7 +510,7 @@ namespace Fennetor.IO.Server
     }
 
     /// <summary>
-    /// Shared wire format for both ends. Commands go out as 2 bytes, ints as 4 bytes and longs as 8
+    /// Shared wire format for both ends. Commands go out as 4 bytes, ints as 4 bytes and longs as 8
     /// bytes in machine byte order. Strings are a 4-byte byte count followed by UTF-16 bytes.
     /// </summary>
     public static class ImdiskAgentUtils
@@ -583,14 +583,29 @@ namespace Fennetor.IO.Server
 
 
 
+        /// <summary>
+        /// Fills the whole buffer, as TCP may deliver a value in pieces; a closed connection
+        /// throws.
+        /// </summary>
+        private static void ReadAll(NetworkStream stream, byte[] buffer)
+        {
+            for (int done = 0; done < buffer.Length;)
+            {
+                int read = stream.Read(buffer, done, buffer.Length - done);
+                if (read <= 0)
+                {
+                    throw new EndOfStreamException("ImdiskAgent connection closed");
+                }
+                done += read;
+            }
+        }
+
         private static bool ReadInt(NetworkStream stream, out int intValue)
         {
             try
             {
                 byte[] buffer = new byte[4/*sizeof(int)*/];
-                // A single Read may return fewer bytes than asked for, and the count is not
-                // checked.
-                stream.Read(buffer, 0, buffer.Length);
+                ReadAll(stream, buffer);
                 intValue = BitConverter.ToInt32(buffer, 0);
                 return true;
             }
@@ -606,7 +621,7 @@ namespace Fennetor.IO.Server
             try
             {
                 byte[] buffer = new byte[4/*sizeof(uint)*/];
-                stream.Read(buffer, 0, buffer.Length);
+                ReadAll(stream, buffer);
                 uintValue = BitConverter.ToUInt32(buffer, 0);
                 return true;
             }
@@ -622,7 +637,7 @@ namespace Fennetor.IO.Server
             try
             {
                 byte[] buffer = new byte[8/*sizeof(long)*/];
-                stream.Read(buffer, 0, buffer.Length);
+                ReadAll(stream, buffer);
                 longValue = BitConverter.ToInt64(buffer, 0);
                 return true;
             }
@@ -638,7 +653,7 @@ namespace Fennetor.IO.Server
             try
             {
                 byte[] buffer = new byte[8/*sizeof(ulong)*/];
-                stream.Read(buffer, 0, buffer.Length);
+                ReadAll(stream, buffer);
                 ulongValue = BitConverter.ToUInt64(buffer, 0);
                 return true;
             }
@@ -654,7 +669,7 @@ namespace Fennetor.IO.Server
             try
             {
                 byte[] buffer = new byte[4]; // int length
-                stream.Read(buffer, 0, buffer.Length);
+                ReadAll(stream, buffer);
                 int length = BitConverter.ToInt32(buffer, 0);
                 // Rejects zero, negative and overlong lengths before allocating. The 3000-byte cap
                 // is 1500 UTF-16 characters.
@@ -664,7 +679,7 @@ namespace Fennetor.IO.Server
                     return false;
                 }
                 buffer = new byte[length];
-                stream.Read(buffer, 0, buffer.Length);
+                ReadAll(stream, buffer);
                 strValue = encoding.GetString(buffer);
                 return true;
             }

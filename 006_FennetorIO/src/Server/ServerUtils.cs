@@ -150,8 +150,8 @@ namespace Fennetor.IO.Server
 
 
         /// <summary>
-        /// Loops until a random port is found that was not handed out before and has no active TCP
-        /// connection. Listening-only sockets are not in that list, and the result can be 0.
+        /// Loops until a random unprivileged port is found that was not handed out before and has
+        /// no active TCP connection or listener.
         /// </summary>
         public static int GetAvailablePort()
         {
@@ -159,8 +159,8 @@ namespace Fennetor.IO.Server
             {
                 lock (availablePortLock)
                 {
-                    // Next(65535) returns 0 to 65534, so port 65535 is never chosen.
-                    int nextPort = portRand.Next(65535);
+                    // Ports below 1024 need privileges to listen on.
+                    int nextPort = portRand.Next(1024, 65535);
                     if (usedPorts.Contains(nextPort))
                     {
                         continue;
@@ -168,6 +168,10 @@ namespace Fennetor.IO.Server
                     bool endPoinIsFree = true;
                     System.Net.NetworkInformation.TcpConnectionInformation[] connections = 
                         System.Net.NetworkInformation.IPGlobalProperties.GetIPGlobalProperties().GetActiveTcpConnections();
+                    if (System.Net.NetworkInformation.IPGlobalProperties.GetIPGlobalProperties().GetActiveTcpListeners().Any(endPoint => endPoint.Port == nextPort))
+                    {
+                        continue;
+                    }
 
                     for (int i = 0; i < connections.Length; i++)
                     {

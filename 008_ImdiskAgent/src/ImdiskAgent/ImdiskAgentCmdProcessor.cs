@@ -25,7 +25,7 @@ namespace ImdiskAgent
                     while (true)
                     {
                         uint commandCode = default(uint);
-                        if (!ImdiskAgentUtils.ReadUInt(stream, ref commandCode))
+                        if (!ImdiskAgentUtils.ReadUInt(stream, out commandCode))
                         {
                             Program.Logger.LogMessage("Can not read command code");
                             break;
@@ -35,28 +35,28 @@ namespace ImdiskAgent
                             var device = ProcessMountCommand(stream);
                             if (device == null)
                             {
-                                ImdiskAgentUtils.WriteMountResponse(stream, (uint)IcaResponseCode.Error, string.Empty);
+                                ImdiskAgentUtils.WriteMountResponse(stream, (int)IcaResponseCode.Error, string.Empty);
                             }
                             else
                             {
-                                ImdiskAgentUtils.WriteMountResponse(stream, (uint)IcaResponseCode.Ok, device.DriveLetter);
+                                ImdiskAgentUtils.WriteMountResponse(stream, (int)IcaResponseCode.Ok, device.DriveLetter);
                             }
                         }
                         else if (commandCode == (uint)IcaCommandCode.StopImdisk)
                         {
                             bool completed = ProcessCloseImdiskCommand();
-                            ImdiskAgentUtils.WriteStopImdiskAgentResponse(stream, completed ? ((uint)IcaResponseCode.Ok) : ((uint)IcaResponseCode.Error));
+                            ImdiskAgentUtils.WriteStopImdiskAgentResponse(stream, completed ? ((int)IcaResponseCode.Ok) : ((int)IcaResponseCode.Error));
                             break;
                         }
                         else if (commandCode == (uint)IcaCommandCode.Unmount)
                         {
                             bool completed = ProcessUnmountCommand(stream);
-                            ImdiskAgentUtils.WriteStopListenerResponse(stream, completed ? ((uint)IcaResponseCode.Ok) : ((uint)IcaResponseCode.Error));
+                            ImdiskAgentUtils.WriteStopListenerResponse(stream, completed ? ((int)IcaResponseCode.Ok) : ((int)IcaResponseCode.Error));
                         }
                         else if (commandCode == (uint)IcaCommandCode.Ping)
                         {
                             int value = 0;
-                            if (!ImdiskAgentUtils.ReadPingCmd(stream, ref value) || !ImdiskAgentUtils.WritePingResponse(stream, value))
+                            if (!ImdiskAgentUtils.ReadPingCmd(stream, out value) || !ImdiskAgentUtils.WritePingResponse(stream, value))
                             {
                                 Program.Logger.LogMessage("Can not read Ping command's value");
                                 break;

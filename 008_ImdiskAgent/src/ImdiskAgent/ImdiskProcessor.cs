@@ -57,13 +57,18 @@ namespace ImdiskAgent
                     int bytesRead = 0;
                     try
                     {
-                        bytesRead = stream.Read(messageBuffer, 0, 24);
+                        // A request is 24 bytes, which TCP may deliver in pieces.
+                        int read;
+                        while (bytesRead < 24 && (read = stream.Read(messageBuffer, bytesRead, 24 - bytesRead)) > 0)
+                        {
+                            bytesRead += read;
+                        }
                     }
                     catch
                     {
                         return;
                     }
-                    if (bytesRead == 0)
+                    if (bytesRead < 24)
                     {
                         return;
                     }

@@ -17,7 +17,7 @@ namespace ImdiskAgent
 
         public static void Main(string[] args)
         {
-            if (args == null || args.Length != 3)
+            if (args == null || args.Length < ImDiskAgentNumberOfArguments)
             {
                 return;
             }
