@@ -197,7 +197,11 @@ namespace EWF
                     throw Failure("libewf_handle_write_finalize", error);
                 }
             }
-            Check(libewf_handle_close(handle, out error), "libewf_handle_close", error);
+            // libewf_handle_close returns 0 on success.
+            if (libewf_handle_close(handle, out error) != 0)
+            {
+                throw Failure("libewf_handle_close", error);
+            }
         }
 
         public void Dispose()
