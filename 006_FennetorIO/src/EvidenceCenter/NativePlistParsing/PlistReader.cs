@@ -102,7 +102,7 @@ namespace EvidenceCenter.NativePlistParsing
             // The constant is compared with the first eight bytes read as an Int64 in machine byte
             // order.
             var magic = BitConverter.ToInt64(data, 0);
-            if (magic == 0x30306B726F777462)
+            if (magic == 0x30307473696C7062) // "bplist00"
             {
                 return PlistType.Binary;
             }
