@@ -41,14 +41,14 @@ namespace Fennetor.IO
             {
                 return folder;
             }
-            var fsLayer = DiskImageStorage.GetDiskImage(fullpath);
-            if (fsLayer == null)
+            var rawPath = DiskHelper.GetRawAccessPath(fullpath);
+            if (rawPath == null)
             {
                 return folder;
             }
             Configuration.Logger.Trace("Folder '{0}' is not readable, opening it in RAW", fullpath);
             folder.Dispose();
-            return new VirtualDirectoryInfo(Path.SubstituteDriveLetterWithRawAccess(fullpath, fsLayer.Item1)) { DeepReadAccessCheckRequired = deepReadAccessCheck };
+            return new VirtualDirectoryInfo(rawPath) { DeepReadAccessCheckRequired = deepReadAccessCheck };
         }
 
         public static DirectoryInfo Create(System.IO.DirectoryInfo folder)

@@ -80,16 +80,22 @@ namespace Fennetor.IO
         /// </summary>
         public static IFileInfo ConstructNativeFilepath(string path)
         {
+            var rawPath = GetRawAccessPath(path);
+            return rawPath == null ? null : new VirtualFileInfo(rawPath);
+        }
+
+        /// <summary>
+        /// The image:\... path of a drive-letter path inside the registered disk image of its
+        /// volume, or null when no image holds that drive.
+        /// </summary>
+        internal static string GetRawAccessPath(string path)
+        {
             if (string.IsNullOrEmpty(path) || path.Length < 3 || !char.IsLetter(path[0]) || path[1] != ':')
             {
                 return null;
             }
             var fsLayer = DiskImageStorage.GetDiskImage(path);
-            if (fsLayer == null)
-            {
-                return null;
-            }
-            return new VirtualFileInfo(Path.SubstituteDriveLetterWithRawAccess(path, fsLayer.Item1));
+            return fsLayer == null ? null : Path.SubstituteDriveLetterWithRawAccess(path, fsLayer.Item1);
         }
 
         public static DeviceType ToDeviceType(OsRamImgTypeEnum ramType)
