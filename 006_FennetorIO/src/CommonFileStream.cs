@@ -5,8 +5,9 @@ using Fennetor.IO.Converters;
 namespace Fennetor.IO
 {
     /// <summary>
-    /// Stream over a file of the operating system. Errors of the framework stream are raised as
-    /// this library's IOException, so FileStream.Create can fall back to raw access.
+    /// Stream over a file of the operating system. Missing files and folders raise this library's
+    /// FileNotFoundException / DirectoryNotFoundException; other I/O errors (e.g. sharing
+    /// violations) raise its IOException, so FileStream.Create can fall back to raw access.
     /// </summary>
     internal sealed class CommonFileStream : FileStream
     {
@@ -19,6 +20,18 @@ namespace Fennetor.IO
             {
                 stream = new System.IO.FileStream(path, FennetorIOToSystemIO.Convert(mode),
                     FennetorIOToSystemIO.Convert(access), FennetorIOToSystemIO.Convert(share));
+            }
+            catch (System.IO.FileNotFoundException e)
+            {
+                throw new FileNotFoundException(e);
+            }
+            catch (System.IO.DirectoryNotFoundException e)
+            {
+                throw new DirectoryNotFoundException(e);
+            }
+            catch (System.IO.PathTooLongException e)
+            {
+                throw new PathTooLongException(e);
             }
             catch (System.IO.IOException e)
             {

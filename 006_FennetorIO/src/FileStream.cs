@@ -93,8 +93,8 @@ namespace Fennetor.IO
             }
             catch (IOException e)
             {
-                // CommonFileStream raises the operating system's I/O errors, sharing violations
-                // included, as this library's IOException.
+                // CommonFileStream raises the operating system's I/O errors other than missing
+                // files and folders, sharing violations included, as this library's IOException.
                 if (access != FileAccess.Write)
                 {
                     return OpenStreamOnRawDrive(path, string.Format("Error opening the file '{0}'", path));

@@ -28,6 +28,7 @@ namespace EvidenceCenter.Tests.IO
             Assert.True(FIO.File.Exists(path));
             Assert.False(FIO.File.Exists(System.IO.Path.Combine(folder, "missing.txt")));
             Assert.Equal("hello", FIO.File.ReadAllText(path));
+            Assert.ThrowsAny<System.IO.FileNotFoundException>(() => FIO.File.ReadAllText(path + ".missing"));
             using (var info = FIO.FileInfo.Create(path))
             {
                 Assert.Equal(new System.IO.FileInfo(path).Length, info.Length);
