@@ -14,7 +14,7 @@ namespace BradaLin.Google
         {
             const int maxAttempts = 6;
 
-            var delay = Cooldown;
+            var delay = cooldown;
             var attempt = 0;
 
             while (attempt < maxAttempts)
@@ -29,7 +29,7 @@ namespace BradaLin.Google
 
                     var timeAfterRequest = DateTime.Now - timeBeforeRequest;
 
-                    var remaining = Cooldown - (int)timeAfterRequest.TotalMilliseconds;
+                    var remaining = cooldown - (int)timeAfterRequest.TotalMilliseconds;
 
                     if (remaining > 0)
                         await TaskEx.Delay(remaining, token);

@@ -33,13 +33,13 @@ namespace ElsaTia {
 			// Duplicate keys in MetadataList make the getter throw, because ToDictionary rejects a
 			// repeated key.
 			set => MetadataList = value != null
-					? value.ToList()
+					? value.Select(pair => new KeyValueItem(pair.Key, pair.Value)).ToList()
 					: null;
 		}
 
 		[XmlArray("Metadata")]
 		[XmlArrayItem("Pair")]
-		public List<KeyValuePair<string, string>> MetadataList { get; set; }
+		public List<KeyValueItem> MetadataList { get; set; }
 
 		public void ConvertAllAbsolutePathsIntoRelative(string basePath) {
 			Path = PathHelper.GetRelativePath(Path, basePath);

@@ -1,3 +1,4 @@
+using System.Threading;
 using System.Xml.Serialization;
 
 namespace ElsaTia {
@@ -7,8 +8,7 @@ namespace ElsaTia {
 	/// </summary>
 	public class CloudFile : IPathContainer {
 		/// <summary>
-		/// The counter is shared by every instance in the process. It is not reset after loading
-		/// and is not thread-safe.
+		/// The counter is shared by every instance in the process. It is not reset after loading.
 		/// </summary>
 		private static int idCounter = 0;
 
@@ -16,7 +16,7 @@ namespace ElsaTia {
 
 		public CloudFile(string filePath) {
 			FilePath = filePath;
-			Id = idCounter++;
+			Id = Interlocked.Increment(ref idCounter) - 1;
 		}
 
 		[XmlText()]

@@ -6,6 +6,7 @@ namespace BradaLin.ICloud
     using System.Net;
     using System.Threading;
     using System.Threading.Tasks;
+    using BradaLin.Utils;
     using Newtonsoft.Json.Linq;
     using Nito.AsyncEx;
 
@@ -14,7 +15,7 @@ namespace BradaLin.ICloud
         private readonly string appleId;
         private readonly CookieContainer sessionCookies;
 
-        private static TaskCompletionSource<string> verificationCodeCompletionSource;
+        private static TaskCompletionSource<string> verificationCodeCompletionSource = new TaskCompletionSource<string>();
         private static readonly AsyncLock asyncLock = new AsyncLock();
 
         public static void ResetCachedVerificationCode()
@@ -33,8 +34,7 @@ namespace BradaLin.ICloud
 
         public static async Task<string> GetVerificationCode(CookieContainer cookieContainer, string appleId)
         {
-            // Fast path with no lock once a code is cached. This assumes
-            // ResetCachedVerificationCode has run at least once, since the field starts as null.
+            // Fast path with no lock once a code is cached.
             if (!verificationCodeCompletionSource.Task.IsCompleted)
             {
                 using (await asyncLock.LockAsync())
@@ -99,7 +99,7 @@ namespace BradaLin.ICloud
 
         private async Task<bool> SendVerificationCodeAsync(JObject device)
         {
-            var result = await JsonWebUtils.PostRequest("https://setup.icloud.com/setup/ws/1/sendVerificationCode", sessionCookies, device,
+            var result = await JsonWebUtils.PostRequest(CloudEndpoints.ICloudSetupUrl + "sendVerificationCode", sessionCookies, device,
                 this.CancellationToken);
             return result["success"] != null && (bool)result["success"];
         }
@@ -121,7 +121,7 @@ namespace BradaLin.ICloud
             try
             {
                 result = await JsonWebUtils.PostRequest(
-                    "https://setup.icloud.com/setup/ws/1/validateVerificationCode", this.sessionCookies, clone,
+                    CloudEndpoints.ICloudSetupUrl + "validateVerificationCode", this.sessionCookies, clone,
                     this.CancellationToken);
             }
             catch (WebException e)
@@ -135,7 +135,7 @@ namespace BradaLin.ICloud
 
         private async Task<IEnumerable<JObject>> GetTrustedDevicesAsync()
         {
-            var response = await JsonWebUtils.GetRequest("https://setup.icloud.com/setup/ws/1/listDevices", this.sessionCookies, this.CancellationToken);
+            var response = await JsonWebUtils.GetRequest(CloudEndpoints.ICloudSetupUrl + "listDevices", this.sessionCookies, this.CancellationToken);
             // A missing response or "devices" field yields an empty list rather than null, so
             // DoRun still reaches the prompt loop.
             return (response != null && response["devices"] != null ? response["devices"] as JArray : null)?.Cast<JObject>() ?? Enumerable.Empty<JObject>();

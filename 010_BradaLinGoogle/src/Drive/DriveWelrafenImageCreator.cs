@@ -61,7 +61,7 @@ namespace BradaLin.Google.Drive
 					Body = comment.Item2.Content,
 					CreationDateUtc = comment.Item2.CreatedTime ?? new DateTime(),
 					ModificationDateUtc = comment.Item2.ModifiedTime ?? new DateTime(),
-					Title = string.Format("{0} comment {1}", comment.Item2.Author.DisplayName, comment.Item1),
+					Title = string.Format("{0} comment {1}", comment.Item2.Author?.DisplayName, comment.Item1),
 					CloudFileId = commentToFileIdMap[comment.Item2]
 				}));
 			}
@@ -79,9 +79,9 @@ namespace BradaLin.Google.Drive
 						CreationDateUtc = reply.Item2.CreatedTime ?? new DateTime(),
 						ModificationDateUtc = reply.Item2.ModifiedTime ?? new DateTime(),
 						Title = string.Format("{0} {1} ",
-							reply.Item2.Author.DisplayName,
+							reply.Item2.Author?.DisplayName,
 							reply.Item2.Action ?? "reply") +
-						string.Format("(to {0})", reply.Item1.Author.DisplayName),
+						string.Format("(to {0})", reply.Item1.Author?.DisplayName),
 						CloudFileId = replyToFileIdMap[reply.Item2]
 					}));
 			}
@@ -146,7 +146,7 @@ namespace BradaLin.Google.Drive
 			{
 				foreach (File file in info.Files)
 				{
-					fileNames.Add(file.Id, file.Name);
+					fileNames[file.Id] = file.Name;
 
 					if (file.LastModifyingUser != null)
 						allUsers.Add(file.LastModifyingUser);

@@ -37,7 +37,7 @@ namespace BradaLin.Google.Mail
         public async Task<ElsaTia.WelrafenImage> Download(MailDownloaderSettings settings)
         {
             var info = await DownloadRaw(settings);
-            return MailWelrafenImageCreator.ConvertToWelrafenImage(info);
+            return info == null ? null : MailWelrafenImageCreator.ConvertToWelrafenImage(info);
         }
 
         /// <summary>
@@ -48,7 +48,7 @@ namespace BradaLin.Google.Mail
         {
             Log.LogMessage("Started Google Mail downloading," + 
                 $" Target Directory = {settings.TargetDirectory}.");
-            Status = Status.InitializingModule;
+            Status = Status.Authenticating;
 
             Log.LogMessage("Authenticating...");
 
@@ -65,7 +65,7 @@ namespace BradaLin.Google.Mail
                     var messagesTask = new DownloadMessagesTask();
                     AddTask(messagesTask);
                     
-                    Status = Status.ProcessingLiveFileSystem;
+                    Status = Status.ListingEmails;
                     var messages = await listTask.Run(gmailService);
                     // Null from the listing task means a page request failed.
                     if (messages == null)
@@ -74,7 +74,7 @@ namespace BradaLin.Google.Mail
                         return new List<Message>();
                     }
 
-                    Status = Status.ProcessingSpecialFileSystem;
+                    Status = Status.DownloadingEmails;
                     // Downloading needs the same authenticated service as listing, so it runs
                     // inside the using block before the service is disposed.
                     var info = await messagesTask.Run(new MessagesTaskParams(gmailService, messages));
@@ -101,11 +101,12 @@ namespace BradaLin.Google.Mail
         /// </summary>
         async Task<GmailService> CreateService(string refreshToken)
         {
-            using (var codeFlow = new AuthorizationCodeFlow(new AuthorizationCodeFlow.Initializer("https://accounts.google.com/o/oauth2/auth", "https://accounts.google.com/o/oauth2/token")
+            // Not disposed: the credential built on the flow uses it for later token refreshes.
+            var codeFlow = new AuthorizationCodeFlow(new AuthorizationCodeFlow.Initializer(CloudEndpoints.GoogleAuthUrl, CloudEndpoints.GoogleTokenUrl)
             {
                 ClientSecrets = new ClientSecrets { ClientId = Authorization.ClientId, ClientSecret = Authorization.ClientSecret },
                 Scopes = new[] { GmailService.Scope.GmailReadonly }
-            }))
+            });
             {
                 try
                 {
@@ -116,7 +117,8 @@ namespace BradaLin.Google.Mail
                     return new GmailService(new BaseClientService.Initializer
                     {
                         HttpClientInitializer = credential,
-                        ApplicationName = "Fennetor Acquisition Tool"
+                        ApplicationName = "Fennetor Acquisition Tool",
+                        BaseUri = CloudEndpoints.GoogleApiBaseUri("")
                     });
                 }
                 catch(InternalErrorException e)

@@ -30,7 +30,7 @@ namespace BradaLin.Google.Mail
                     SizeEstimate = rawMessage.SizeEstimate ?? -1
                 };
 
-                foreach (var label in rawMessage.LabelIds)
+                foreach (var label in rawMessage.LabelIds ?? new List<string>())
                 {
                     convertedMessage.LabelIds.Add(label);
                 }
@@ -99,8 +99,11 @@ namespace BradaLin.Google.Mail
                 return;
             }
 
-            var part = rawMessage.Payload.Parts.FirstOrDefault();
-            if (part != null)
+            var part = rawMessage.Payload.Parts?.FirstOrDefault();
+            // A multipart container has no data of its own; its first part is taken instead.
+            while (part?.Body?.Data == null && part?.Parts != null)
+                part = part.Parts.FirstOrDefault();
+            if (part?.Body?.Data != null)
             {
                 convertedMessage.Body = GetBody(part.Body.Data);
             }

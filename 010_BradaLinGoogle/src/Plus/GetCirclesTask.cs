@@ -62,7 +62,7 @@ namespace BradaLin.Google.Plus
                     {
                         var response = await GoogleRequestHelper.Execute(request.ExecuteAsync, Cancellation);
 
-                        Log.LogMessage("Successfully read profile {Name}", response.DisplayName);
+                        Log.LogMessage("Successfully read profile {0}", response.DisplayName);
 
                         people.Add(response);
                     }
