@@ -32,6 +32,8 @@ namespace BradaLin.Utils
             LogFile = logFile;
             // The timer starts disarmed. WriteMessage arms it as a one-shot.
             msgBufferFlushTimer = new Timer(OnTick, null, System.Threading.Timeout.Infinite, System.Threading.Timeout.Infinite);
+            // Messages still queued when the process ends would be lost without this.
+            AppDomain.CurrentDomain.ProcessExit += (sender, args) => Flush();
             EnsureLogDirectoryExists();
         }
 

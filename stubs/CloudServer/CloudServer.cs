@@ -147,7 +147,7 @@ namespace CloudServer
         public void Redirect(string location)
         {
             context.Response.StatusCode = 302;
-            context.Response.RedirectLocation = location;
+            context.Response.Headers.Add("Location", location);
             context.Response.Close();
         }
 

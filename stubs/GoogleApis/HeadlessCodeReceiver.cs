@@ -3,6 +3,7 @@
 // redirect the (stand-in) authorization server answers with. Used only when the downloaders point
 // at a stand-in server.
 using System;
+using System.Linq;
 using System.Net.Http;
 using System.Threading;
 using System.Threading.Tasks;
@@ -27,7 +28,9 @@ namespace Google.Apis.StandIns
                 var location = response.Headers.Location;
                 if (location == null)
                     throw new InvalidOperationException("The authorization server did not redirect: " + (int)response.StatusCode);
-                return new AuthorizationCodeResponseUrl(location.Query);
+                return new AuthorizationCodeResponseUrl(location.Query.TrimStart('?').Split('&')
+                    .Select(pair => pair.Split(new[] { '=' }, 2))
+                    .ToDictionary(pair => Uri.UnescapeDataString(pair[0]), pair => pair.Length > 1 ? Uri.UnescapeDataString(pair[1]) : ""));
             }
         }
     }

@@ -10,6 +10,8 @@ using BradaLin.Google.Plus;
 using BradaLin.ICloud;
 using BradaLin.ICloud.MobileBackup;
 using BradaLin.Utils;
+using ElsaTia;
+using System.Xml.Serialization;
 using Xunit;
 
 namespace EvidenceCenter.Tests.Cloud
@@ -84,6 +86,32 @@ namespace EvidenceCenter.Tests.Cloud
 
             Assert.Null(image);
             Assert.Equal(Status.Error, downloader.Status);
+        }
+
+        [Fact]
+        public void ConsentScreenSignInGivesTheAccountsRefreshToken()
+        {
+            var refreshToken = GoogleDriveDownloader.AuthenticateManually(CancellationToken.None, DownloaderGlobalLog.Log).Result;
+
+            Assert.Equal("1//alice-refresh", refreshToken);
+        }
+
+        [Fact]
+        public void ManifestKeepsBackupMetadataAndMailHeaders()
+        {
+            var image = new WelrafenImage();
+            image.Backups.Add(new Backup { Path = "phone.ab", Type = BackupType.ADB, Metadata = new Dictionary<string, string> { { "Model", "Pixel" } } });
+            var mail = new MailMessage { Id = "m1", Subject = "Hi" };
+            mail.Headers["Received"] = new List<string> { "from a", "from b" };
+            image.MailMessages.Add(mail);
+
+            var serializer = new XmlSerializer(typeof(WelrafenImage));
+            var text = new StringWriter();
+            serializer.Serialize(text, image);
+            var loaded = (WelrafenImage)serializer.Deserialize(new StringReader(text.ToString()));
+
+            Assert.Equal("Pixel", loaded.Backups.Single().Metadata["Model"]);
+            Assert.Equal(new[] { "from a", "from b" }, loaded.MailMessages.Single().Headers["Received"]);
         }
 
         [Fact]
