@@ -40,7 +40,7 @@ namespace BradaLin.Google
     /// </summary>
     internal sealed class EndpointFlowInitializer : GoogleAuthorizationCodeFlow.Initializer
     {
-        public EndpointFlowInitializer() : base(CloudEndpoints.GoogleAuthUrl, CloudEndpoints.GoogleTokenUrl, CloudEndpoints.GoogleTokenUrl.Replace("token", "revoke"))
+        public EndpointFlowInitializer() : base(CloudEndpoints.GoogleAuthUrl, CloudEndpoints.GoogleTokenUrl, CloudEndpoints.GoogleRevokeUrl)
         {
         }
     }

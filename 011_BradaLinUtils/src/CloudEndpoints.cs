@@ -31,6 +31,11 @@ namespace BradaLin.Utils
             get { return (ServerUrl ?? "https://accounts.google.com/") + "o/oauth2/token"; }
         }
 
+        public static string GoogleRevokeUrl
+        {
+            get { return (ServerUrl ?? "https://accounts.google.com/") + "o/oauth2/revoke"; }
+        }
+
         /// <summary>
         /// The BaseUri for a Google API client, e.g. "drive/v3/", or null for the client's own default.
         /// </summary>
