@@ -7,7 +7,6 @@ using EvidenceCenter.Base.ArtifactPathes;
 using EvidenceCenter.Base.ArtifactPathes.Modes;
 using EvidenceCenter.Base.Time;
 using BaseHelpers;
-using EvidenceCenter.ReportBase;
 
 /// <summary>
 /// Статус истории профайла

@@ -12,7 +12,15 @@ namespace BaseHelpers
 		Completed,							// task supposed to be completed
 		ProcessingElementChanged,		// task start to work with sub item (like extraction file within archive)
 		DataReady,							// task produced data which are ready for immediate consuming (use custom event args)
-		CurrentOperationChanged				// sub-operation change
+		CurrentOperationChanged,			// sub-operation change
+
+		// other names of the same kinds
+		Begin = Started,
+		Progress = InProgress,
+		Done = Completed,
+		ProcessItemsCount = ProcessingElementChanged,
+		DataPiece = DataReady,
+		CurrentOperation = CurrentOperationChanged
 	};
 
 	/// <summary>

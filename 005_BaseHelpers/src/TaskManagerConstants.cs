@@ -7,7 +7,12 @@ namespace BaseHelpers
 		Failed,
 		HasErrors,
 		Cancelled,
-		InProgress
+		InProgress,
+
+		// other names of the same states
+		Completed = Success,
+		Error = HasErrors,
+		Fault = Failed
 	}
 
 	/// <summary>

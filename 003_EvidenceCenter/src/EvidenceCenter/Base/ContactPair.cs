@@ -1,6 +1,4 @@
 using Fennetor.Core;
-using EvidenceCenter.Base.DiskLims;
-using EvidenceCenter.Base.Entities_old;
 using EvidenceCenter.Base.Entities;
 namespace EvidenceCenter.Base
 {

@@ -1,9 +1,5 @@
 using System;
 using System.Linq.Expressions;
-using EvidenceCenter.Base.DataProfiles.Ims;
-using EvidenceCenter.Base.DataProfiles.LiveRam;
-using EvidenceCenter.Base.DataProfiles.MobileApps;
-using EvidenceCenter.Base.DataProfiles.WebBrowsers;
 using EvidenceCenter.Base.Db.Expr;
 
 namespace EvidenceCenter.Base

@@ -1,20 +1,8 @@
-using EvidenceCenter.Base.Analyzers.Mails;
 using EvidenceCenter.Base.ArtifactPathes;
 using EvidenceCenter.Base.Entities;
-using EvidenceCenter.Report.DataStructures;
 
 namespace EvidenceCenter.Base
 {
-    public enum Method
-    {
-        /// <summary>
-        /// Values start at 1; zero is not a defined attachment method.
-        /// </summary>
-        ByValue = 1, 
-        Embedded,
-        Ole
-    }
-
     public interface IAttachment : IArtifactPathProvider, IKeyAbstraction
     {        
         /// <summary>

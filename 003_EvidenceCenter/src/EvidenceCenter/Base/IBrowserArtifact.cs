@@ -1,4 +1,3 @@
-using EvidenceCenter.Database.Context;
 
 namespace EvidenceCenter.Base
 {

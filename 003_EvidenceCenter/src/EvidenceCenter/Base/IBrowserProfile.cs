@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using EvidenceCenter.Database.Context;
 using EvidenceCenter.Base.Time;
 
 namespace EvidenceCenter.Base

@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using EvidenceCenter.Base.Analyzers.Messenger;
 using EvidenceCenter.Base.ArtifactPathes;
-using EvidenceCenter.Base.Geolocation.DataTypes;
 using EvidenceCenter.Base.Entities;
-using EvidenceCenter.Report.DataStructures;
 
 namespace EvidenceCenter.Base
 {
@@ -53,6 +51,8 @@ namespace EvidenceCenter.Base
         bool IsGroupContact { get; }
 
         IDisk Disk { get; }
+
+        int DiskId { get; }
 
         /// <summary>
         /// Selected type of item: Avatar, UIN or E-mail

@@ -2,32 +2,10 @@ using System;
 using EvidenceCenter.Base.ArtifactPathes;
 using EvidenceCenter.Base.Entities;
 using EvidenceCenter.Base.Analyzers.Messenger;
-using EvidenceCenter.Base.Analyzers.Mails;
 using EvidenceCenter.Base.Geolocation;
 
 namespace EvidenceCenter.Base
 {
-    /// <summary>
-    /// Denotes status if item has been read by user.
-    /// </summary>
-    public enum ReadStatus
-    {
-        /// <summary>
-        /// Status is unknown or contact type doesn't have this concept (i.e., it is unread by default)
-        /// </summary>
-        Undefined,
-
-        /// <summary>
-        /// Item was read by user (very unusual case but still)
-        /// </summary>
-        Read,
-
-        /// <summary>
-        /// Item was not ever looked by user
-        /// </summary>
-        Unread
-    }
-
     /// <summary>
     /// One chat message, with sender and recipient address data and read state.
     /// </summary>

@@ -1,6 +1,5 @@
 using System;
 using EvidenceCenter.Base.ArtifactPathes;
-using EvidenceCenter.ReportBase;
 
 namespace EvidenceCenter.Base
 {

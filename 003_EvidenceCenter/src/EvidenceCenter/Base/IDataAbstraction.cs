@@ -1,4 +1,5 @@
 using System;
+using EvidenceCenter.Base.ArtifactPathes;
 
 namespace EvidenceCenter.Base
 {

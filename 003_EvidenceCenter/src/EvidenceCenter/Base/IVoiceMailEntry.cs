@@ -3,7 +3,6 @@ namespace EvidenceCenter.Base
     using System;
     using System.Diagnostics.CodeAnalysis;
     using System.Resources;
-    using EvidenceCenter.Base.TextHelpers;
 
     /// <summary>
     /// A voice mail entry is both a contact connection and a database file item, so it appears in

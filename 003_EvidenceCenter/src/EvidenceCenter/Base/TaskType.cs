@@ -9,21 +9,37 @@ namespace EvidenceCenter.Base
 
   /// <summary>
   /// NotStarted and InProcess are states before or during a run. The others are results. Members
-  /// are numbered implicitly, so add new ones at the end.
+  /// are numbered implicitly, so add new ones at the end; the names after each member are other
+  /// names of the same value.
   /// </summary>
   public enum TaskStatus
   {
     NotStarted,
+    Pending = NotStarted,
+    Scheduled = NotStarted,
 
     InProcess,
+    Active = InProcess,
+    InProgress = InProcess,
+    /// <summary>
+    /// The status was never set to a result, so the task still reads as in process.
+    /// </summary>
+    Unknown = InProcess,
 
     Success,
+    Succesful = Success,
+    Successful = Success,
+    Succeded = Success,
 
     Failure,
+    Failed = Failure,
 
     Errors,
+    FinishedWithErrors = Errors,
+    CompletedWithErrors = Errors,
 
-    Canceled
+    Canceled,
+    Cancelled = Canceled
   }
 
   /// <summary>
@@ -39,6 +55,14 @@ namespace EvidenceCenter.Base
 
     DeleteData,
 
-    Unmanaged
+    Unmanaged,
+
+    Servicing,
+
+    Analysis,
+
+    Cloud,
+
+    MobileBackup
   }
 }

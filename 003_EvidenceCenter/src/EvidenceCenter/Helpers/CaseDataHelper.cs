@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Fennetor.IO;
 using EvidenceCenter.Base;
-using EvidenceCenter.Base.Readers;
 
 namespace EvidenceCenter.Helpers
 {

@@ -3,7 +3,6 @@ using System.IO;
 using System.Text;
 using Fennetor.IO;
 using EvidenceCenter.Base.Helpers;
-using Fennetor.FileHelpers;
 using EvidenceCenter.Base;
 
 namespace EvidenceCenter.Helpers
@@ -46,12 +45,12 @@ namespace EvidenceCenter.Helpers
             /// </summary>
             public CMMMHeader(byte[] buffer)
             {
-                HeaderMagic = BitConverterEx.LittleEndian.ToUInt32(buffer, 0);
-                WinVersion = (WVersion)BitConverterEx.LittleEndian.ToUInt32(buffer, 4);
-                CahcheType = BitConverterEx.LittleEndian.ToUInt32(buffer, 8);
-                HeaderSize = BitConverterEx.LittleEndian.ToUInt32(buffer, 12);
-                OffsetFirstAvailableEntry = BitConverterEx.LittleEndian.ToUInt32(buffer, 16);
-                EntryCount = BitConverterEx.LittleEndian.ToUInt32(buffer, 20);
+                HeaderMagic = ByteHelper.UInt32FromLE(buffer, 0);
+                WinVersion = (WVersion)ByteHelper.UInt32FromLE(buffer, 4);
+                CahcheType = ByteHelper.UInt32FromLE(buffer, 8);
+                HeaderSize = ByteHelper.UInt32FromLE(buffer, 12);
+                OffsetFirstAvailableEntry = ByteHelper.UInt32FromLE(buffer, 16);
+                EntryCount = ByteHelper.UInt32FromLE(buffer, 20);
             }
 
             public uint HeaderMagic { get; private set; }
@@ -117,13 +116,13 @@ namespace EvidenceCenter.Helpers
 
                 int ptr = offset;
 
-                HeaderMagic = BitConverterEx.LittleEndian.ToUInt32(buffer, ptr);
+                HeaderMagic = ByteHelper.UInt32FromLE(buffer, ptr);
                 ptr += 4;
 
-                CacheEntrySize = BitConverterEx.LittleEndian.ToUInt32(buffer, ptr);
+                CacheEntrySize = ByteHelper.UInt32FromLE(buffer, ptr);
                 ptr += 4;
 
-                EntryHash = BitConverterEx.LittleEndian.ToUInt64(buffer, ptr);
+                EntryHash = ByteHelper.UInt64FromLE(buffer, ptr);
                 ptr += 8;
 
                 switch (header.WinVersion)
@@ -135,55 +134,55 @@ namespace EvidenceCenter.Helpers
                         Extension = Encoding.Unicode.GetString(tempExtBuff);
                         ptr += 8;
 
-                        FileNameSize = BitConverterEx.LittleEndian.ToUInt32(buffer, ptr);
+                        FileNameSize = ByteHelper.UInt32FromLE(buffer, ptr);
                         ptr += 4;
 
-                        PaddingSize = BitConverterEx.LittleEndian.ToUInt32(buffer, ptr);
+                        PaddingSize = ByteHelper.UInt32FromLE(buffer, ptr);
                         ptr += 4;
 
-                        DataSize = BitConverterEx.LittleEndian.ToUInt32(buffer, ptr);
+                        DataSize = ByteHelper.UInt32FromLE(buffer, ptr);
                         ptr += 4;
                         break;
                     case CMMMHeader.WVersion.Windows7:
-                        FileNameSize = BitConverterEx.LittleEndian.ToUInt32(buffer, ptr);
+                        FileNameSize = ByteHelper.UInt32FromLE(buffer, ptr);
                         ptr += 4;
 
-                        PaddingSize = BitConverterEx.LittleEndian.ToUInt32(buffer, ptr);
+                        PaddingSize = ByteHelper.UInt32FromLE(buffer, ptr);
                         ptr += 4;
 
-                        DataSize = BitConverterEx.LittleEndian.ToUInt32(buffer, ptr);
+                        DataSize = ByteHelper.UInt32FromLE(buffer, ptr);
                         ptr += 4;
                         break;
                     case CMMMHeader.WVersion.Windows8:
                     case CMMMHeader.WVersion.Windows8v2:
                     case CMMMHeader.WVersion.Windows8v3:
                     case CMMMHeader.WVersion.Windows8_1:
-                        FileNameSize = BitConverterEx.LittleEndian.ToUInt32(buffer, ptr);
+                        FileNameSize = ByteHelper.UInt32FromLE(buffer, ptr);
                         ptr += 4;
 
-                        PaddingSize = BitConverterEx.LittleEndian.ToUInt32(buffer, ptr);
+                        PaddingSize = ByteHelper.UInt32FromLE(buffer, ptr);
                         ptr += 4;
 
-                        DataSize = BitConverterEx.LittleEndian.ToUInt32(buffer, ptr);
+                        DataSize = ByteHelper.UInt32FromLE(buffer, ptr);
                         ptr += 4;
 
                         // Only the Windows 8 family stores dimensions. For other versions Width
                         // and Height stay 0.
-                        Width = BitConverterEx.LittleEndian.ToUInt32(buffer, ptr);
+                        Width = ByteHelper.UInt32FromLE(buffer, ptr);
                         ptr += 4;
 
-                        Height = BitConverterEx.LittleEndian.ToUInt32(buffer, ptr);
+                        Height = ByteHelper.UInt32FromLE(buffer, ptr);
                         ptr += 4;
                         break;
                 }
 
-                Unknown = BitConverterEx.LittleEndian.ToUInt32(buffer, ptr);
+                Unknown = ByteHelper.UInt32FromLE(buffer, ptr);
                 ptr += 4;
 
-                DataChecksum = BitConverterEx.LittleEndian.ToUInt64(buffer, ptr);
+                DataChecksum = ByteHelper.UInt64FromLE(buffer, ptr);
                 ptr += 8;
 
-                HeaderChecksum = BitConverterEx.LittleEndian.ToUInt64(buffer, ptr);
+                HeaderChecksum = ByteHelper.UInt64FromLE(buffer, ptr);
 
                 // The cast comes before the size check. A size of 2^31 or more gives a negative
                 // CmmmSize, but IsValid is then false.

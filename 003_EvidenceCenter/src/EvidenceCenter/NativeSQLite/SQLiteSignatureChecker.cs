@@ -5,7 +5,6 @@ using EvidenceCenter.Base.Helpers;
 using IOFile = Fennetor.IO.File;
 using IOFileInfo = Fennetor.IO.FileInfo;
 using IOFileStream = Fennetor.IO.FileStream;
-using ILoggableLogger = EvidenceCenter.Base.Utils.Log.ILoggableLogger;
 using EvidenceCenter.Base;
 
 #endregion

@@ -167,7 +167,7 @@ namespace EvidenceCenter.Base.ArtifactPathes
 
         private static bool HasToShowSQLiteType(SQLiteOrigin origin)
         {
-            return origin != SQLiteOrigin.Journal && origin != SQLiteOrigin.Main && origin != SQLiteOrigin.Wal;
+            return origin != SQLiteOrigin.Journal && origin != SQLiteOrigin.Ordinal && origin != SQLiteOrigin.Wal;
         }
 
         internal static string FormatDisplayName(IDbFile dbFile)

@@ -3,20 +3,6 @@ using System;
 namespace EvidenceCenter.Base.ArtifactPathes
 {
 	/// <summary>
-	/// Selects which of the type specific members of ArtifactOrigin are filled.
-	/// </summary>
-	public enum OriginType
-	{
-		General,
-		SQLite,
-		Registry,
-		Plist,
-		CarverDevice,
-		Exchange,
-		OleItem,
-	}
-
-	/// <summary>
 	/// Records where an artifact was found inside its source: a byte range and, depending on Type,
 	/// a row, key path or container.
 	/// </summary>

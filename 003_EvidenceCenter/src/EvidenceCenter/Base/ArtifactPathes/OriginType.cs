@@ -17,6 +17,7 @@ namespace EvidenceCenter.Base.ArtifactPathes
 
     CarverDevice,
     OleItem,
-    JSon
+    JSon,
+    Exchange
   }
 }

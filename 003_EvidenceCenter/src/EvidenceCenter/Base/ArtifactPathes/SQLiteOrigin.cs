@@ -20,4 +20,27 @@ namespace EvidenceCenter.Base.ArtifactPathes
 
     Journal
   }
+
+  /// <summary>
+  /// Display texts of the SQLite origins.
+  /// </summary>
+  public static class SQLiteOriginExtensions
+  {
+    public static string GetOriginString(this SQLiteOrigin origin)
+    {
+      switch (origin)
+      {
+        case SQLiteOrigin.Freelist:
+          return Properties.Terms.FreelistSQLiteRecord;
+        case SQLiteOrigin.UnallocatedSpace:
+          return Properties.Terms.UnallocatedSpaceSQLiteRecord;
+        case SQLiteOrigin.Wal:
+          return Properties.Terms.WalSQLiteRecord;
+        case SQLiteOrigin.Journal:
+          return Properties.Terms.JournalSQLiteRecord;
+        default:
+          return Properties.Terms.OrdinalSQliteRecord;
+      }
+    }
+  }
 }

@@ -28,12 +28,12 @@ namespace EvidenceCenter.Base.Db
 		/// </summary>
 		private static readonly UpdateScriptDescriptor[] sqliteDbCreationScripts = new UpdateScriptDescriptor[]
 																				   {
-																					   new UpdateScriptDescriptor("createdb.sql", isResource: false),
-																					   new UpdateScriptDescriptor("Upgrade__7_5_1542_0__7_6_1642_0.sql", isResource: false),
-																					   new UpdateScriptDescriptor("Upgrade__7_6_1642_0__7_6_1645_0.sql", isResource: false),
-																					   new UpdateScriptDescriptor("Upgrade__7_6_1645_0__8_3_1845_0.sql", isResource: false),
-																					   new UpdateScriptDescriptor("Upgrade__8_3_1845_0__8_3_1847_0.sql", isResource: false),
-																					   new UpdateScriptDescriptor("Upgrade__8_3_1847_0__8_5_2224_0.sql", isResource: false),
+																					   new UpdateScriptDescriptor("createdb.sql"),
+																					   new UpdateScriptDescriptor("Upgrade__7_5_1542_0__7_6_1642_0.sql"),
+																					   new UpdateScriptDescriptor("Upgrade__7_6_1642_0__7_6_1645_0.sql"),
+																					   new UpdateScriptDescriptor("Upgrade__7_6_1645_0__8_3_1845_0.sql"),
+																					   new UpdateScriptDescriptor("Upgrade__8_3_1845_0__8_3_1847_0.sql"),
+																					   new UpdateScriptDescriptor("Upgrade__8_3_1847_0__8_5_2224_0.sql"),
 																				   };
 
 		protected override UpdateScriptDescriptor[] SqliteDbCreationScripts

@@ -23,10 +23,10 @@ namespace EvidenceCenter.Base.Db
 		/// </summary>
 		private static readonly UpdateScriptDescriptor[] sqliteDbCreationScripts = new UpdateScriptDescriptor[]
 			{
-				new UpdateScriptDescriptor("createdb.sql", isResource: false),
-				new UpdateScriptDescriptor("Upgrade__7_6_1641_0__7_6_1642_0.sql", isResource: false),
-				new UpdateScriptDescriptor("Upgrade__7_6_1642_0__8_3_1860_0.sql", isResource: false),
-				new UpdateScriptDescriptor("Upgrade__8_3_1860_0__8_5_2241_0.sql", isResource: false),
+				new UpdateScriptDescriptor("createdb.sql"),
+				new UpdateScriptDescriptor("Upgrade__7_6_1641_0__7_6_1642_0.sql"),
+				new UpdateScriptDescriptor("Upgrade__7_6_1642_0__8_3_1860_0.sql"),
+				new UpdateScriptDescriptor("Upgrade__8_3_1860_0__8_5_2241_0.sql"),
 
 			};
 

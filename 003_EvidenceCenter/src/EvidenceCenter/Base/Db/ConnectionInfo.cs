@@ -25,6 +25,7 @@ namespace EvidenceCenter.Base.Db
   public enum DbEngine
   {
     MsSql,
-    SqlLite
+    SqlLite,
+    OleDb
   }
 }

@@ -78,7 +78,7 @@ namespace EvidenceCenter.Base.Db
     private int timeToStop = 0;
     /// <summary>
     /// IsTrial is true only when the stored flag equals trialDb; MarkAsTrial(false) writes becDb
-    /// but treats only noTrialValue as already cleared.
+    /// and treats becDb or a missing flag (noTrialValue) as already cleared.
     /// </summary>
     private const int trialDb = 0x43;
     private const int becDb = 0x2a;
@@ -388,10 +388,10 @@ namespace EvidenceCenter.Base.Db
       using (new TimeBench("ExecuteSQLScalar: " + sqlQuery))
       using (DbCommand command = this.ConstructCommand(connection, sqlQuery))
       {
-        // This assignment runs before the null check below, so a null command from
-        // ConstructCommand throws here.
+        if (command == null)
+          return null;
         command.Transaction = (DbTransaction) transaction;
-        return command != null ? command.ExecuteScalar() : null;
+        return command.ExecuteScalar();
       }
     }
     public object ExecuteSQLScalar(DbCommand dbCommand, IDbTransaction transaction = null)
@@ -700,6 +700,22 @@ namespace EvidenceCenter.Base.Db
       return null == ts ? 0 : ts.Timestamp;
     }
 
+    /// <summary>
+    /// Stored trial flag of the store, or noTrialValue when it has none or cannot be read.
+    /// </summary>
+    private int GetTrialFlagSafe()
+    {
+      try
+      {
+        var value = this.ExecuteSQLScalar(string.Format("SELECT {0} FROM {1};", databaseFBIStatusFieldName, trialStatusTableName));
+        return value == null || value is DBNull ? noTrialValue : Convert.ToInt32(value);
+      }
+      catch
+      {
+        return noTrialValue;
+      }
+    }
+
     public bool IsTrial 
     {
       get { return this.GetTrialFlagSafe() == trialDb; }
@@ -712,7 +728,7 @@ namespace EvidenceCenter.Base.Db
         var currentTrialStatus = this.GetTrialFlagSafe();
         // Skips the write when the flag already matches; any error reading or writing the flag is
         // swallowed and the status is left as it was.
-        if ((isTrial && currentTrialStatus == trialDb) || (!isTrial && currentTrialStatus == noTrialValue))
+        if ((isTrial && currentTrialStatus == trialDb) || (!isTrial && (currentTrialStatus == noTrialValue || currentTrialStatus == becDb)))
         {
           return; // no changes needed.
         }

@@ -8,7 +8,6 @@ namespace EvidenceCenter.Base.Db
     using System.Linq;
     using EvidenceCenter.Base;
     using EvidenceCenter.Base.Db.Expr;
-    using EvidenceCenter.Base.Filters;
     using EvidenceCenter.Base.Helpers;
     using System.Data.SQLite;
 

@@ -225,7 +225,7 @@ namespace EvidenceCenter.Base.Db
 
 			// With no ordering given, rows are ordered by Id ascending so paging stays stable
 			// between pages.
-			var orderByExpr = " ORDER BY " + (orderBy == null || !orderBy.Any() ? "Id ASC" : string.Join(", ", orderBy.ToArray()));
+			var orderByExpr = " ORDER BY " + (orderBy == null || !orderBy.Any() ? "Id ASC" : string.Join<Order>(", ", orderBy));
 			var groupByExpr = groupBy == null ? string.Empty : " GROUP BY  " + string.Join(",", groupBy.Columns);
 
 			var tableNameWithJoin = tableName;

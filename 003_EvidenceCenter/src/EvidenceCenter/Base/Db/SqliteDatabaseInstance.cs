@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using System.Data.SQLite;
-using System.IO;
 using System.Linq;
 using Fennetor.IO;
 using BaseHelpers;
@@ -115,6 +114,32 @@ namespace EvidenceCenter.Base.Db
 		}
 
 		protected virtual string SqliteSqlSubFolder { get; } = "";
+
+		/// <summary>
+		/// Schema version of the store, kept in PRAGMA user_version as
+		/// Major * 1000000 + Minor * 10000 + Build (7.6.1642 is 7061642); Default when it cannot be
+		/// read.
+		/// </summary>
+		VersionNumber Version
+		{
+			get
+			{
+				try
+				{
+					long value = Convert.ToInt64(ExecuteSQLScalar("PRAGMA user_version;"));
+					return new VersionNumber
+						{
+							Major = (int)(value / 1000000),
+							Minor = (int)(value / 10000 % 100),
+							Build = (int)(value % 10000)
+						};
+				}
+				catch (Exception)
+				{
+					return VersionNumber.Default;
+				}
+			}
+		}
 		#endregion
 
 		#region Implementation

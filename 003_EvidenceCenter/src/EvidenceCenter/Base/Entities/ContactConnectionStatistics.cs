@@ -3,6 +3,7 @@ namespace EvidenceCenter.Base.Entities
     using System;
     using System.Collections.Generic;
     using System.Data;
+    using System.Data.Common;
     using System.Linq;
 
     using EvidenceCenter.Base.Db;
@@ -158,6 +159,14 @@ namespace EvidenceCenter.Base.Entities
         {
             ApplicationEnvironment.AggregatedDataDbInstance
                 .ModelHelper.DeleteRelatedContent(dbTransaction, "ContactConnectionStatistics", "ProfileId", new[] { profile });
+        }
+
+        /// <summary>
+        /// Fills the fields of this item from the current row.
+        /// </summary>
+        public ContactConnectionStatistics InitializeByReader(DbDataReader reader, object additionalArg)
+        {
+            return reader.ReadFields(this);
         }
     }
 }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data.Common;
 using System.Linq;
 using EvidenceCenter.Base.Db;
-using EvidenceCenter.Base.Entities.DataModels;
 
 namespace EvidenceCenter.Base.Entities
 {

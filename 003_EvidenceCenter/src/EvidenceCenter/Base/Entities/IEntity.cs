@@ -2,7 +2,6 @@ namespace EvidenceCenter.Base.Entities
 {
   using System.Collections.Generic;
   using EvidenceCenter.Base.Entities;
-  using EvidenceCenter.Base.Entities.Social;
 
   /// <summary>
   /// An entity groups several contacts that belong to one person, behind the same IPerson surface.

@@ -1,7 +1,6 @@
 namespace EvidenceCenter.Base.Entities
 {
   using System.Diagnostics.CodeAnalysis;
-  using EvidenceCenter.Base.GraphElements;
 
   /// <summary>
   /// Common profile fields of a contact or entity. Any field may be empty.

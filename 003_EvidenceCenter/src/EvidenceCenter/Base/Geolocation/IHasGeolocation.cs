@@ -4,7 +4,6 @@ namespace EvidenceCenter.Base.Geolocation
   using System.Collections.Generic;
   using System.Diagnostics.CodeAnalysis;
   using EvidenceCenter.Base.ArtifactPathes;
-  using Fennetor.IO.ApiNet.Model;
 
   public interface IHasGeolocationData
   {

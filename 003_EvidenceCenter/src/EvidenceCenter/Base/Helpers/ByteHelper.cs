@@ -476,7 +476,7 @@ namespace EvidenceCenter.Base.Helpers
             return ToIntArrayFromBytesAndIntSize(input, 4);
         }
 
-        public static int[] ToIntArrayBy2(byte[] input)
+        public static int[] ToIntArrayBy2(this byte[] input)
         {
             return ToIntArrayFromBytesAndIntSize(input, 2);
         }

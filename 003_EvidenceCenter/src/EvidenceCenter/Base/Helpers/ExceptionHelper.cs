@@ -18,7 +18,24 @@ namespace EvidenceCenter.Base.Helpers
                 ex is StackOverflowException;
         }
 
-        public static void SafeLoggedHandler(ITaskLogger taskLogger, Action unsafeHandler, Action errorHandler)
+        /// <summary>
+        /// Runs the handler; an exception is logged and swallowed.
+        /// </summary>
+        public static void SafeLoggedHandler(this ITaskLogger taskLogger, Action unsafeHandler)
+        {
+            SafeLoggedHandler(taskLogger, unsafeHandler, (Action)null);
+        }
+
+        /// <summary>
+        /// errorHandler returns true when it has handled the exception, so the default error is
+        /// not logged.
+        /// </summary>
+        public static void SafeLoggedHandler(this ITaskLogger taskLogger, Action unsafeHandler, Func<Exception, bool> errorHandler)
+        {
+            SafeLoggedHandler(taskLogger, unsafeHandler, errorHandler, null);
+        }
+
+        public static void SafeLoggedHandler(this ITaskLogger taskLogger, Action unsafeHandler, Action errorHandler)
         {
             SafeLoggedHandler(taskLogger, unsafeHandler, errorHandler, null);
         }
@@ -27,7 +44,7 @@ namespace EvidenceCenter.Base.Helpers
         /// errorHandler is wrapped to return false, so without a formatter the default error is
         /// still logged.
         /// </summary>
-        public static void SafeLoggedHandler(ITaskLogger taskLogger, Action unsafeHandler, Action errorHandler, Func<Exception, string> exceptionFormatter)
+        public static void SafeLoggedHandler(this ITaskLogger taskLogger, Action unsafeHandler, Action errorHandler, Func<Exception, string> exceptionFormatter)
         {
             SafeLoggedHandler(taskLogger, unsafeHandler, (ex) =>
                 {
@@ -42,7 +59,7 @@ namespace EvidenceCenter.Base.Helpers
         /// as AccessViolationException. Here they are logged and swallowed like any other.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
-        public static void SafeLoggedHandler(ITaskLogger logger, Action unsafeHandler, Func<Exception, bool> errorHandler, Func<Exception, string> exceptionFormatter)
+        public static void SafeLoggedHandler(this ITaskLogger logger, Action unsafeHandler, Func<Exception, bool> errorHandler, Func<Exception, string> exceptionFormatter)
         {
             try
             {
@@ -85,7 +102,28 @@ namespace EvidenceCenter.Base.Helpers
             }
         }
 
-        public static T SafeLoggedHandler<T>(ITaskLogger taskLogger, Func<T> unsafeHandler, T valueInCaseOfError, Action errorHandler)
+        /// <summary>
+        /// Returns the handler's value, or default(T) when it throws.
+        /// </summary>
+        public static T SafeLoggedHandler<T>(this ITaskLogger taskLogger, Func<T> unsafeHandler)
+        {
+            return SafeLoggedHandler(taskLogger, unsafeHandler, default(T));
+        }
+
+        /// <summary>
+        /// Returns the handler's value, or valueInCaseOfError when it throws.
+        /// </summary>
+        public static T SafeLoggedHandler<T>(this ITaskLogger taskLogger, Func<T> unsafeHandler, T valueInCaseOfError)
+        {
+            return SafeLoggedHandler(taskLogger, unsafeHandler, valueInCaseOfError, (Action)null, null);
+        }
+
+        public static T SafeLoggedHandler<T>(this ITaskLogger taskLogger, Func<T> unsafeHandler, T valueInCaseOfError, Func<Exception, bool> errorHandler)
+        {
+            return SafeLoggedHandler(taskLogger, unsafeHandler, valueInCaseOfError, errorHandler, null);
+        }
+
+        public static T SafeLoggedHandler<T>(this ITaskLogger taskLogger, Func<T> unsafeHandler, T valueInCaseOfError, Action errorHandler)
         {
             return SafeLoggedHandler(taskLogger, unsafeHandler, valueInCaseOfError, errorHandler, null);
         }
@@ -93,14 +131,14 @@ namespace EvidenceCenter.Base.Helpers
         /// <summary>
         /// retVal keeps valueInCaseOfError unless unsafeHandler returns normally.
         /// </summary>
-        public static T SafeLoggedHandler<T>(ITaskLogger taskLogger, Func<T> unsafeHandler, T valueInCaseOfError, Action errorHandler, Func<Exception, string> exceptionFormatter)
+        public static T SafeLoggedHandler<T>(this ITaskLogger taskLogger, Func<T> unsafeHandler, T valueInCaseOfError, Action errorHandler, Func<Exception, string> exceptionFormatter)
         {
             T retVal = valueInCaseOfError;
             SafeLoggedHandler(taskLogger, () => { retVal = unsafeHandler(); }, errorHandler, exceptionFormatter);
             return retVal;
         }
 
-        public static T SafeLoggedHandler<T>(ITaskLogger taskLogger, Func<T> unsafeHandler, T valueInCaseOfError,
+        public static T SafeLoggedHandler<T>(this ITaskLogger taskLogger, Func<T> unsafeHandler, T valueInCaseOfError,
             Func<Exception, bool> errorHandler, Func<Exception, string> exceptionFormatter)
         {
             T retVal = valueInCaseOfError;

@@ -174,11 +174,6 @@ namespace EvidenceCenter.Base.Registry
     IRegistryElement this[string name] { get; }
   }
 
-  [SuppressMessage("Microsoft.Naming", "CA1710:IdentifiersShouldHaveCorrectSuffix", Justification = "Reviewed. Suppression is OK here.")]
-  public interface IValueElement : IRegistryElement
-  {
-  }
-
   public interface IStringValue : IValueElement
   {
     string Value { get; }

@@ -6,7 +6,9 @@ namespace EvidenceCenter.Base.TypeConverting
 	public enum Endianness
 	{
 		BigEndian,
-		LittleEndian
+		LittleEndian,
+		Big = BigEndian,
+		Little = LittleEndian
 	}
 
 	/// <summary>

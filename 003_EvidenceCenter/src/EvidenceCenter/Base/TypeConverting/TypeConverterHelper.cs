@@ -99,7 +99,7 @@ namespace EvidenceCenter.Base.TypeConverting {
         case SupportedConverterTypes.AsciiString:
           // Little-endian text is read with the whole byte array reversed. This reverses the
           // character order, not just the order within each character.
-          return endianness == Endianness.Little ? Encoding.ASCII.GetString(data.Reverse().ToArray()) : Encoding.ASCII.GetString(data);
+          return endianness == Endianness.Little ? Encoding.ASCII.GetString(Enumerable.Reverse(data).ToArray()) : Encoding.ASCII.GetString(data);
         case SupportedConverterTypes.Double:
           return endianness == Endianness.Big ? ByteHelper.DoubleFromBE(data, 0) : ByteHelper.DoubleFromLE(data, 0);
         case SupportedConverterTypes.Float:
@@ -115,7 +115,7 @@ namespace EvidenceCenter.Base.TypeConverting {
         case SupportedConverterTypes.UnicodeString:
           // Reversing the whole array also swaps the two bytes inside each UTF-16 unit, so
           // little-endian input is decoded as if it were big-endian.
-          return endianness == Endianness.Little ? Encoding.Unicode.GetString(data.Reverse().ToArray()) : Encoding.Unicode.GetString(data);
+          return endianness == Endianness.Little ? Encoding.Unicode.GetString(Enumerable.Reverse(data).ToArray()) : Encoding.Unicode.GetString(data);
         case SupportedConverterTypes.UnixTimeLocal:
           return TimeHelper.ToDateTimeLocal(endianness == Endianness.Big ? ByteHelper.Int32FromBE(data, 0) : ByteHelper.Int32FromLE(data, 0));
         case SupportedConverterTypes.UnixTimeUtc:
@@ -157,12 +157,12 @@ namespace EvidenceCenter.Base.TypeConverting {
         case SupportedConverterTypes.UnsignedShort:
           return endianness == Endianness.Big ? ByteHelper.UInt16FromBE(data, 0) : ByteHelper.UInt16FromLE(data, 0);
         case SupportedConverterTypes.IPv4:
-          return endianness == Endianness.Little ? IPv4StringFromBytes(data.Reverse().ToArray()) : IPv4StringFromBytes(data);
+          return endianness == Endianness.Little ? IPv4StringFromBytes(Enumerable.Reverse(data).ToArray()) : IPv4StringFromBytes(data);
         case SupportedConverterTypes.IPv6:
-          return endianness == Endianness.Little ? IPv6StringFromBytes(data.Reverse().ToArray()) : IPv6StringFromBytes(data);
+          return endianness == Endianness.Little ? IPv6StringFromBytes(Enumerable.Reverse(data).ToArray()) : IPv6StringFromBytes(data);
         case SupportedConverterTypes.Base64:
           // Only ASCII input can take part in Base64. The decoded bytes are shown as UTF-8 text.
-          string base64String = Encoding.ASCII.GetString(endianness == Endianness.Big ? data : data.Reverse().ToArray());
+          string base64String = Encoding.ASCII.GetString(endianness == Endianness.Big ? data : Enumerable.Reverse(data).ToArray());
 
           if (!IsBase64String(base64String))
             return string.Empty;

@@ -3,9 +3,6 @@ using EvidenceCenter.Analyzers;
 using EvidenceCenter.Base;
 using Fennetor.Core;
 using EvidenceCenter.Base.Helpers;
-using Fennetor.IOCore;
-using EvidenceCenter.Base.DiskLims;
-using EvidenceCenter.Base.Entities_old;
 using EvidenceCenter.Base.Entities;
 
 namespace EvidenceCenter.Tasks.SearchProfiles

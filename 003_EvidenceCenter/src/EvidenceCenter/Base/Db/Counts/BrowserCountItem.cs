@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Data;
+using System.Data.Common;
 using System.Data.SQLite;
 using System.Linq;
 
@@ -117,5 +118,12 @@ namespace EvidenceCenter.Base.Db.Counts {
             ModelHelper.DeleteContentByCondition( dbTransaction, "BrowserCount", conditionClause );
         }
 
+        /// <summary>
+        /// Fills the fields of this item from the current row.
+        /// </summary>
+        public BrowserCountItem InitializeByReader(DbDataReader reader, object additionalArg)
+        {
+            return reader.ReadFields(this);
+        }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Data.Common;
 using System.Data.SQLite;
 using System.Linq;
 using EvidenceCenter.Base.Db.Expr;
@@ -100,6 +101,14 @@ namespace EvidenceCenter.Base.Db.Counts
                 Timestamp = DateTime.UtcNow.Ticks,
             };
             ModelHelper.InsertItems(dbTransaction, new[] { item });
+        }
+
+        /// <summary>
+        /// Fills the fields of this item from the current row.
+        /// </summary>
+        public CarvedDataCountItem InitializeByReader(DbDataReader reader, object additionalArg)
+        {
+            return reader.ReadFields(this);
         }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Data.Common;
 using System.Data.SQLite;
 using System.Linq;
 
@@ -118,6 +119,14 @@ namespace EvidenceCenter.Base.Db.Counts
             };
 
             ModelHelper.InsertItems( dbTransaction, new[] {item} );
+        }
+
+        /// <summary>
+        /// Fills the fields of this item from the current row.
+        /// </summary>
+        public ContactCountItem InitializeByReader(DbDataReader reader, object additionalArg)
+        {
+            return reader.ReadFields(this);
         }
     }
 }

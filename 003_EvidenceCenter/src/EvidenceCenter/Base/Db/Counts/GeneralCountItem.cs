@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Data.Common;
 using System.Linq;
 
 namespace EvidenceCenter.Base.Db.Counts {
@@ -103,6 +104,14 @@ namespace EvidenceCenter.Base.Db.Counts {
             };
 
             ModelHelper.InsertItems( dbTransaction, new[] { item } );
+        }
+
+        /// <summary>
+        /// Fills the fields of this item from the current row.
+        /// </summary>
+        public GeneralCountItem InitializeByReader(DbDataReader reader, object additionalArg)
+        {
+            return reader.ReadFields(this);
         }
     }
 }

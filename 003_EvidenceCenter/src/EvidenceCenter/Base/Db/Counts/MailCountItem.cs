@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Data;
+using System.Data.Common;
 using EvidenceCenter.Base.ArtifactPathes;
 using System.Linq;
 using System;
@@ -12,7 +13,7 @@ namespace EvidenceCenter.Base.Db.Counts
 	/// One row per disk, profile and mail folder tally, stored in the aggregate database and scoped
 	/// to the current case.
 	/// </summary>
-	public sealed class MailCountItem : IDbReaderConstructable<MailCountItem>
+	public sealed class MailCountItem : IDbReaderConstructable<MailCountItem>, IDataModelView
 	{
 		#region Fields
 
@@ -151,5 +152,13 @@ namespace EvidenceCenter.Base.Db.Counts
 			ModelHelper.InsertItems(dbTransaction, new []{itm});
 		}
 		#endregion
+
+		/// <summary>
+		/// Fills the fields of this item from the current row.
+		/// </summary>
+		public MailCountItem InitializeByReader(DbDataReader reader, object additionalArg)
+		{
+			return reader.ReadFields(this);
+		}
 	}
 }

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Data;
+using System.Data.Common;
 using System.Linq;
 using System;
 using EvidenceCenter.Base.ArtifactPathes;
@@ -12,7 +13,7 @@ namespace EvidenceCenter.Base.Db.Counts
 	/// Generic tally keyed by a metadata field name and value; the same table also carries timeline
 	/// action type counts under the field name "ActionType".
 	/// </summary>
-	public sealed class MetadataFilterCount : IDbReaderConstructable<MetadataFilterCount>
+	public sealed class MetadataFilterCount : IDbReaderConstructable<MetadataFilterCount>, IDataModelView
 	{
 		#region Fields
 		/// <summary>
@@ -194,5 +195,13 @@ namespace EvidenceCenter.Base.Db.Counts
         #region Metadata Count Fields
         public const string TimelineActionTypeCountFieldName = "ActionType";
 		#endregion
+
+		/// <summary>
+		/// Fills the fields of this item from the current row.
+		/// </summary>
+		public MetadataFilterCount InitializeByReader(DbDataReader reader, object additionalArg)
+		{
+			return reader.ReadFields(this);
+		}
 	}
 }

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Data;
+using System.Data.Common;
 using System.Linq;
 using EvidenceCenter.Base.ArtifactPathes;
 using System;
@@ -13,7 +14,7 @@ namespace EvidenceCenter.Base.Db.Counts
     /// <summary>
     /// Tally per overview category pair, with -1 in OverviewTypeId2 meaning no second category.
     /// </summary>
-    public sealed class OverviewCountItem : IDbReaderConstructable<OverviewCountItem>
+    public sealed class OverviewCountItem : IDbReaderConstructable<OverviewCountItem>, IDataModelView
     {
         #region Fields
         private readonly string[] fields = new string[] {
@@ -178,5 +179,13 @@ namespace EvidenceCenter.Base.Db.Counts
             ModelHelper.DeleteContentByCondition(dbTransaction, "OverviewCount", SqlExpression.Eq("ProfileId", profile.Id));
         }
         #endregion
+
+        /// <summary>
+        /// Fills the fields of this item from the current row.
+        /// </summary>
+        public OverviewCountItem InitializeByReader(DbDataReader reader, object additionalArg)
+        {
+            return reader.ReadFields(this);
+        }
     }
 }

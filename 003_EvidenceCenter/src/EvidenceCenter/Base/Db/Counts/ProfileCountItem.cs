@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Data;
+using System.Data.Common;
 using System.Linq;
 using EvidenceCenter.Base.ArtifactPathes;
 using System;
@@ -11,7 +12,7 @@ namespace EvidenceCenter.Base.Db.Counts
     /// Each row carries either an artifact count or a file count: the two insert methods fill one
     /// and leave the other at 0.
     /// </summary>
-    public sealed class ProfileCountItem : IDbReaderConstructable<ProfileCountItem>
+    public sealed class ProfileCountItem : IDbReaderConstructable<ProfileCountItem>, IDataModelView
     {
         #region Fields
 
@@ -124,9 +125,8 @@ namespace EvidenceCenter.Base.Db.Counts
 
         public static IEnumerable<ProfileCountItem> GetAllCaseCountItems()
         {
-            // Passes null as the first argument to AllItems and the current case condition as the
-            // second.
-            return ModelHelper.AllItems<ProfileCountItem>(null, CurrentCaseCriteria);
+            // Passes null as the ordering, the current case condition and no additional argument.
+            return ModelHelper.AllItems<ProfileCountItem>(null, CurrentCaseCriteria, null);
         }
 
         private static int GetFileCountBySliceCriteria(string sliceCriteria)
@@ -184,5 +184,13 @@ namespace EvidenceCenter.Base.Db.Counts
             ModelHelper.InsertItems(dbTransaction, new[] { itm });
         }
         #endregion
+
+        /// <summary>
+        /// Fills the fields of this item from the current row.
+        /// </summary>
+        public ProfileCountItem InitializeByReader(DbDataReader reader, object additionalArg)
+        {
+            return reader.ReadFields(this);
+        }
     }
 }

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Data;
+using System.Data.Common;
 using System.Linq;
 using EvidenceCenter.Base.ArtifactPathes;
 using System;
@@ -11,7 +12,7 @@ namespace EvidenceCenter.Base.Db.Counts
     /// <summary>
     /// Tally per disk, profile and registry artifact in the aggregate database.
     /// </summary>
-    public sealed class RegistryCountItem : IDbReaderConstructable<RegistryCountItem>
+    public sealed class RegistryCountItem : IDbReaderConstructable<RegistryCountItem>, IDataModelView
     {
         #region Fields
 
@@ -152,5 +153,13 @@ namespace EvidenceCenter.Base.Db.Counts
             ModelHelper.InsertItems(dbTransaction, new[] { itm });
 		}
 		#endregion
+
+		/// <summary>
+		/// Fills the fields of this item from the current row.
+		/// </summary>
+		public RegistryCountItem InitializeByReader(DbDataReader reader, object additionalArg)
+		{
+			return reader.ReadFields(this);
+		}
 	}
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data.SQLite;
 using System.Linq;
 
+using System.Data.Common;
 namespace EvidenceCenter.Base.Db.Entity
 {
     /// <summary>
@@ -79,5 +80,12 @@ namespace EvidenceCenter.Base.Db.Entity
             }
         }
 
+        /// <summary>
+        /// Fills the fields of this item from the current row.
+        /// </summary>
+        public TimeStamp InitializeByReader(DbDataReader reader, object additionalArg)
+        {
+            return reader.ReadFields(this);
+        }
     }
 }

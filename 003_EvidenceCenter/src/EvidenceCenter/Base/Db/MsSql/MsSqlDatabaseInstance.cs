@@ -20,6 +20,24 @@ namespace EvidenceCenter.Base.Db.MsSql
 	    public MsSqlDatabaseInstance(string connectionString, ITaskLogger logger = null) : base(connectionString, logger) { }
 
 	    /// <summary>
+	    /// The SQL Server schema is kept by the server itself, so only the connection is checked:
+	    /// a database that cannot be opened counts as corrupted.
+	    /// </summary>
+	    public static DatabaseUpdateCodes CreateOrUpdate(string connectionStr)
+	    {
+		    try
+		    {
+			    using (var connection = new SqlConnection(connectionStr))
+				    connection.Open();
+			    return DatabaseUpdateCodes.OK;
+		    }
+		    catch (Exception)
+		    {
+			    return DatabaseUpdateCodes.Corrupted;
+		    }
+	    }
+
+	    /// <summary>
 	    /// Copying to a directory is not supported for SQL Server and always throws.
 	    /// </summary>
 	    public override bool CopyDatabase(string targetDirectory) { throw new NotSupportedException(); }

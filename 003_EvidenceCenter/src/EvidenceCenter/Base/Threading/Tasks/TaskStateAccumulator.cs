@@ -404,19 +404,19 @@ namespace EvidenceCenter.Base.Threading.Tasks
 
 		#region Состояние задачи после выполнения
 
-		public TaskState CompletedState
+		public BaseHelpers.TaskState CompletedState
 		{
 			get
 			{
 				// Errors win over cancellation, so a cancelled task that logged an exception
 				// reports Error.
 				if (_errors.Count > 0)
-					return TaskState.Error;
+					return BaseHelpers.TaskState.Error;
 
 				if (!_cancelEvent.WaitOne(0))
-					return TaskState.Completed;
+					return BaseHelpers.TaskState.Completed;
 
-				return TaskState.Cancelled;
+				return BaseHelpers.TaskState.Cancelled;
 			}
 		}
 

@@ -1,6 +1,6 @@
 using System;
 
-namespace Fennetor.IO.Driver.Search
+namespace EvidenceCenter.Base
 {
   
   

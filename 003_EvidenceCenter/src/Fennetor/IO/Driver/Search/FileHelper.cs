@@ -11,10 +11,6 @@ using IOException = Fennetor.IO.IOException;
 using MemoryStream = Fennetor.IO.MemoryStream;
 using Path = Fennetor.IO.Path;
 
-namespace Fennetor.IO.Driver.Search
-{
-  
-  
   public static class FileHelper
   {
     /// <summary>
@@ -163,7 +159,7 @@ namespace Fennetor.IO.Driver.Search
       return Path.Combine(subFolder, shortFilename);
     }
 
-    public static string GetFileNameNearExecutable(string shortFilename)
+    public static string GetFileNameNearExecutable(this string shortFilename)
     {
       var executableFolder = Path.ApplicationExecutableFolder;
       return Path.Combine(executableFolder, shortFilename);
@@ -508,4 +504,3 @@ namespace Fennetor.IO.Driver.Search
       return winExecutableExtensions.Any(execExt => string.Compare(ext, execExt, StringComparison.InvariantCultureIgnoreCase) == 0);
     }
   }
-}
