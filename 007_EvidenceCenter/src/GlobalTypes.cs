@@ -535,7 +535,8 @@ public sealed class FeaturesManager : EvidenceCenter.Base.IFeaturesManager
         {
             encoding = DetectXmlEncoding(xmlFile);
             // The out encoding ends up UTF-8 whichever overload sets it.
-            return ReadXmlToDoc(new StreamReader(xmlFile, encoding), out encoding);
+            using (var reader = new StreamReader(xmlFile, encoding))
+                return ReadXmlToDoc(reader, out encoding);
         }
 
         private static XmlDocument ReadXmlToDoc(TextReader reader, out Encoding encoding)

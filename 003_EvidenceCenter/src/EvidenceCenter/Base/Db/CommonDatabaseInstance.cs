@@ -26,7 +26,7 @@ namespace EvidenceCenter.Base.Db {
 
 		public CommonDatabaseInstance(ITaskLogger logger = null, string dbFolder = "") : base(logger, dbFolder)
 		{
-			carvedDataDbInstance = new CarvedDataDatabaseInstance(this.logger);
+			carvedDataDbInstance = new CarvedDataDatabaseInstance(this.logger, dbFolder);
 		}
 
 		/// <summary>
@@ -57,13 +57,12 @@ namespace EvidenceCenter.Base.Db {
 
 		public int DetachDatabase(string aliasName) {
 			lock(attachLocker) {
-				// Runs the detach only when the count is zero or below.
-				if(attachedCount[aliasName]>0)
+				// Only the last user runs the detach; earlier ones just lower the count.
+				if(--attachedCount[aliasName]>0)
 					return 0;
 				String attachQuery = sqlQueryFormater.FormatDetachQuery(aliasName);
 				if(string.IsNullOrEmpty(attachQuery))
 					return -1;
-				attachedCount[aliasName]--;
 				return ExecuteSQLNonQuery(attachQuery);
 			}
 		}
@@ -87,7 +86,8 @@ namespace EvidenceCenter.Base.Db {
 		/// Disposes the carved-data instance this object made before releasing its own connection.
 		/// </summary>
 		public override void Dispose() {
-			carvedDataDbInstance.Dispose();
+			if (carvedDataDbInstance != null)
+				carvedDataDbInstance.Dispose();
 			base.Dispose();
 		}
 

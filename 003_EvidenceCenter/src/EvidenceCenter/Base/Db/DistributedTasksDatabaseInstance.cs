@@ -9,6 +9,7 @@ namespace EvidenceCenter.Base.Db {
   /// Implements access to Distributed Tasks database - an SQLite database which is used 
   /// to distribute tasks between application instances for post precessing and other heavy operations.
   /// </summary>
+  [ProtoBuf.ProtoContract]
   public sealed class DistributedTasksDatabaseInstance : SqliteDatabaseInstance {
 
     /// Database file name. This database file contains sequences of sql expressions to create EC SQLite database.

@@ -25,8 +25,8 @@ namespace EvidenceCenter.Base.Helpers
 
         /// <summary>
         /// Takes the first argument that starts with name, so "--config" also matches
-        /// "--configX=1". The value must follow exactly one '='; "--config=a=b" and a bare switch
-        /// give an empty string.
+        /// "--configX=1". The value is everything after the first '=', so "--config=a=b" gives
+        /// "a=b"; a bare switch gives an empty string.
         /// </summary>
         public static string GetParameterValue(string name)
         {
@@ -34,7 +34,7 @@ namespace EvidenceCenter.Base.Helpers
             if (string.IsNullOrEmpty(parameter))
                 return string.Empty;
 
-            string[] parts = parameter.Split('=');
+            string[] parts = parameter.Split(new[] { '=' }, 2);
             if (parts.Length == 2)
                 return parts[1].Trim(' ', '\t');
             return string.Empty;

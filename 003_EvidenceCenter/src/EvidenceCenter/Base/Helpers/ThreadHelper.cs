@@ -18,13 +18,21 @@ namespace EvidenceCenter.Base.Helpers
         [DllImport("kernel32.dll")]
         private static extern IntPtr SetThreadAffinityMask(IntPtr hThread, IntPtr dwThreadAffinityMask);
 
+        /// <summary>
+        /// The affinity calls exist on Windows only; elsewhere (Mono on Linux) threads stay
+        /// unpinned.
+        /// </summary>
         public static void SetThreadAffinity()
         {
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                return;
             SetThreadAffinityMask(GetCurrentThread(), ComputerConfiguration.WorkerAffinityMask);
         }
 
         public static void ResetThreadAffinity()
         {
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                return;
             SetThreadAffinityMask(GetCurrentThread(), ComputerConfiguration.NoRestrictionsAffinity);
         }
 
