@@ -36,6 +36,13 @@ namespace EvidenceCenter.CarverEngine
         private readonly Dictionary<Guid, Signature> signatures = new Dictionary<Guid, Signature>();
 
         /// <summary>
+        /// Last bytes of the previous block (one less than the longest signature) and their source offset. They
+        /// are searched together with the head of the next block, so a signature straddling the block edge is found.
+        /// </summary>
+        private byte[] edgeTail = new byte[0];
+        private long edgeTailOffset;
+
+        /// <summary>
         /// Creates standard searcher
         /// </summary>
         public SignatureSearcher(IDataSourceProvider source, ITaskLogger taskLogger)
@@ -81,7 +88,8 @@ namespace EvidenceCenter.CarverEngine
         /// Returns a request only in SearchOnce mode. Otherwise each match's callback runs
         /// immediately with a new DataRequest.
         /// </summary>
-        private DataRequest TakeBytes(object sender, byte[] data, long offset, int start, int length)
+        /// <param name="edge">If positive, only matches starting before and ending after this index are taken</param>
+        private DataRequest TakeBytes(object sender, byte[] data, long offset, int start, int length, int edge = 0)
         {
             if (null == data)
             {
@@ -101,7 +109,7 @@ namespace EvidenceCenter.CarverEngine
             foreach (StringSearchResult result in foundPatterns)
             {
                 // FindFirst reports no match with a negative Index, which is skipped here.
-                if (result.Index<0)
+                if (result.Index<0 || (edge > 0 && (result.Index >= edge || result.Index + result.Keyword.Bytes.Length <= edge)))
                 {
                     continue;
                 }
@@ -132,9 +140,9 @@ namespace EvidenceCenter.CarverEngine
                 return -1;
             }
 
-            // The search starts at start but uses data.Length as the length. The returned offset
+            // The search runs from start to the end of data. The returned offset
             // is an index into data, because offset 0 is passed.
-            var request = TakeBytes(this, data, 0, start, data.Length);
+            var request = TakeBytes(this, data, 0, start, data.Length - start);
 
             if (request != null)
             {
@@ -146,7 +154,41 @@ namespace EvidenceCenter.CarverEngine
 
         public void TakeBytes(object sender, DataAvailableEventArgs args)
         {
+            TakeEdgeBytes(sender, args);
             TakeBytes(sender, args.Data, args.Offset, 0, args.BytesRead);
+        }
+
+        /// <summary>
+        /// Searches the previous block's tail joined with the head of this block and keeps this block's tail
+        /// </summary>
+        private void TakeEdgeBytes(object sender, DataAvailableEventArgs args)
+        {
+            if (args.BytesRead <= 0 || signatures.Count == 0)
+            {
+                return;
+            }
+
+            int keep = signatures.Values.Max(x => x.Bytes.Length) - 1;
+            if (edgeTailOffset + edgeTail.Length != args.Offset)
+            {
+                edgeTail = new byte[0];
+            }
+
+            var joined = new byte[edgeTail.Length + Math.Min(keep, args.BytesRead)];
+            Buffer.BlockCopy(edgeTail, 0, joined, 0, edgeTail.Length);
+            Buffer.BlockCopy(args.Data, 0, joined, edgeTail.Length, joined.Length - edgeTail.Length);
+            if (edgeTail.Length > 0)
+            {
+                TakeBytes(sender, joined, edgeTailOffset, 0, joined.Length, edgeTail.Length);
+            }
+
+            // The block's own bytes are copied: the reader reuses its buffer for the next block.
+            var tailSource = args.BytesRead < keep ? joined : args.Data;
+            int tailEnd = args.BytesRead < keep ? joined.Length : args.BytesRead;
+            int tailLength = Math.Min(keep, tailEnd);
+            edgeTail = new byte[tailLength];
+            Buffer.BlockCopy(tailSource, tailEnd - tailLength, edgeTail, 0, tailLength);
+            edgeTailOffset = args.Offset + args.BytesRead - tailLength;
         }
 
 

@@ -125,9 +125,9 @@ namespace EvidenceCenter.CarverEngine.Data
             {
                 DataRequest request = dataRequests[i];
 
-                // On finalize, GiveBytes() always returns true, so every request is fired and
+                // On finalize, every request is cut at the end of the source, then fired and
                 // removed. The i-- keeps the loop index right after RemoveAt.
-                if ((finalizeSource && request.GiveBytes()) || request.GiveBytes(numOfBytes))
+                if ((finalizeSource && request.TrimTo(Offset + UsedCacheSpace).GiveBytes()) || request.GiveBytes(numOfBytes))
                 {
                     dataRequests.RemoveAt(i--);
                 }
@@ -213,8 +213,8 @@ namespace EvidenceCenter.CarverEngine.Data
         /// <returns></returns>
         public long GetDataCopy(byte[] buffer, long offset, long requiredLength)
         {
-            // Only the start must be inside the cache. The copy is clipped to the end of Data, not
-            // to UsedCacheSpace, and the caller gets back the copied length.
+            // Only the start must be inside the cache. The copy is clipped to the used part of
+            // the cache, and the caller gets back the copied length.
             if (offset < this.Offset || offset >= this.Offset + UsedCacheSpace)
             {
                 TaskLogger.LogError(string.Format("Requested data range is not inside cache. Offset: {0}, Length: {1}, cache start: {2}, cache length: {3}", offset, requiredLength, this.Offset, this.UsedCacheSpace));
@@ -222,7 +222,7 @@ namespace EvidenceCenter.CarverEngine.Data
             }
 
             long realOffset = offset - Offset;
-            long length = Math.Min(requiredLength, Data.Length - realOffset);
+            long length = Math.Min(requiredLength, UsedCacheSpace - realOffset);
 
             Array.Copy(Data, realOffset, buffer, 0, length);
 

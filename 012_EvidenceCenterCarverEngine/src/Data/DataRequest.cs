@@ -106,6 +106,21 @@ namespace EvidenceCenter.CarverEngine.Data
         }
 
         /// <summary>
+        /// Shortens the awaited chunk so it ends no later than sourceEnd, the end of the data source
+        /// </summary>
+        /// <returns>Returns itself</returns>
+        internal DataRequest TrimTo(long sourceEnd)
+        {
+            long excess = Math.Min(Length, Offset + Length - sourceEnd);
+            if (excess > 0)
+            {
+                Length -= excess;
+                CompleteLength -= excess;
+            }
+            return this;
+        }
+
+        /// <summary>
         /// Just invokes callback and passes itself
         /// </summary>
         /// <returns>Returns true</returns>
