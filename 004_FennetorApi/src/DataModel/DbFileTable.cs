@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Data.Common;
 using System.IO;
 using System.Linq;
-using Fennetor.Api.Interface;
-using Fennetor.Api.Interface.DataModel;
 using Fennetor.Core.DataModel;
 using EvidenceCenter.Base.Db;
 

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Data.Common;
 using System.Linq;
-using Fennetor.Api.Interface.DataModel;
 using EvidenceCenter.Base.Db;
 
 namespace Fennetor.Api.DataModel

@@ -5,7 +5,6 @@ namespace Fennetor.Api.DataModel
     using System.Data.Common;
     using System.Linq;
     using EvidenceCenter.Base.Db;
-    using EvidenceCenter.DataManagement.Profiles.Profiles;
 
     internal sealed class InstalledApplicationTable : Table
     {

@@ -209,7 +209,7 @@ namespace Fennetor.Api.DataModel
             if (obj.GetIntValue(Fields.Id, out parentId) && obj.GetIntValue(Fields.ContainerId, out containerId))
             {
 
-                var subFoldersQuery = string.Format(mailFoldersCoreQuery, string.Format("ParentFolderId = {0}", parentId));
+                var subFoldersQuery = string.Format(mailFoldersCoreQuery, string.Format("ParentFolderId = {0} AND ProfileId = {1}", parentId, containerId));
                 var mailTable = context.Mails;
                 // The method is static, so the mail table and its connection are reached through
                 // context.Mails rather than through this.
@@ -219,7 +219,7 @@ namespace Fennetor.Api.DataModel
                     yield return mailFolder;
                 }
 
-                var allMailsQuery = string.Format(mailsCoreQuery, string.Format("MailFolderId = {0}", parentId));
+                var allMailsQuery = string.Format(mailsCoreQuery, string.Format("MailFolderId = {0} AND MailFolder.ProfileId = {1}", parentId, containerId));
                 // This list is filled but not read here. Attachments of these mails are reached
                 // through each mail's own ChildrenEnumerationFunc instead.
                 IList<int> attachs = new List<int>();
@@ -270,7 +270,7 @@ namespace Fennetor.Api.DataModel
 
             if (abstractTypeId == KeyAbstractionType.MailAttachment)
             {
-                return attachmentsTable.FindParsedObject(id, abstractTypeId);
+                return attachmentsTable.FindParsedObject(id, KeyAbstractionType.File);
             }
 
             return null;
@@ -283,10 +283,10 @@ namespace Fennetor.Api.DataModel
             if (CurrentProfile == null)
                 yield break;
 
-            // This is a synthetic root with Id 0, so the children lookup returns folders whose
-            // ParentFolderId is 0 and mails whose MailFolderId is 0. ContainerId is set too,
-            // because GetMailFolderChildren yields nothing unless both Id and ContainerId are
-            // present.
+            // This is a synthetic root with Id 0, so the children lookup returns this profile's
+            // folders whose ParentFolderId is 0. ContainerId is set too, because
+            // GetMailFolderChildren yields nothing unless both Id and ContainerId are present,
+            // and it limits the lookup to this profile.
             var profileMailFolder = new ParsedObject();
             profileMailFolder.AddProperty(Fields.Id, 0);
             profileMailFolder.AddIdProperty(Fields.ContainerId, CurrentProfile.Id);

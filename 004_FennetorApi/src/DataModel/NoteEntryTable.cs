@@ -16,7 +16,7 @@ namespace Fennetor.Api.DataModel
         private Profile profile;
 
         private const string itemCoreQuery = "SELECT NoteEntry.Id, NoteEntry.ProfileId, NoteEntry.ArtifactPath, "
-			+ "AttachmentCount, Latitude, Longitude "
+			+ "Title, Body, CreationDateUtc, ModificationDateUtc, AttachmentCount, Latitude, Longitude "
 			+ "FROM NoteEntry "
 			+ "LEFT JOIN GeolocationData ON NoteEntry.GeolocationDataId = GeolocationData.Id WHERE {0}";
 

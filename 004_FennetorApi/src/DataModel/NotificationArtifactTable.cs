@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using System.Data.Common;
 using System.Linq;
 using Fennetor.Core.DataModel;
-using Fennetor.Core.Extensibility.DataRepresentation;
-using Fennetor.Core.Extensibility.DataSource;
 using EvidenceCenter.Base.Db;
 
 namespace Fennetor.Api.DataModel

@@ -1,6 +1,5 @@
 using System;
 using System.Data.Common;
-using Fennetor.Core.ApplicationInternal;
 
 namespace Fennetor.Api.DataModel
 {

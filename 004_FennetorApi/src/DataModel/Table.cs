@@ -146,7 +146,7 @@ namespace Fennetor.Api.DataModel
                 {
                     // Each result is stamped with the table name of the table passed in, not of
                     // the connection's source.
-                    obj.AddProperty(Fennetor.Api.DataModel.Fields.TableName, table.TableName);
+                    obj.AddProperty(Fields.TableName, table.TableName);
                     yield return obj;
                 }
             }
@@ -185,6 +185,10 @@ namespace Fennetor.Api.DataModel
 
             private DbDataReader reader;
 
+            private TableReader()
+            {
+            }
+
             private TableReader(DbConnection dbConnection, string query)
             {
                 this.dbCommand = dbConnection.CreateCommand();
@@ -193,8 +197,8 @@ namespace Fennetor.Api.DataModel
             }
 
             /// <summary>
-            /// Any failure to create the command or run the query is caught and turns into a null
-            /// result instead of an exception.
+            /// Any failure to create the command or run the query is caught and turns into a
+            /// reader without rows instead of an exception.
             /// </summary>
             public static TableReader Create(DbConnection dbConnection, string query)
             {
@@ -204,7 +208,7 @@ namespace Fennetor.Api.DataModel
                 }
                 catch
                 {
-                    return null;
+                    return new TableReader();
                 }
             }
 
@@ -212,7 +216,7 @@ namespace Fennetor.Api.DataModel
             {
                 // Returns false with the default value once the rows are exhausted; objCreator
                 // sees the reader on its current row only.
-                var res = reader.Read();
+                var res = reader != null && reader.Read();
                 if (!res)
                 {
                     value = default(T);
@@ -230,7 +234,7 @@ namespace Fennetor.Api.DataModel
                 using (this.dbCommand)
                 using (this.reader)
                 {
-                    this.reader.Close();
+                    this.reader?.Close();
                 }
                 this.dbCommand = null;
                 this.reader = null;

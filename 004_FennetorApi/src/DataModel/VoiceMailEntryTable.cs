@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data.Common;
 using EvidenceCenter.Base;
-using EvidenceCenter.Base.Data;
 using EvidenceCenter.Base.Db;
 using Fennetor.Api.Analyzers;
 
