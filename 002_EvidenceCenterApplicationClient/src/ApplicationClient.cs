@@ -386,7 +386,7 @@ namespace EvidenceCenter.ApplicationClient
                 }
                 // The helper must send its first message before the wait for the connected signal,
                 // because the listener raises its events only while Recieve runs.
-                serverChannel.ConnectSync();
+                serverChannel.ConnectSync(clientTimeout);
                 if (!serverChannel.Recieve())
                 {
                     taskLogger.LogError("First client response failed");

@@ -27,6 +27,6 @@ namespace EvidenceCenter.ApplicationClient
         /// <summary>
         /// Called once after Run ends with the final task status, before the worker is disposed.
         /// </summary>
-        void Finalize(TaskStatus status);
+        void Finalize(System.Threading.Tasks.TaskStatus status);
     }
 }

@@ -143,9 +143,8 @@ namespace EvidenceCenter.ApplicationClient
             this.task.ProgressInfo += (name, percents) => OnProgressInfoReady(this.clientChannel, name, percents);
             this.task.Update += (profile) => OnUpdateRequired(this.clientChannel, profile);
 
-            // The worker gets the global logger, not this.taskLogger. The two are the same only if
-            // Init found a GlobalLog.
-            this.task.TaskLogger = ApplicationEnvironment.GlobalLog;
+            // The worker gets the global logger, or this.taskLogger when Init found no GlobalLog.
+            this.task.TaskLogger = ApplicationEnvironment.GlobalLog ?? this.taskLogger;
             this.task.ProcessContext = this.processInitializer;
 
             this.taskLogger.Trace("[{0}] Task is ready to start", this.pipeName);
@@ -181,15 +180,15 @@ namespace EvidenceCenter.ApplicationClient
                 {
                     switch (job.Status)
                     {
-                        case TaskStatus.Faulted:
+                        case System.Threading.Tasks.TaskStatus.Faulted:
                             this.taskLogger.Trace("[{0}] Task failed", this.pipeName);
                             break;
 
-                        case TaskStatus.RanToCompletion:
+                        case System.Threading.Tasks.TaskStatus.RanToCompletion:
                             this.taskLogger.Trace("[{0}] Task finished successfully", this.pipeName);
                             break;
 
-                        case TaskStatus.Canceled:
+                        case System.Threading.Tasks.TaskStatus.Canceled:
                             this.taskLogger.Trace("[{0}] Task canceled", this.pipeName);
                             break;
                     }

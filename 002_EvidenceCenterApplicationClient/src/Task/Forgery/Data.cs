@@ -9,7 +9,7 @@ namespace EvidenceCenter.ApplicationClient.Task.Forgery
     /// compatibility with data that is already serialized.
     /// </summary>
     [ProtoContract()]
-    public sealed class Data : EvidenceCenter.Base.IForgeryDetectionRawData
+    public sealed class Data : IForgeryDetectionRawData
     {
         #region EvidenceCenter.Base.IForgeryDetectionRawData implementation
 

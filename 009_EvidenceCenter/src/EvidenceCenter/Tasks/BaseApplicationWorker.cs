@@ -5,6 +5,7 @@ using EvidenceCenter.Acquisition;
 using EvidenceCenter.Acquisition.MobileImager;
 using EvidenceCenter.ApplicationClient;
 using EvidenceCenter.Base;
+using EvidenceCenter.Helpers;
 using EvidenceCenter.Tasks.Export;
 using EvidenceCenter.Tasks.Extraction;
 using EvidenceCenter.Tasks.Extraction.PostProcessing;
@@ -45,7 +46,7 @@ namespace EvidenceCenter.Tasks
 		}
 
 		[ProtoMember(1, Name = "TaskName")] public string TaskName { get; set; }
-		public event OnProgress ProgressInfo;
+		public event EvidenceCenter.ApplicationClient.OnProgress ProgressInfo;
 		public event OnData CustomDataReady;
 		public event OnUpdate Update;
 
@@ -214,7 +215,8 @@ namespace EvidenceCenter.Tasks
 			if (status != System.Threading.Tasks.TaskStatus.Canceled && status == System.Threading.Tasks.TaskStatus.Faulted)
 				StatusAccumulator.FailureOccurred();
 			TaskLogger.Flush();
-			FireCustomData(StatusAccumulator.Status);
+			// A cancelled run reports Canceled, not the status its reset accumulator would give.
+			FireCustomData(IsCancelled ? TaskStatus.Canceled : StatusAccumulator.Status);
 		}
 
 		/// <summary>

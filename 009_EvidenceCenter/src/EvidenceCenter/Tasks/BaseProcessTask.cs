@@ -73,16 +73,17 @@ namespace EvidenceCenter.Tasks
 								// TaskStatus has by now been set from the worker's custom data; it
 								// is folded into an accumulator so that mixed outcomes give a
 								// combined status.
+								// A cancelled run stays Canceled: the accumulator has no such outcome.
+								if (TaskStatus == TaskStatus.Canceled)
+									return;
 								var finalStatus = new TaskStatusAccumulator();
 								if (TaskStatus == TaskStatus.Failure)
 									finalStatus.FailureOccurred();
 								else if (TaskStatus == TaskStatus.Successful)
 									finalStatus.SuccessItem();
-								else if (TaskStatus == TaskStatus.Canceled ||
-								         TaskStatus == TaskStatus.FinishedWithErrors)
+								else if (TaskStatus == TaskStatus.FinishedWithErrors)
 								{
-									// Canceled and FinishedWithErrors both record one success and
-									// one failure.
+									// FinishedWithErrors records one success and one failure.
 									finalStatus.SuccessItem();
 									finalStatus.FailureOccurred();
 								}

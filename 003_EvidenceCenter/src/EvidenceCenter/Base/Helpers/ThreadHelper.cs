@@ -20,11 +20,14 @@ namespace EvidenceCenter.Base.Helpers
 
         public static void SetThreadAffinity()
         {
+            // kernel32 is there on Windows only; elsewhere (Mono) the thread keeps the default affinity.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT) return;
             SetThreadAffinityMask(GetCurrentThread(), ComputerConfiguration.WorkerAffinityMask);
         }
 
         public static void ResetThreadAffinity()
         {
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT) return;
             SetThreadAffinityMask(GetCurrentThread(), ComputerConfiguration.NoRestrictionsAffinity);
         }
 

@@ -3,7 +3,7 @@ using ProtoBuf;
 namespace EvidenceCenter.Tasks.Export
 {
 	[ProtoContract]
-	public partial class ExportHistoryProcessWorker : BaseApplicationWorker
+	public abstract partial class ExportHistoryProcessWorker : BaseApplicationWorker
 	{
 	}
 }

@@ -3,7 +3,7 @@ using ProtoBuf;
 namespace EvidenceCenter.Tasks.Extraction
 {
 	[ProtoContract]
-	internal partial class ExtractDataProcessWorker : BaseApplicationWorker
+	internal abstract partial class ExtractDataProcessWorker : BaseApplicationWorker
 	{
 	}
 }

@@ -3,7 +3,7 @@ using ProtoBuf;
 namespace EvidenceCenter.Tasks.Filtering
 {
 	[ProtoContract]
-	internal partial class SearchProfilesProcessWorker : BaseApplicationWorker
+	internal abstract partial class SearchProfilesProcessWorker : BaseApplicationWorker
 	{
 	}
 }

@@ -3,7 +3,7 @@ using ProtoBuf;
 namespace EvidenceCenter.Tasks.SearchHistory
 {
 	[ProtoContract]
-	internal partial class SearchProcessWorker : BaseApplicationWorker
+	internal abstract partial class SearchProcessWorker : BaseApplicationWorker
 	{
 	}
 }

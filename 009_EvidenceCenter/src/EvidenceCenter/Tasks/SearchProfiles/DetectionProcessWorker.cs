@@ -3,7 +3,7 @@ using ProtoBuf;
 namespace EvidenceCenter.Tasks.SearchProfiles
 {
 	[ProtoContract]
-	internal partial class DetectionProcessWorker : BaseApplicationWorker
+	internal abstract partial class DetectionProcessWorker : BaseApplicationWorker
 	{
 	}
 }

@@ -3,7 +3,7 @@ using ProtoBuf;
 namespace EvidenceCenter.Tasks.Extraction.PostProcessing
 {
 	[ProtoContract]
-	internal partial class PostProcessorExtractionWorker : BaseApplicationWorker
+	internal abstract partial class PostProcessorExtractionWorker : BaseApplicationWorker
 	{
 	}
 }
