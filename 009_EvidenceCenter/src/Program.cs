@@ -23,6 +23,7 @@ using EvidenceCenter.Helpers;
 using EvidenceCenter.Base;
 using EvidenceCenter.Properties;
 using CurrentFolder = Fennetor.IO.Path;
+using TaskLogger = EvidenceCenter.TaskLogger;
 
 #endregion
 
@@ -206,7 +207,7 @@ internal static partial class Program
         /// </summary>
         internal static void InitLogEngine(string caseDataRoot, string redefinedLogPath = "")
         {
-                TaskLogger.InitTraceEvent();
+                EvidenceCenter.Base.TaskLogger.InitTraceEvent();
 
                 string productName= BrandManager.ProductFullNameWithBuild;
               

@@ -5,6 +5,7 @@ using EvidenceCenter.Base;
 using EvidenceCenter.Base.Threading;
 using EvidenceCenter.Base.Exceptions;
 using EvidenceCenter.Tasks;
+using EvidenceCenter.Helpers;
 using System.Threading;
 using System.Collections.Concurrent;
 using BaseHelpers;
