@@ -1,10 +1,5 @@
 using EvidenceCenter;
-using Telerik.WinControls.UI;
 using System.Windows.Forms;
-using EvidenceCenter.Forms.Controllers;
-using EvidenceCenter.Forms.MainForm;
-using EvidenceCenter.Models;
-using EvidenceCenter.Base.Task;
 using EvidenceCenter.Base.Db;
 using EvidenceCenter.DataModel;
 using EvidenceCenter.Forms;
