@@ -24,7 +24,7 @@ namespace EvidenceCenter.Tests.Tasks
             var lines = RunInHost(nameof(RunParent), Guid.NewGuid().ToString(), "3", "-1");
             Assert.Contains("started True", lines);
             Assert.Equal(new[] { "progress step 33", "progress step 66", "progress step 100" }, lines.Where(l => l.StartsWith("progress")));
-            Assert.Contains("data RanToCompletion", lines);
+            Assert.Contains("data " + TaskStatus.Success, lines);
             Assert.Contains("ran True", lines);
         }
 
@@ -32,7 +32,7 @@ namespace EvidenceCenter.Tests.Tasks
         public void CancelReachesTheWorkerAndEndsItCancelled()
         {
             var lines = RunInHost(nameof(RunParent), Guid.NewGuid().ToString(), "100", "1500");
-            Assert.Contains("data Canceled", lines);
+            Assert.Contains("data " + TaskStatus.Canceled, lines);
             Assert.Contains("ran True", lines);
             Assert.InRange(lines.Count(l => l.StartsWith("progress")), 1, 99);
         }
@@ -60,7 +60,7 @@ namespace EvidenceCenter.Tests.Tasks
             using (var server = new ApplicationPipeServer(new TestInitializer(), new DebugConsoleLogger(true), cancelable, pipeName, 5000, "Test worker"))
             {
                 server.ProgressInfo += (op, percent) => { lock (lines) lines.Add("progress " + op + " " + percent); };
-                server.CustomDataReady += (sender, data) => { lock (lines) lines.Add("data " + data); };
+                server.CustomDataReady += (sender, data) => { lock (lines) lines.Add("data " + (data is TaskStatus ? data : "of type " + data.GetType())); };
                 var started = server.Start();
                 lines.Add("started " + started);
                 if (started)
@@ -159,7 +159,9 @@ namespace EvidenceCenter.Tests.Tasks
 
         public void Finalize(System.Threading.Tasks.TaskStatus status)
         {
-            CustomDataReady(this, cancelRequested == 1 ? "Canceled" : status.ToString());
+            // The final status crosses the pipe as a boxed enum, as BaseApplicationWorker sends it.
+            CustomDataReady(this, cancelRequested == 1 ? TaskStatus.Canceled
+                : status == System.Threading.Tasks.TaskStatus.RanToCompletion ? TaskStatus.Success : TaskStatus.Failure);
         }
 
         public ManualResetEvent RequestCancel()
