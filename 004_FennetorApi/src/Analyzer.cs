@@ -186,7 +186,7 @@ namespace Fennetor.Api
 				string bec_path = Path.Combine(DefaultEvidenceCenterDirectory, evidenceCenterExecutableName);
 				if (!File.Exists(bec_path))
 				{
-					taskLogger.LogError("Exidence Center.exe file is not found at path '{0}'", bec_path);
+					taskLogger.LogError("Evidence Center.exe file is not found at path '{0}'", bec_path);
 					return;
 				}
 
