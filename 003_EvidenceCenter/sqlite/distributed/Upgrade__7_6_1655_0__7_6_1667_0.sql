@@ -1,0 +1,11 @@
+-- Schema of distributed.tasks.db at version 7.6.1667, in its plainest working form. A new store starts empty
+-- (PRAGMA user_version 0) and runs every listed upgrade script found here; this is the only one
+-- shipped, so it creates the tables that the code's own queries and the Fennetor.Api readers use
+-- (IF NOT EXISTS, so an older store keeps its data) and stamps the version
+-- (Major * 1000000 + Minor * 10000 + Build), which SqliteDatabaseInstance.Version reads back.
+CREATE TABLE IF NOT EXISTS TimeStamp (Id INTEGER PRIMARY KEY, CaseId INTEGER, Timestamp INTEGER);
+CREATE TABLE IF NOT EXISTS RtlIntercommunicatePrc (DatabaseFBIStatus INTEGER);
+CREATE TABLE IF NOT EXISTS PostProcessorQueue (Id INTEGER PRIMARY KEY);
+CREATE TABLE IF NOT EXISTS ContactCalculationQueueItem (Id INTEGER PRIMARY KEY);
+CREATE TABLE IF NOT EXISTS EntityCalculationQueue (Id INTEGER PRIMARY KEY);
+PRAGMA user_version = 7061667;

@@ -1,0 +1,91 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using EvidenceCenter.Base;
+using EvidenceCenter.Base.Db;
+using EvidenceCenter.Base.Db.Sqlite;
+using Fennetor.Api;
+using Fennetor.Api.DataModel;
+using Xunit;
+
+namespace EvidenceCenter.Tests.Api
+{
+    /// <summary>Case stores are created from the shipped schema, written through the queue and read by DataContext.</summary>
+    public class CaseStoreTests : IDisposable
+    {
+        private sealed class Features : IFeaturesManager
+        {
+            public bool IsConfigurationValid { get { return true; } }
+            public bool IsReadOnly { get { return false; } }
+            public bool IsPortable { get { return false; } }
+            public bool IsTrial { get { return false; } }
+            public bool IsTrialFeatureFile { get { return false; } }
+            public string CustomerName { get { return "test"; } }
+            public string RegistrationKey { get { return "test"; } }
+            public string FeatureFilePath { get { return null; } }
+            public bool HasFeature(string featureName) { return false; }
+            public string GetFeatureStrValue(string featureName) { return null; }
+            public DateTime GetFeatureDateTimeValue(string featureName) { return DateTime.MaxValue; }
+        }
+
+        private readonly string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+
+        public CaseStoreTests()
+        {
+            Directory.CreateDirectory(folder);
+            string modelRoot = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sqlite");
+            // The app data root is shared with other tests and kept; only the model and case folders are this test's.
+            Fennetor.IO.Configuration.InitializeAppLayer(Fennetor.IO.Configuration.AppDataRootDir ?? Path.GetTempPath(), modelRoot, false);
+            Fennetor.IO.Configuration.InitializeCaseDataLayer(folder, null, false);
+            ApplicationEnvironment.FeaturesManager = new Features();
+            ApplicationEnvironment.GlobalLog = new DummyLogger();
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(folder, true);
+        }
+
+        [Fact]
+        public void RowsWrittenThroughTheQueueAreReadBackAsParsedObjects()
+        {
+            Assert.Equal(DatabaseUpdateCodes.OK, DatabaseInstance.CreateOrUpdate(DbEngine.SqlLite, null));
+
+            using (var cases = new CasesDatabaseInstance(new DummyLogger(), folder))
+            {
+                cases.DoDatabaseChangeOperation(transaction =>
+                {
+                    cases.ExecuteSQLScalar("INSERT INTO Profile (Id, DataTypeInfoId, Status) VALUES (1, 8, 2)", transaction);
+                    cases.ExecuteSQLScalar("INSERT INTO CallEntry (ProfileId, Duration, FromUin, ToUin) VALUES (1, 75, 'anna', 'bob')", transaction);
+                });
+                Assert.True(cases.WaitDbQueueDrain(5000));
+            }
+
+            using (var context = new DataContext(folder, new DummyLogger()))
+            using (var finished = new ManualResetEvent(true))
+            {
+                Assert.True(context.WaitForNextData(finished));
+                var call = context.CurrentProfileData.Single();
+                string from;
+                int duration;
+                Assert.True(call.GetStringValue(Fields.ConversationFromUin, out from));
+                Assert.True(call.GetIntValue(Fields.CallDuration, out duration));
+                Assert.Equal("anna 75", from + " " + duration);
+                Assert.False(context.WaitForNextData(finished));
+            }
+        }
+
+        [Fact]
+        public void AStoreNewerThanTheApplicationIsRefused()
+        {
+            Assert.Equal(DatabaseUpdateCodes.OK, DatabaseInstance.CreateOrUpdate(DbEngine.SqlLite, null));
+            using (var cases = new CasesDatabaseInstance(new DummyLogger(), folder))
+            {
+                cases.DoDatabaseOperation(() => cases.ExecuteSQLScalar("PRAGMA user_version = 9000000"));
+            }
+
+            Assert.Equal(DatabaseUpdateCodes.CaseNewerThanApplication, DatabaseInstance.CreateOrUpdate(DbEngine.SqlLite, null));
+        }
+    }
+}
