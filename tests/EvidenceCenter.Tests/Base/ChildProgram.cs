@@ -24,11 +24,12 @@ namespace EvidenceCenter.Tests.Base
 			{
 				if (!compiled.TryGetValue(name, out exe))
 				{
-					// CodeBase is the build folder; Location may be a shadow copy without the
-					// assemblies the main one needs.
-					string mainAssembly = new System.Uri(typeof(CommandLineHelper).Assembly.CodeBase).LocalPath;
+					// The test's base folder, not the assembly's Location, which may be a shadow copy
+					// without the assemblies the main one needs.
+					string mainAssembly = Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, Path.GetFileName(typeof(CommandLineHelper).Assembly.Location));
 					exe = Path.Combine(Path.GetDirectoryName(mainAssembly), name + ".exe");
-					var parameters = new CompilerParameters(new[] { mainAssembly, "System.dll", "System.Xml.dll" }, exe) { GenerateExecutable = true };
+					string ioAssembly = Path.Combine(Path.GetDirectoryName(mainAssembly), "Fennetor.IO.dll");
+					var parameters = new CompilerParameters(new[] { mainAssembly, ioAssembly, "System.dll", "System.Xml.dll", "System.Data.dll" }, exe) { GenerateExecutable = true };
 					var result = new CSharpCodeProvider().CompileAssemblyFromSource(parameters,
 						"class P { static void Main(string[] args) { " + mainBody + " } }");
 					Assert.False(result.Errors.HasErrors, result.Errors.Count > 0 ? result.Errors[0].ToString() : "");
@@ -41,9 +42,13 @@ namespace EvidenceCenter.Tests.Base
 					info.EnvironmentVariables[pair.Key] = pair.Value;
 			using (var process = Process.Start(info))
 			{
-				string output = process.StandardOutput.ReadToEnd();
-				process.WaitForExit();
-				return output;
+				var output = process.StandardOutput.ReadToEndAsync();
+				if (!process.WaitForExit(60000))
+				{
+					process.Kill();
+					Assert.Fail(name + " did not finish within a minute");
+				}
+				return output.Result;
 			}
 		}
 	}
