@@ -2,11 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Threading;
+using EvidenceCenter.Acquisition;
 using EvidenceCenter.Base;
 using EvidenceCenter.CarverEngine;
 using EvidenceCenter.CarverEngine.Analyzers;
 using EvidenceCenter.CarverEngine.Base;
-using Fennetor.IO.Driver.Interface;
 using Xunit;
 
 namespace EvidenceCenter.Tests.Carving
@@ -18,26 +18,6 @@ namespace EvidenceCenter.Tests.Carving
         private static readonly byte[] JpegHeader = { 0xFF, 0xD8, 0xFF, 0xE0 };
         private static readonly byte[] JpegFooter = { 0xFF, 0xD9 };
         private static readonly byte[] PdfHeader = { 0x25, 0x50, 0x44, 0x46 };
-
-        /// <summary>Raw file source for the test, read in whatever blocks the reader asks for.</summary>
-        private sealed class RawFile : IDataSource
-        {
-            private readonly string path;
-            private FileStream stream;
-            public RawFile(string path) { this.path = path; }
-            public int Read(byte[] buffer, int count) { return stream.Read(buffer, 0, count); }
-            public long Seek(long offset) { return stream.Seek(offset, SeekOrigin.Begin); }
-            public long Size() { return stream.Length; }
-            public long Position { get { return stream.Position; } }
-            public bool Open() { stream = File.OpenRead(path); return true; }
-            public void Dispose() { stream?.Dispose(); }
-        }
-
-        private sealed class NoCancel : ICancelable
-        {
-            public ManualResetEvent RequestCancel() { return new ManualResetEvent(true); }
-            public void ProcessCancel() { }
-        }
 
         /// <summary>Collects what every carver reports as (type, offset, length).</summary>
         private sealed class Collector : ICarverAnalyzer
@@ -63,8 +43,8 @@ namespace EvidenceCenter.Tests.Carving
             {
                 File.WriteAllBytes(path, data);
                 var collector = new Collector();
-                using (var source = new RawFile(path))
-                using (var manager = new CarveManager(source, collector, new NoCancel(), new DummyLogger()))
+                using (var source = Fennetor.IO.FileStream.Create(path))
+                using (var manager = new CarveManager(source, collector, new TokenBasedCancellation(new CancellationTokenSource()), new DummyLogger()))
                 {
                     Assert.False(manager.Start(carvers));
                 }
