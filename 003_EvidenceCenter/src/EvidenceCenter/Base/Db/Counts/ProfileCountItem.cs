@@ -125,7 +125,8 @@ namespace EvidenceCenter.Base.Db.Counts
 
         public static IEnumerable<ProfileCountItem> GetAllCaseCountItems()
         {
-            // Passes null as the ordering, the current case condition and no additional argument.
+            // Passes null as the first argument to AllItems and the current case condition as the
+            // second, with no additional argument.
             return ModelHelper.AllItems<ProfileCountItem>(null, CurrentCaseCriteria, null);
         }
 
