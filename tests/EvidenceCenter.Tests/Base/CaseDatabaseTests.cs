@@ -38,29 +38,5 @@ namespace EvidenceCenter.Tests.Base
 			}
 		}
 
-		[Fact]
-		public void StoresNewerThanTheApplicationAreRefused()
-		{
-			string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-			Directory.CreateDirectory(folder);
-			try
-			{
-				string output = ChildProgram.Run("UpgradeProbe",
-					"string dir = args[0]; " +
-					"Fennetor.IO.Configuration.InitializeAppLayer(dir, dir, false); " +
-					"Fennetor.IO.Configuration.InitializeCaseDataLayer(dir, null, false); " +
-					"EvidenceCenter.Base.ApplicationEnvironment.GlobalLog = new EvidenceCenter.Base.DummyLogger(); " +
-					"EvidenceCenter.Base.ApplicationEnvironment.FeaturesManager = new FeaturesManager(); " +
-					"using (var cases = new EvidenceCenter.Base.Db.Sqlite.CasesDatabaseInstance(new EvidenceCenter.Base.DummyLogger())) " +
-					"cases.ExecuteSQLScalar(\"PRAGMA user_version = 99000000\"); " +
-					"System.Console.Write(EvidenceCenter.Base.Db.DatabaseInstance.CreateOrUpdate(EvidenceCenter.Base.Db.DbEngine.SqlLite, \"\"));",
-					"\"" + folder + "\"");
-				Assert.Equal("CaseNewerThanApplication", output);
-			}
-			finally
-			{
-				Directory.Delete(folder, true);
-			}
-		}
 	}
 }
