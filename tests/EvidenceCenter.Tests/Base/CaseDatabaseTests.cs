@@ -23,12 +23,12 @@ namespace EvidenceCenter.Tests.Base
 					"Fennetor.IO.Configuration.InitializeCaseDataLayer(dir, null, false); " +
 					"var log = new EvidenceCenter.Base.DummyLogger(); " +
 					"var cases = new EvidenceCenter.Base.Db.CommonDatabaseInstance(log, dir); " +
-					"var mail = new EvidenceCenter.Base.Db.CarvedDataDatabaseInstance(log, dir); " +
+					"var carved = new EvidenceCenter.Base.Db.CarvedDataDatabaseInstance(log, dir); " +
 					"System.Func<object> attached = () => cases.ExecuteSQLScalar(\"SELECT count(*) FROM pragma_database_list WHERE name = 'c'\"); " +
-					"cases.AttachDatabase(mail, \"c\"); cases.AttachDatabase(mail, \"c\"); " +
+					"cases.AttachDatabase(carved, \"c\"); cases.AttachDatabase(carved, \"c\"); " +
 					"cases.DetachDatabase(\"c\"); System.Console.Write(attached() + \"|\"); " +
 					"cases.DetachDatabase(\"c\"); System.Console.Write(attached()); " +
-					"mail.Dispose(); cases.Dispose();",
+					"carved.Dispose(); cases.Dispose();",
 					"\"" + folder + "\"");
 				Assert.Equal("1|0", output);
 			}
@@ -37,6 +37,5 @@ namespace EvidenceCenter.Tests.Base
 				Directory.Delete(folder, true);
 			}
 		}
-
 	}
 }
