@@ -529,27 +529,53 @@ namespace Telerik.WinControls.UI
         }
     }
 
-    /// <summary>Check box with Telerik's toggle-state members.</summary>
-    public class RadCheckBox : CheckBox, ISupportInitialize
+    /// <summary>
+    /// Check box with Telerik's toggle-state members. Like Telerik's it is a RadControl (callers
+    /// put it where a RadControl is expected), so it hosts a WinForms check box.
+    /// </summary>
+    public class RadCheckBox : RadControl
     {
+        private readonly CheckBox box;
+
+        public event EventHandler CheckStateChanged;
+
         public RadCheckBox()
         {
-            RootElement = new RootRadElement();
+            box = new CheckBox { Dock = DockStyle.Fill };
+            box.CheckStateChanged += (sender, e) => CheckStateChanged?.Invoke(this, e);
+            box.Click += (sender, e) => OnClick(e);
+            Controls.Add(box);
+            Size = new Size(110, 18);
         }
 
-        public RootRadElement RootElement { get; private set; }
-        public string ThemeName { get; set; }
+        public bool Checked
+        {
+            get { return box.Checked; }
+            set { box.Checked = value; }
+        }
 
         public bool IsChecked
         {
-            get { return Checked; }
-            set { Checked = value; }
+            get { return box.Checked; }
+            set { box.Checked = value; }
+        }
+
+        public CheckState CheckState
+        {
+            get { return box.CheckState; }
+            set { box.CheckState = value; }
+        }
+
+        public bool IsThreeState
+        {
+            get { return box.ThreeState; }
+            set { box.ThreeState = value; }
         }
 
         public ToggleState ToggleState
         {
-            get { return ToToggleState(CheckState); }
-            set { CheckState = RadCheckBoxElement.ToCheckState(value); }
+            get { return ToToggleState(box.CheckState); }
+            set { box.CheckState = RadCheckBoxElement.ToCheckState(value); }
         }
 
         internal static ToggleState ToToggleState(CheckState state)
@@ -558,17 +584,12 @@ namespace Telerik.WinControls.UI
                 : state == CheckState.Indeterminate ? ToggleState.Indeterminate : ToggleState.Off;
         }
 
-        public RadElement GetChildAt(int index)
+        protected override void OnTextChanged(EventArgs e)
         {
-            return RootElement.GetChildAt(index);
-        }
-
-        public virtual void BeginInit()
-        {
-        }
-
-        public virtual void EndInit()
-        {
+            box.Text = Text;
+            var preferred = box.GetPreferredSize(Size.Empty);
+            Size = new Size(Math.Max(Width, preferred.Width + 4), Math.Max(Height, preferred.Height));
+            base.OnTextChanged(e);
         }
     }
 

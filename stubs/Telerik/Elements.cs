@@ -141,6 +141,23 @@ namespace Telerik.WinControls.Enumerations
 
 namespace Telerik.WinControls.Data
 {
+    /// <summary>Grouping descriptors of a list view (kept; the stand-in shows items in added order).</summary>
+    public class GroupDescriptorCollection : List<KeyValuePair<string, System.ComponentModel.ListSortDirection>>
+    {
+        public void Add(string propertyName, System.ComponentModel.ListSortDirection direction)
+        {
+            Add(new KeyValuePair<string, System.ComponentModel.ListSortDirection>(propertyName, direction));
+        }
+    }
+
+    /// <summary>Sorting descriptors of a list view (kept; the stand-in shows items in added order).</summary>
+    public class SortDescriptorCollection : List<KeyValuePair<string, System.ComponentModel.ListSortDirection>>
+    {
+        public void Add(string propertyName, System.ComponentModel.ListSortDirection direction)
+        {
+            Add(new KeyValuePair<string, System.ComponentModel.ListSortDirection>(propertyName, direction));
+        }
+    }
 }
 
 namespace Telerik.WinControls.Primitives

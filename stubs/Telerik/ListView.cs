@@ -8,6 +8,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
+using Telerik.WinControls.Data;
 using Telerik.WinControls.Enumerations;
 
 namespace Telerik.WinControls.UI
@@ -153,15 +154,6 @@ namespace Telerik.WinControls.UI
         }
     }
 
-    /// <summary>Grouping or sorting descriptors (kept; the stand-in lists items in added order).</summary>
-    public class DescriptorCollection : List<KeyValuePair<string, ListSortDirection>>
-    {
-        public void Add(string propertyName, ListSortDirection direction)
-        {
-            Add(new KeyValuePair<string, ListSortDirection>(propertyName, direction));
-        }
-    }
-
     public class ListViewElement : VisualElement
     {
     }
@@ -217,8 +209,8 @@ namespace Telerik.WinControls.UI
             Items = new ListViewDataItemCollection(this);
             Groups = new List<ListViewDataItemGroup>();
             Columns = new List<ListViewDetailColumn>();
-            GroupDescriptors = new DescriptorCollection();
-            SortDescriptors = new DescriptorCollection();
+            GroupDescriptors = new GroupDescriptorCollection();
+            SortDescriptors = new SortDescriptorCollection();
 
             var element = new ListViewElement();
             var iconElement = new IconListViewElement { ItemSizeChanged = size => ItemSize = size };
@@ -229,8 +221,8 @@ namespace Telerik.WinControls.UI
         public ListViewDataItemCollection Items { get; private set; }
         public List<ListViewDataItemGroup> Groups { get; private set; }
         public List<ListViewDetailColumn> Columns { get; private set; }
-        public DescriptorCollection GroupDescriptors { get; private set; }
-        public DescriptorCollection SortDescriptors { get; private set; }
+        public GroupDescriptorCollection GroupDescriptors { get; private set; }
+        public SortDescriptorCollection SortDescriptors { get; private set; }
         public bool AllowColumnReorder { get; set; }
         public bool AllowColumnResize { get; set; }
         public bool AllowEdit { get; set; }
