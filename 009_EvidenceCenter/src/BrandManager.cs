@@ -14,6 +14,7 @@ using BaseHelpers;
 using Path = Fennetor.IO.Path;
 using Environment = System.Environment;
 using System.Configuration;
+using EvidenceCenter;
 
 internal sealed class BrandManager
 {
@@ -186,8 +187,7 @@ internal sealed class BrandManager
 	{
 		get
 		{
-			// Throws when ProductEditionName is null, since Equals is called on it.
-			if (ProductEditionName.Equals("Reader"))
+			if (StringHelper.EqInv("Reader", ProductEditionName))
 				return String.Empty;
 
 			IFeaturesManager featuresManager = ApplicationEnvironment.FeaturesManager;

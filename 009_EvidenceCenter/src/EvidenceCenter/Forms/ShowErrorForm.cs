@@ -138,7 +138,7 @@ namespace EvidenceCenter.Forms
                 "%0D%0A%0D%0A{1}%0D%0A%0D%0A" +
                 "Please look at it.%0D%0A%0D%0A" +
                 "Regards,%0D%0A{2}.", Program.BrandManager.ProductName, errorText, shortUserName);
-            mailBody = mailBody.Replace("\"", "%20");
+            mailBody = mailBody.Replace("\"", "%22");
 
             string subject = string.Format("Error%20report%20for%20{0}", Program.BrandManager.ProductName);
 
@@ -163,7 +163,7 @@ namespace EvidenceCenter.Forms
 
         private void OnHelp(object sender, HelpEventArgs hlpevent)
         {
-            HelpHelper.Help(HelpTopic.ShowErrorForm);
+            Helpers.HelpHelper.Help(HelpTopic.ShowErrorForm);
         }
 
         private void OnSave(object sender, EventArgs e)

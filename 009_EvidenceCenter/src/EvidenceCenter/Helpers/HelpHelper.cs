@@ -76,7 +76,7 @@ namespace EvidenceCenter.Helpers
         // Executes OS specific command to show web page with online help.
         internal static void Help(HelpTopic helpTopic)
         {
-            Helpers.ProcessStartHelper.Start(GetHelpUrl(helpTopic));
+            ProcessStartHelper.Start(GetHelpUrl(helpTopic));
         }
 
         // Returns offline help file path.
@@ -88,7 +88,7 @@ namespace EvidenceCenter.Helpers
         // Executes process with the offline help file.
         internal static void ShowOfflineHelp()
         {
-            Helpers.ProcessStartHelper.Start(GetOfflineHelpPath());
+            ProcessStartHelper.Start(GetOfflineHelpPath());
         }
     }
 }

@@ -34,7 +34,7 @@ namespace EvidenceCenter.Forms.Acquisition {
 		/// the activation event.
 		/// </summary>
 		private void OnPageActivated(object sender, System.ComponentModel.CancelEventArgs e) {
-			EvidenceCenter.Utils.ExceptionHelper.SafeUIHandler(
+			EvidenceCenter.Helpers.ExceptionHelper.SafeUIHandler(
 				delegate {
 					UpdateUI();
 				}

@@ -1,5 +1,5 @@
 using Fennetor.IO;
-using EvidenceCenter.Base.Helpers;
+using EvidenceCenter.Helpers;
 using System;
 using System.ComponentModel;
 namespace EvidenceCenter.Forms.Wizard 

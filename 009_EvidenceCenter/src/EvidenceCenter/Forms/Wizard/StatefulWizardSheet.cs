@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using EvidenceCenter.Helpers;
 
 namespace EvidenceCenter.Forms.Wizard
 {
@@ -28,7 +29,7 @@ namespace EvidenceCenter.Forms.Wizard
             // With "as", stored options that are not BaseWindowOptions become null and fall back
             // to defaults.
             Options = OptionsSaver.LoadOptions(containerName, optionsType, false) as 
-                Fennetor.IO.BaseWindowOptions;
+                global::BaseWindowOptions;
             if(Options == null)
             {
                 Options = Default(optionsType);
@@ -45,8 +46,8 @@ namespace EvidenceCenter.Forms.Wizard
             if (Options.IsDefault)
                 return;
             // Maximizing and size/positioning are ok for wizards...
-            Fennetor.IO.BaseWindowOptions.LoadWindowState(Options, this);
-            Fennetor.IO.BaseWindowOptions.LoadWindowSettings(Options, this);
+            global::BaseWindowOptions.LoadWindowState(Options, this);
+            global::BaseWindowOptions.LoadWindowSettings(Options, this);
         }
 
         protected virtual bool UpdateOptions()
@@ -54,20 +55,20 @@ namespace EvidenceCenter.Forms.Wizard
             throw new InvalidOperationException(abstractMethodCallExceptionMessage);
         }
 
-        private static Fennetor.IO.BaseWindowOptions Default(System.Type type)
+        private static global::BaseWindowOptions Default(System.Type type)
         {
             // Needs a public parameterless constructor. The result is null when the created
             // instance is not BaseWindowOptions.
-            Fennetor.IO.BaseWindowOptions defaultInstance = type.InvokeMember(null,
+            global::BaseWindowOptions defaultInstance = type.InvokeMember(null,
                       System.Reflection.BindingFlags.CreateInstance, null, null, new object[] { }) 
-                    as Fennetor.IO.BaseWindowOptions;
+                    as global::BaseWindowOptions;
             if (defaultInstance == null)
                 return null;
             defaultInstance.IsDefault = true;
             return defaultInstance;
         }
 
-        protected virtual Fennetor.IO.BaseWindowOptions Options { get; set; }
+        protected virtual global::BaseWindowOptions Options { get; set; }
 
         protected void OnFormClosing(
             object sender,

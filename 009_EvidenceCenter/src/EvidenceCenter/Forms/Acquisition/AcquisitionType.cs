@@ -1,0 +1,12 @@
+namespace EvidenceCenter.Forms.Acquisition
+{
+    /// <summary>
+    /// Source the acquisition wizard acquires, chosen on its first page.
+    /// </summary>
+    public enum AcquisitionType
+    {
+        Disk,
+        Mobile,
+        Cloud
+    }
+}
