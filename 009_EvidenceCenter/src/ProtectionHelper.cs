@@ -2,7 +2,6 @@
 
 using System.Windows.Forms;
 using EvidenceCenter.Forms;
-using Licensing;
 
 #endregion
 
