@@ -6,7 +6,6 @@ using System.Globalization;
 using System.IO;
 using Fennetor.IO.Driver.Interface;
 using EvidenceCenter.Base;
-using EvidenceCenter.Forms.Dialogs.Investigator.ArtifactResultsViews;
 using EvidenceCenter.Properties;
 
 // ReSharper disable once CheckNamespace

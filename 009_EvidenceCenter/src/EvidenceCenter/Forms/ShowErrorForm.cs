@@ -1,5 +1,4 @@
 using Fennetor.IO;
-using EvidenceCenter.Base.Download;
 using EvidenceCenter.Base.Helpers;
 using EvidenceCenter.Properties;
 using System;

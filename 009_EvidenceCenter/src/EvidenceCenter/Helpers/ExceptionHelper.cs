@@ -285,6 +285,14 @@ namespace EvidenceCenter.Helpers
             SafeLoggedHandler(unsafeHandler, () => { });
         }
 
+        /// <summary>
+        /// Invokes function safely: returns default(T) when it throws.
+        /// </summary>
+        public static T SafeLoggedHandler<T>(Func<T> unsafeHandler)
+        {
+            return SafeLoggedHandler(unsafeHandler, default(T), () => { });
+        }
+
         // Safely tries to save settings to the file.
         // Returns false in case of error.
         public static bool SafeSave(this EvidenceCenter.Properties.Settings settings)

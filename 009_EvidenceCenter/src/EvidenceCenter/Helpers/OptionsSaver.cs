@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Xml.Serialization;
-using LanguageLib;
 using System.Security.Cryptography;
 using System.Windows.Forms;
 using EvidenceCenter.Helpers;

@@ -4,7 +4,6 @@ using Fennetor.Base;
 using Fennetor.Exceptions;
 using EvidenceCenter.Acquisition;
 using EvidenceCenter.Acquisition.CloudImager;
-using EvidenceCenter.Acquisition.Mobile;
 using EvidenceCenter.Properties;
 using Wizard;
 namespace EvidenceCenter.Forms.Acquisition

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Fennetor.Exceptions;
-using EvidenceCenter.Acquisition.AcquisitionData;
 using EvidenceCenter.Forms.Wizard;
 using EvidenceCenter.Properties;
 using System.ComponentModel;
