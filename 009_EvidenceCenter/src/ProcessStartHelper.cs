@@ -6,6 +6,7 @@ using System.Globalization;
 using System.IO;
 using Fennetor.IO.Driver.Interface;
 using EvidenceCenter.Base;
+using EvidenceCenter.Helpers;
 using EvidenceCenter.Properties;
 
 // ReSharper disable once CheckNamespace

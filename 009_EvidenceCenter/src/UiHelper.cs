@@ -9,6 +9,7 @@ using EvidenceCenter.Base;
 using EvidenceCenter.Base.Time;
 using EvidenceCenter.Forms.Controls;
 using EvidenceCenter.Helpers;
+using Fennetor;
 using EvidenceCenter.Properties;
 using Fennetor.IO.Driver.Physical;
 using Telerik.WinControls;

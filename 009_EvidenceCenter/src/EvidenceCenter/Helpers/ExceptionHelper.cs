@@ -175,6 +175,11 @@ namespace EvidenceCenter.Helpers
             return SafeLoggedHandler(Program.GlobalLog, unsafeHandler, valueInCaseOfError, errorHandler, exceptionFormatter);
         }
 
+        public static T SafeLoggedHandler<T>(ITaskLogger taskLogger, Func<T> unsafeHandler, T valueInCaseOfError, Func<Exception, bool> errorHandler)
+        {
+            return SafeLoggedHandler(taskLogger, unsafeHandler, valueInCaseOfError, errorHandler, null);
+        }
+
         public static T SafeLoggedHandler<T>(ITaskLogger taskLogger, Func<T> unsafeHandler, T valueInCaseOfError, Action errorHandler, Func<Exception, string> exceptionFormatter)
         {
             return EvidenceCenter.Base.Helpers.ExceptionHelper.SafeLoggedHandler(taskLogger, unsafeHandler, valueInCaseOfError, errorHandler, exceptionFormatter);

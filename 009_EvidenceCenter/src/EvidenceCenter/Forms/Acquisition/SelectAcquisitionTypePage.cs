@@ -4,6 +4,7 @@ using Fennetor.Base;
 using Fennetor.Exceptions;
 using EvidenceCenter.Acquisition;
 using EvidenceCenter.Acquisition.CloudImager;
+using EvidenceCenter.Helpers;
 using EvidenceCenter.Properties;
 using Wizard;
 namespace EvidenceCenter.Forms.Acquisition

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using Fennetor.Exceptions;
 using EvidenceCenter.Acquisition;
 using EvidenceCenter.Acquisition.CloudImager;
+using EvidenceCenter.Helpers;
 using EvidenceCenter.Properties;
 using Wizard;
 using Control = System.Windows.Forms.Control;

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using EvidenceCenter.Acquisition.MobileImager;
+using EvidenceCenter.Helpers;
 using EvidenceCenter.Properties;
 using Telerik.WinControls.UI;
 using Wizard;
