@@ -141,22 +141,32 @@ namespace Telerik.WinControls.Enumerations
 
 namespace Telerik.WinControls.Data
 {
-    /// <summary>Grouping descriptors of a list view (kept; the stand-in shows items in added order).</summary>
-    public class GroupDescriptorCollection : List<KeyValuePair<string, System.ComponentModel.ListSortDirection>>
+    /// <summary>Property name and direction: items are grouped or sorted by their value for that name.</summary>
+    public class DescriptorCollection : List<KeyValuePair<string, System.ComponentModel.ListSortDirection>>
     {
+        internal Action Changed;
+
         public void Add(string propertyName, System.ComponentModel.ListSortDirection direction)
         {
             Add(new KeyValuePair<string, System.ComponentModel.ListSortDirection>(propertyName, direction));
+            Changed?.Invoke();
+        }
+
+        public new void Clear()
+        {
+            base.Clear();
+            Changed?.Invoke();
         }
     }
 
-    /// <summary>Sorting descriptors of a list view (kept; the stand-in shows items in added order).</summary>
-    public class SortDescriptorCollection : List<KeyValuePair<string, System.ComponentModel.ListSortDirection>>
+    /// <summary>Grouping of a list view.</summary>
+    public class GroupDescriptorCollection : DescriptorCollection
     {
-        public void Add(string propertyName, System.ComponentModel.ListSortDirection direction)
-        {
-            Add(new KeyValuePair<string, System.ComponentModel.ListSortDirection>(propertyName, direction));
-        }
+    }
+
+    /// <summary>Sorting of a list view.</summary>
+    public class SortDescriptorCollection : DescriptorCollection
+    {
     }
 }
 

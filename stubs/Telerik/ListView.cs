@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Telerik.WinControls.Data;
@@ -49,6 +50,19 @@ namespace Telerik.WinControls.UI
             {
                 image = value;
                 Owner?.RefreshItem(this);
+            }
+        }
+
+        private readonly Dictionary<string, object> values = new Dictionary<string, object>();
+
+        /// <summary>Value of the item for a column (or a grouping/sorting key).</summary>
+        public object this[string name]
+        {
+            get { return values.TryGetValue(name, out var value) ? value : null; }
+            set
+            {
+                values[name] = value;
+                Owner?.ApplyDescriptors();
             }
         }
 
@@ -181,6 +195,7 @@ namespace Telerik.WinControls.UI
         private readonly ListView view;
         private readonly ImageList images;
         private readonly ToolTip toolTip = new ToolTip();
+        private readonly Dictionary<ListViewDataItem, ListViewItem> viewItems = new Dictionary<ListViewDataItem, ListViewItem>();
         private ListViewType viewType;
         private int updatingChecks;
 
@@ -200,7 +215,11 @@ namespace Telerik.WinControls.UI
                 SmallImageList = images,
                 View = View.List
             };
-            view.SelectedIndexChanged += (sender, e) => SelectedItemChanged?.Invoke(this, EventArgs.Empty);
+            view.SelectedIndexChanged += (sender, e) =>
+            {
+                if (updatingChecks == 0)
+                    SelectedItemChanged?.Invoke(this, EventArgs.Empty);
+            };
             view.ItemChecked += OnViewItemChecked;
             view.ItemMouseHover += OnViewItemMouseHover;
             view.KeyDown += (sender, e) => OnKeyDown(e);
@@ -209,8 +228,8 @@ namespace Telerik.WinControls.UI
             Items = new ListViewDataItemCollection(this);
             Groups = new List<ListViewDataItemGroup>();
             Columns = new List<ListViewDetailColumn>();
-            GroupDescriptors = new GroupDescriptorCollection();
-            SortDescriptors = new SortDescriptorCollection();
+            GroupDescriptors = new GroupDescriptorCollection { Changed = ApplyDescriptors };
+            SortDescriptors = new SortDescriptorCollection { Changed = ApplyDescriptors };
 
             var element = new ListViewElement();
             var iconElement = new IconListViewElement { ItemSizeChanged = size => ItemSize = size };
@@ -278,7 +297,7 @@ namespace Telerik.WinControls.UI
             {
                 view.SelectedItems.Clear();
                 if (value != null)
-                    view.Items[Items.IndexOf(value)].Selected = true;
+                    viewItems[value].Selected = true;
             }
         }
 
@@ -293,8 +312,10 @@ namespace Telerik.WinControls.UI
         {
             item.Owner = this;
             var viewItem = new ListViewItem { Tag = item };
-            view.Items.Insert(index, viewItem);
+            viewItems[item] = viewItem;
+            view.Items.Add(viewItem);
             RefreshItem(item);
+            ApplyDescriptors();
             if (SelectLastAddedItem)
                 SelectedItem = item;
         }
@@ -302,23 +323,75 @@ namespace Telerik.WinControls.UI
         internal void OnItemRemoved(int index, ListViewDataItem item)
         {
             item.Owner = null;
-            view.Items.RemoveAt(index);
+            view.Items.Remove(viewItems[item]);
+            viewItems.Remove(item);
         }
 
         internal void OnItemsCleared()
         {
-            foreach (ListViewItem viewItem in view.Items)
-                ((ListViewDataItem)viewItem.Tag).Owner = null;
+            foreach (var item in viewItems.Keys)
+                item.Owner = null;
+            viewItems.Clear();
             view.Items.Clear();
+            view.Groups.Clear();
             images.Images.Clear();
+        }
+
+        /// <summary>
+        /// Orders the shown items by the sort descriptors and, when grouping is on, puts them in
+        /// one group per value of the first group descriptor.
+        /// </summary>
+        internal void ApplyDescriptors()
+        {
+            IEnumerable<ListViewDataItem> ordered = Items;
+            foreach (var sort in SortDescriptors)
+            {
+                var key = sort.Key;
+                ordered = sort.Value == ListSortDirection.Ascending
+                    ? ordered.OrderBy(item => Convert.ToString(item[key]), StringComparer.CurrentCulture)
+                    : ordered.OrderByDescending(item => Convert.ToString(item[key]), StringComparer.CurrentCulture);
+            }
+            var list = ordered.ToList();
+            var selected = view.SelectedItems.Cast<ListViewItem>().ToList();
+            // Moving items re-raises check and selection events; they are not the user's.
+            updatingChecks++;
+            view.BeginUpdate();
+            try
+            {
+                view.Items.Clear();
+                view.Groups.Clear();
+                var grouping = EnableGrouping && GroupDescriptors.Count > 0 ? (KeyValuePair<string, ListSortDirection>?)GroupDescriptors[0] : null;
+                view.ShowGroups = grouping != null && ShowGroups;
+                if (grouping != null)
+                {
+                    var names = list.Select(item => Convert.ToString(item[grouping.Value.Key])).Distinct();
+                    names = grouping.Value.Value == ListSortDirection.Ascending
+                        ? names.OrderBy(name => name, StringComparer.CurrentCulture)
+                        : names.OrderByDescending(name => name, StringComparer.CurrentCulture);
+                    foreach (var name in names)
+                        view.Groups.Add(name, name);
+                }
+                foreach (var item in list)
+                {
+                    var viewItem = viewItems[item];
+                    viewItem.Group = grouping != null ? view.Groups[Convert.ToString(item[grouping.Value.Key])] : null;
+                    view.Items.Add(viewItem);
+                    viewItem.Checked = item.CheckState == ToggleState.On;
+                }
+                foreach (var viewItem in selected)
+                    viewItem.Selected = true;
+            }
+            finally
+            {
+                view.EndUpdate();
+                updatingChecks--;
+            }
         }
 
         internal void RefreshItem(ListViewDataItem item)
         {
-            var index = Items.IndexOf(item);
-            if (index < 0)
+            if (!viewItems.TryGetValue(item, out var viewItem))
                 return;
-            var viewItem = view.Items[index];
             // Telerik renders its HTML-like markup; plain WinForms shows the bare text.
             viewItem.Text = MarkupTag.Replace((item.Text ?? string.Empty).Replace("<br>", " "), string.Empty);
             if (item.Image != null)
