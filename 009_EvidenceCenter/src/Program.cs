@@ -23,6 +23,7 @@ using EvidenceCenter.Helpers;
 using EvidenceCenter.Base;
 using EvidenceCenter.Properties;
 using CurrentFolder = Fennetor.IO.Path;
+using ExceptionHelper = EvidenceCenter.Helpers.ExceptionHelper;
 using TaskLogger = EvidenceCenter.TaskLogger;
 
 #endregion

@@ -144,6 +144,11 @@ namespace EvidenceCenter.Helpers
             SafeLoggedFileHandler(unsafeHandler, null);
         }
 
+        public static void SafeLoggedHandler(ITaskLogger taskLogger, Action unsafeHandler)
+        {
+            SafeLoggedHandler(taskLogger, unsafeHandler, null);
+        }
+
         public static void SafeLoggedHandler(ITaskLogger taskLogger, Action unsafeHandler, Action errorHandler)
         {
             SafeLoggedHandler(taskLogger, unsafeHandler, errorHandler, null);
@@ -275,6 +280,14 @@ namespace EvidenceCenter.Helpers
             while (source is TargetInvocationException);
 
             return source;
+        }
+
+        /// <summary>
+        /// Message, type and stack of the exception and its inner exceptions.
+        /// </summary>
+        public static string FormatException(Exception exception)
+        {
+            return EvidenceCenter.Base.Helpers.ExceptionHelper.FormatException(exception);
         }
 
         public static void DebugThrowException(string message)
