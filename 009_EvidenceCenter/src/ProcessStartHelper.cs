@@ -6,7 +6,7 @@ using System.Globalization;
 using System.IO;
 using Fennetor.IO.Driver.Interface;
 using EvidenceCenter.Base;
-using EvidenceCenter.Forms.Dialogs.Investigator.ArtifactResultsViews;
+using EvidenceCenter.Helpers;
 using EvidenceCenter.Properties;
 
 // ReSharper disable once CheckNamespace

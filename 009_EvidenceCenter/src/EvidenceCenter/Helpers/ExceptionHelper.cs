@@ -144,6 +144,11 @@ namespace EvidenceCenter.Helpers
             SafeLoggedFileHandler(unsafeHandler, null);
         }
 
+        public static void SafeLoggedHandler(ITaskLogger taskLogger, Action unsafeHandler)
+        {
+            SafeLoggedHandler(taskLogger, unsafeHandler, null);
+        }
+
         public static void SafeLoggedHandler(ITaskLogger taskLogger, Action unsafeHandler, Action errorHandler)
         {
             SafeLoggedHandler(taskLogger, unsafeHandler, errorHandler, null);
@@ -173,6 +178,11 @@ namespace EvidenceCenter.Helpers
         public static T SafeLoggedHandler<T>(Func<T> unsafeHandler, T valueInCaseOfError, Func<Exception, bool> errorHandler, Func<Exception, string> exceptionFormatter)
         {
             return SafeLoggedHandler(Program.GlobalLog, unsafeHandler, valueInCaseOfError, errorHandler, exceptionFormatter);
+        }
+
+        public static T SafeLoggedHandler<T>(ITaskLogger taskLogger, Func<T> unsafeHandler, T valueInCaseOfError, Func<Exception, bool> errorHandler)
+        {
+            return SafeLoggedHandler(taskLogger, unsafeHandler, valueInCaseOfError, errorHandler, null);
         }
 
         public static T SafeLoggedHandler<T>(ITaskLogger taskLogger, Func<T> unsafeHandler, T valueInCaseOfError, Action errorHandler, Func<Exception, string> exceptionFormatter)
@@ -272,6 +282,14 @@ namespace EvidenceCenter.Helpers
             return source;
         }
 
+        /// <summary>
+        /// Message, type and stack of the exception and its inner exceptions.
+        /// </summary>
+        public static string FormatException(Exception exception)
+        {
+            return EvidenceCenter.Base.Helpers.ExceptionHelper.FormatException(exception);
+        }
+
         public static void DebugThrowException(string message)
         {
         }
@@ -283,6 +301,14 @@ namespace EvidenceCenter.Helpers
         public static void SafeLoggedHandler(Action unsafeHandler)
         {
             SafeLoggedHandler(unsafeHandler, () => { });
+        }
+
+        /// <summary>
+        /// Invokes function safely: returns default(T) when it throws.
+        /// </summary>
+        public static T SafeLoggedHandler<T>(Func<T> unsafeHandler)
+        {
+            return SafeLoggedHandler(unsafeHandler, default(T), () => { });
         }
 
         // Safely tries to save settings to the file.
