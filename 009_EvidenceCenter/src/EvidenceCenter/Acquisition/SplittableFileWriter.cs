@@ -26,7 +26,7 @@ namespace EvidenceCenter.Acquisition
 
         private readonly long _splitPartSizeBytes;
         private readonly long _sourceDriveSize;
-        private Stream _outStream;
+        private System.IO.Stream _outStream;
         private long _partsWritten;
 
         private long _bytesWritten;
@@ -62,7 +62,7 @@ namespace EvidenceCenter.Acquisition
                 OpenWriteStream();
             }
 
-            if (_splitPartSizeBytes > 0) // file splitting enabled
+            if (_splitPartSizeBytes > 0 && _outImageFormat == DiskImageWriteFormat.DD) // file splitting enabled, E01 is split by the library
             {
                 var bytesRestToWrite = e.BytesRead;
                 int startIndex = 0;
@@ -73,7 +73,7 @@ namespace EvidenceCenter.Acquisition
                     // Overflow past the part boundary. Example: 900 bytes already written in a
                     // 1,000-byte part plus a 300-byte block gives 200 left over, so 100 bytes are
                     // written now.
-                    var noBytesLeft = (int) Math.Max(0, _bytesWrittenCurrentPart + e.BytesRead - _splitPartSizeBytes);
+                    var noBytesLeft = (int) Math.Max(0, _bytesWrittenCurrentPart + bytesRestToWrite - _splitPartSizeBytes);
                     var bytesToWrite = bytesRestToWrite - noBytesLeft;
                     WriteBlock(e.Data, startIndex, bytesToWrite);
 
@@ -114,7 +114,7 @@ namespace EvidenceCenter.Acquisition
             else
             {
                 // Writes from the start of the buffer; startIndex is not passed, which is only
-                // consistent because E01 never takes the split loop's offset path.
+                // consistent because E01 never takes the split loop (see Write).
                 if (-1 == _ewfHandle.WriteBuffer(data, bytesToWrite))
                 {
                     throw new Exception("Error writing E01");
@@ -142,7 +142,7 @@ namespace EvidenceCenter.Acquisition
             var outputFileName = GetOutputFileName();
             if (_outImageFormat == DiskImageWriteFormat.DD)
             {
-                _outStream = new FileStream(outputFileName, FileMode.Create, FileAccess.ReadWrite, FileShare.Read);
+                _outStream = new System.IO.FileStream(outputFileName, System.IO.FileMode.Create, System.IO.FileAccess.ReadWrite, System.IO.FileShare.Read);
             }
             else
             {
@@ -194,8 +194,8 @@ namespace EvidenceCenter.Acquisition
             if (_partsWritten == 0)
             {
                 // For E01 the library adds the extension itself, so the reported first file name
-                // gets ".e01" appended here.
-                FirstFileName = _outImageFormat == DiskImageWriteFormat.DD ? fileName : fileName + ".e01";
+                // gets ".E01" appended here.
+                FirstFileName = _outImageFormat == DiskImageWriteFormat.DD ? fileName : fileName + DiskImagerHelper.E01Extension;
             }
             return fileName;
         }
