@@ -1,5 +1,4 @@
 using System.ComponentModel;
-using Fennetor.ApplicationClient;
 using EvidenceCenter.Acquisition;
 using EvidenceCenter.Acquisition.DiskImager;
 using Wizard;

@@ -247,7 +247,7 @@ namespace EvidenceCenter.Forms.Acquisition
         /// </summary>
         void InitializeMobileProgress(AcquisitionWizardOptions wizardOptions)
         {
-            if (wizardOptions.MobileOptions.DeviceType == DeviceType.AndroidDevice)
+            if (wizardOptions.MobileOptions.DeviceType == EvidenceCenter.Acquisition.MobileImager.DeviceType.AndroidDevice)
             {
                 if (wizardOptions.MobileOptions.UseRootDdAcquisition)
                 {
@@ -270,7 +270,7 @@ namespace EvidenceCenter.Forms.Acquisition
                 // subfolder named after the device.
                 destinationFolder = System.IO.Path.GetDirectoryName(wizardOptions.MobileOptions.DestinationPath);
             }
-            else if (wizardOptions.MobileOptions.DeviceType == DeviceType.AppleDevice)
+            else if (wizardOptions.MobileOptions.DeviceType == EvidenceCenter.Acquisition.MobileImager.DeviceType.AppleDevice)
             {
                 tbLog.Visible = true;
                 manualContent.Visible = false;

@@ -6,6 +6,7 @@ using Fennetor.IO;
 using EvidenceCenter.Acquisition.DiskImager;
 using EvidenceCenter.Forms.Controls;
 using EvidenceCenter.Properties;
+using Telerik.WinControls;
 using Telerik.WinControls.UI;
 
 namespace EvidenceCenter.Forms.Acquisition
@@ -212,6 +213,40 @@ namespace EvidenceCenter.Forms.Acquisition
             set { _options = value; }
         }
 
+        /// <summary>
+        /// Copies the controls into _options. The source disk is kept when none is selected.
+        /// </summary>
+        private void UpdateOptions()
+        {
+            if (_options == null)
+                _options = new DiskImagerProcessOptions();
+
+            _options.DestinationImageFilePath = tbImagePath.Text.Trim();
+            _options.ImageFormat = GetSelectedImageFormat();
+            if (cbMd5.IsChecked)
+                _options.HashType = cbSha1.IsChecked ? HashAlgorithmType.Md5AndSha1 : HashAlgorithmType.Md5;
+            else
+                _options.HashType = cbSha1.IsChecked ? HashAlgorithmType.Sha1 : HashAlgorithmType.None;
+            _options.HashAndVerifyOutput = cbVerifyOutput.IsChecked && IsVerityEnabled;
+            _options.SplitOutput = cbSplit.IsChecked;
+            _options.SplitPartSizeBytes = GetSplitSizeFromUi();
+
+            var physicalDiskInfo = diskListView.SelectedItem as PhysicalDiskInfo;
+            if (physicalDiskInfo != null)
+            {
+                _options.SourceDiskName = physicalDiskInfo.DriveName;
+                _options.IsPhysicalDisk = true;
+                _options.SourceDiskSize = physicalDiskInfo.Size;
+            }
+            else if (diskListView.SelectedItem is LogicalDiskInfo)
+            {
+                var logicalDiskInfo = (LogicalDiskInfo) diskListView.SelectedItem;
+                _options.SourceDiskName = logicalDiskInfo.DiskName;
+                _options.IsPhysicalDisk = false;
+                _options.SourceDiskSize = logicalDiskInfo.DiskSize;
+            }
+        }
+
         private string GetFormatExtensionString(DiskImageWriteFormat diskImageWriteFormat)
         {
             if (diskImageWriteFormat == DiskImageWriteFormat.E01)
@@ -294,8 +329,10 @@ namespace EvidenceCenter.Forms.Acquisition
             {
                 // The array runs from the largest unit down, so the first entry not above
                 // splitBytes is the largest unit that fits. A value of 3221225472 picks GB and
-                // shows "3". A value below 1 MB finds no match and leaves index at -1.
+                // shows "3". A value below 1 MB finds no match and is shown in MB.
                 int index = _bytesPerTbGbMb.FindIndex((bytes) => bytes <= splitBytes);
+                if (index < 0)
+                    index = _bytesPerTbGbMb.Length - 1;
                 long tbGbMbBytes = _bytesPerTbGbMb[index];
                 // The "0.#" format keeps one decimal, so 1610612736 bytes reads back as "1.5" GB.
                 string splitStr = ((double) splitBytes/tbGbMbBytes).ToString("0.#");
