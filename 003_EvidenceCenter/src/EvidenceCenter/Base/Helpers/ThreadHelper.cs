@@ -18,21 +18,16 @@ namespace EvidenceCenter.Base.Helpers
         [DllImport("kernel32.dll")]
         private static extern IntPtr SetThreadAffinityMask(IntPtr hThread, IntPtr dwThreadAffinityMask);
 
-        /// <summary>
-        /// The affinity calls exist on Windows only; elsewhere (Mono on Linux) threads stay
-        /// unpinned.
-        /// </summary>
         public static void SetThreadAffinity()
         {
-            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
-                return;
+            // kernel32 is there on Windows only; elsewhere (Mono) the thread keeps the default affinity.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT) return;
             SetThreadAffinityMask(GetCurrentThread(), ComputerConfiguration.WorkerAffinityMask);
         }
 
         public static void ResetThreadAffinity()
         {
-            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
-                return;
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT) return;
             SetThreadAffinityMask(GetCurrentThread(), ComputerConfiguration.NoRestrictionsAffinity);
         }
 
