@@ -3,6 +3,7 @@ using System.Linq;
 using System.Security.Cryptography;
 using Fennetor.IO;
 using Fennetor.IO.Driver.Interface;
+using EvidenceCenter.Acquisition.DiskImager;
 using EvidenceCenter.Base;
 using EvidenceCenter.CarverEngine;
 using EvidenceCenter.CarverEngine.Data;
@@ -11,11 +12,12 @@ using EvidenceCenter.Properties;
 using EvidenceCenter.Tasks;
 using ProtoBuf;
 
-namespace EvidenceCenter.Acquisition.DiskImager
+namespace EvidenceCenter.Acquisition
 {
     /// <summary>
     /// Runs in the worker process: copies the source disk into a Raw (optionally split) or E01
-    /// image, hashes the data read and, when asked, verifies the image by reading it back.
+    /// image, hashes the data read and, when asked, verifies the image by reading it back. Lives
+    /// in EvidenceCenter.Acquisition, which BaseApplicationWorker's ProtoInclude sees.
     /// </summary>
     [ProtoContract]
     public class DiskImagerProcessWorker : BaseApplicationWorker, IProcessLog
