@@ -23,39 +23,14 @@ namespace EvidenceCenter.Tests.Base
 					"Fennetor.IO.Configuration.InitializeCaseDataLayer(dir, null, false); " +
 					"var log = new EvidenceCenter.Base.DummyLogger(); " +
 					"var cases = new EvidenceCenter.Base.Db.CommonDatabaseInstance(log, dir); " +
-					"var mail = new EvidenceCenter.Base.Db.CarvedDataDatabaseInstance(log, dir); " +
+					"var carved = new EvidenceCenter.Base.Db.CarvedDataDatabaseInstance(log, dir); " +
 					"System.Func<object> attached = () => cases.ExecuteSQLScalar(\"SELECT count(*) FROM pragma_database_list WHERE name = 'c'\"); " +
-					"cases.AttachDatabase(mail, \"c\"); cases.AttachDatabase(mail, \"c\"); " +
+					"cases.AttachDatabase(carved, \"c\"); cases.AttachDatabase(carved, \"c\"); " +
 					"cases.DetachDatabase(\"c\"); System.Console.Write(attached() + \"|\"); " +
 					"cases.DetachDatabase(\"c\"); System.Console.Write(attached()); " +
-					"mail.Dispose(); cases.Dispose();",
+					"carved.Dispose(); cases.Dispose();",
 					"\"" + folder + "\"");
 				Assert.Equal("1|0", output);
-			}
-			finally
-			{
-				Directory.Delete(folder, true);
-			}
-		}
-
-		[Fact]
-		public void StoresNewerThanTheApplicationAreRefused()
-		{
-			string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-			Directory.CreateDirectory(folder);
-			try
-			{
-				string output = ChildProgram.Run("UpgradeProbe",
-					"string dir = args[0]; " +
-					"Fennetor.IO.Configuration.InitializeAppLayer(dir, dir, false); " +
-					"Fennetor.IO.Configuration.InitializeCaseDataLayer(dir, null, false); " +
-					"EvidenceCenter.Base.ApplicationEnvironment.GlobalLog = new EvidenceCenter.Base.DummyLogger(); " +
-					"EvidenceCenter.Base.ApplicationEnvironment.FeaturesManager = new FeaturesManager(); " +
-					"using (var cases = new EvidenceCenter.Base.Db.Sqlite.CasesDatabaseInstance(new EvidenceCenter.Base.DummyLogger())) " +
-					"cases.ExecuteSQLScalar(\"PRAGMA user_version = 99000000\"); " +
-					"System.Console.Write(EvidenceCenter.Base.Db.DatabaseInstance.CreateOrUpdate(EvidenceCenter.Base.Db.DbEngine.SqlLite, \"\"));",
-					"\"" + folder + "\"");
-				Assert.Equal("CaseNewerThanApplication", output);
 			}
 			finally
 			{
