@@ -151,7 +151,11 @@ namespace EvidenceCenter.Tests.Disk
                 Thread.Sleep(int.Parse(cancelAfterMs));
                 tool.CancelCurrentTaskAndWaitCompleted();
             }
-            completed.WaitOne(90000);
+            // A task cancelled while still queued reads as finished without completing.
+            if (!task.IsFinished())
+            {
+                completed.WaitOne(90000);
+            }
             lock (log) return "status " + task.TaskStatus + Environment.NewLine + log;
         }
 
