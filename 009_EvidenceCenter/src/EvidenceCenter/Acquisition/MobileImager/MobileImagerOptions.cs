@@ -16,13 +16,13 @@ namespace EvidenceCenter.Acquisition.MobileImager
         [ProtoMember(2, Name = "DestinationPath")]
         public string DestinationPath;
 
-        [ProtoMember(3, Name = "CopySdCard")]
+        [ProtoMember(3, Name = "CopySdCard", IsRequired = true)]
         public bool CopySdCard;
 
-        [ProtoMember(4, Name = "CopyApk")]
+        [ProtoMember(4, Name = "CopyApk", IsRequired = true)]
         public bool CopyApk;
 
-        [ProtoMember(5, Name = "CopySystem")]
+        [ProtoMember(5, Name = "CopySystem", IsRequired = true)]
         public bool CopySystem;
 
         [ProtoMember(6, Name = "DeviceType")]
