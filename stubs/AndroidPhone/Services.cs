@@ -40,6 +40,7 @@ namespace AndroidPhone
         {
             var phone = stream.Phone;
             var flags = PhoneShell.SplitBackupArguments(arguments);
+            phone.LastBackupArguments = flags;
             phone.Log("Backup requested with arguments: " + string.Join(" ", flags));
             foreach (var flag in flags)
             {

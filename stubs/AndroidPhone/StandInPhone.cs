@@ -41,6 +41,9 @@ namespace AndroidPhone
             get { lock (sync) return prompt; }
         }
 
+        /// <summary>The arguments of the last backup: request, as bu split them.</summary>
+        public System.Collections.Generic.IReadOnlyList<string> LastBackupArguments { get; internal set; }
+
         /// <summary>Starts listening: the phone is attached.</summary>
         public void Plug()
         {

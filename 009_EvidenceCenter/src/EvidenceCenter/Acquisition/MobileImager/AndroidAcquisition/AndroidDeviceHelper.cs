@@ -23,7 +23,7 @@ namespace EvidenceCenter.Acquisition.MobileImager.AndroidAcquisition
 
         public static IEnumerable<string> GetFolderList(this AndroidDevice androidDevice, string path = "/")
         {
-            androidDevice.CheckAuthorization();
+            androidDevice.CheckAuthorization(false, false);
 
             foreach (string folder in
                 ShellConnection.ReadUntilClose(androidDevice, String.Format("cd {0} && ls -d */", path))
@@ -57,7 +57,7 @@ namespace EvidenceCenter.Acquisition.MobileImager.AndroidAcquisition
 
         public static IEnumerable<AndroidAdbFile> GetFileList(this AndroidDevice androidDevice, string folderPath)
         {
-            androidDevice.CheckAuthorization();
+            androidDevice.CheckAuthorization(false, false);
 
             var gettingFolderContentConnection = new GettingFolderContentConnection(androidDevice, folderPath);
 
@@ -66,24 +66,23 @@ namespace EvidenceCenter.Acquisition.MobileImager.AndroidAcquisition
 
         public static void CopyFile(this AndroidDevice androidDevice, string source, string destenation)
         {
-            androidDevice.CheckAuthorization();
+            androidDevice.CheckAuthorization(false, false);
 
             var getFileConnection = new LoadFileConnection(androidDevice, source, destenation);
             getFileConnection.LoadFile();
         }
 
         /// <summary>
-        /// Options are passed in the format above; "nosystem" carries no trailing colon because it
-        /// is the last option.
+        /// Options are passed in the format above, as the flags bu knows ("apk", "noshared", ...).
         /// </summary>
         public static AndroidDeviceDatasource Backup(this AndroidDevice androidDevice, bool backupApk, bool backupShared, bool backupSystem)
         {
             // Only element zero of the version is examined, so 4.4 selects the under-5 format and
             // 5.0 selects the over-5 format.
             string backupCommand = String.Format(androidDevice.GetAndroidVersion()[0] < 5 ? _cfgBackupCommandUnder50Format : _cfgBackupCommandOver50Format,
-                backupApk ? "apk:" : "noapk:",
-                backupShared ? "shared:" : "noshared:",
-                backupSystem ? "system:" : "nosystem");
+                backupApk ? "apk" : "noapk",
+                backupShared ? "shared" : "noshared",
+                backupSystem ? "system" : "nosystem");
 
             return androidDevice.GetBackupDatasource(backupCommand);
         }

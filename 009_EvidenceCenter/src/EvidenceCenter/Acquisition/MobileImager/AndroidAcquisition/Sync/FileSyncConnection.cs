@@ -142,7 +142,7 @@ namespace EvidenceCenter.Acquisition.MobileImager.AndroidAcquisition.Sync
 			SendBuffer = new byte[0];
 		}
 
-		protected enum FileSyncMessageType
+		internal enum FileSyncMessageType
 		{
 			Stat,
 			List,
