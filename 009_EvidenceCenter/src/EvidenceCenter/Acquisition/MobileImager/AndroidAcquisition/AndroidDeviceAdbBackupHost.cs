@@ -55,7 +55,7 @@ namespace EvidenceCenter.Acquisition.MobileImager.AndroidAcquisition {
                     string outputFileName = fileWriter.GetOutputFileName();
                     Backup backup = new Backup();
                     backup.Path = outputFileName;
-                    backup.Type = BackupType.Android;
+                    backup.Type = BackupType.ADB;
                     
                     return new AcquisitionResult(null, AcquisitionResultStatus.Success);
                 }

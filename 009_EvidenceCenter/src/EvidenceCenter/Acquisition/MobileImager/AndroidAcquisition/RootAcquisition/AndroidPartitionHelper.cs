@@ -26,7 +26,7 @@ namespace EvidenceCenter.Acquisition.MobileImager.AndroidAcquisition.RootAcquisi
         /// </summary>
         private static readonly List<Func<AdbConnection, List<AndroidPartitionInfo>, bool>> aliasExtractors = new List<Func<AdbConnection, List<AndroidPartitionInfo>, bool>> { TryToFillPartitionAliasByMtk, TryToFillPartitionAliasByMtd, TryToFillPartitionAliasByEmmc, TryToFillPartitionAliasByNameMapping};
         private static readonly Regex mtkTableRegex = new Regex(@"(\w+) +0x\w+ +0x\w+ +\d+ +(/dev/block/mm\w+)", RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Compiled);
-        private static readonly Regex mtdAndEmmcTableRegex = new Regex(@"\w+(\d+): \w+ \w+ ""(\w+)""", RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Compiled);
+        private static readonly Regex mtdAndEmmcTableRegex = new Regex(@"\w+?(\d+): \w+ \w+ ""(\w+)""", RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Compiled);
         private static readonly Regex partitionNameToLocationMapRegex = new Regex(@"(\w+) -> (/dev/block/.+)", RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Compiled);
 
         public static List<AndroidPartitionInfo> GetAndroidPartitionTable(this AndroidDevice androidDevice)
@@ -36,8 +36,8 @@ namespace EvidenceCenter.Acquisition.MobileImager.AndroidAcquisition.RootAcquisi
 
         /// <summary>
         /// Rebuilds nesting from path pieces: an entry becomes the child of an earlier entry whose
-        /// pieces equal its own minus the last, e.g. "mmcblk0p12" under "mmcblk0". Returns null,
-        /// not an empty sequence, for empty input.
+        /// pieces equal its own minus the last, e.g. "mmcblk0p12" under "mmcblk0". Returns an empty
+        /// sequence for empty input.
         /// </summary>
         private static IEnumerable<AndroidPartitionInfo> OrganizePartitionHierarchy(this IEnumerable<AndroidPartitionInfo> partitions)
         {
@@ -75,7 +75,7 @@ namespace EvidenceCenter.Acquisition.MobileImager.AndroidAcquisition.RootAcquisi
                 return resultPartitions;
             }
 
-            return null;
+            return Enumerable.Empty<AndroidPartitionInfo>();
         }
 
         public static IEnumerable<AndroidPartitionInfo> GetDefaultAndroidPartitionInfo(AndroidDevice device)
@@ -91,7 +91,7 @@ namespace EvidenceCenter.Acquisition.MobileImager.AndroidAcquisition.RootAcquisi
                 var listOfPartitions = new List<AndroidPartitionInfo>();
                 FillPartitionsTable(connection, listOfPartitions);
                 // This path throws when nothing was found, unlike GetFileSystemInformation, which
-                // returns null.
+                // returns an empty list.
                 if (listOfPartitions.Count == 0)
                 {
                     throw new ArgumentException("There is not found any partition using GetSimplePartitionsList");
@@ -134,7 +134,7 @@ namespace EvidenceCenter.Acquisition.MobileImager.AndroidAcquisition.RootAcquisi
                     // were found.
                     if (!FillPartitionsTable(connection, listOfPartitions))
                     {
-                        return null;
+                        return new List<AndroidPartitionInfo>();
                     }
 
                     // Entries that only got a name and never a size keep size 0 and are removed
@@ -147,7 +147,7 @@ namespace EvidenceCenter.Acquisition.MobileImager.AndroidAcquisition.RootAcquisi
                 catch (Exception e)
 #pragma warning restore 168
                 {
-                    return null;
+                    return new List<AndroidPartitionInfo>();
                 }
             }
         }
@@ -233,7 +233,7 @@ namespace EvidenceCenter.Acquisition.MobileImager.AndroidAcquisition.RootAcquisi
             LogFoundPartitionInformation(connection, mtdOrEmmcPartitionsMatch.Count, getTableCommand);
             foreach (Match match in mtdOrEmmcPartitionsMatch)
             {
-                // The captured number is the trailing digit of the "mtdN"/"mmcblkN" style label,
+                // The captured number is the trailing number of the "mtdN"/"mmcblk0pN" style label,
                 // and is mapped onto mmcblk0 partition N.
                 var numberPartition = int.Parse(match.Groups[1].Value);
                 var rawName = match.Groups[2].Value;

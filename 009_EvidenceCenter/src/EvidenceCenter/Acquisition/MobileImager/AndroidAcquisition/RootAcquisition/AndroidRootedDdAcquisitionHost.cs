@@ -52,7 +52,7 @@ namespace EvidenceCenter.Acquisition.MobileImager.AndroidAcquisition.RootAcquisi
 					while ( !androidDevice.Authorized )
 					{
 						taskHost.Cancellable.ProcessCancel();
-						androidDevice.CheckAuthorization( waitAuthorization: true, waitDuringAuthorizing: true );
+						androidDevice.CheckAuthorization( true, true );
 					}
 					// With no paths given, the default partition set is imaged; otherwise only the
 					// partitions for the given paths.
@@ -83,7 +83,7 @@ namespace EvidenceCenter.Acquisition.MobileImager.AndroidAcquisition.RootAcquisi
 						var success = TryToCreateDdAndroidImage( info.FilePath, ddFilename, info.Size, GenerateFireProgressAction( copiedBytes, totalBytes ) );
 						if ( success )
 						{
-							resultImage.Backups.Add( new Backup { Type = BackupType.PhysicalDump, Path = ddFilename } );
+							resultImage.Backups.Add( new Backup { Type = BackupType.DD, Path = ddFilename } );
 							statusAccumulator.SuccessItem();
 						}
 						else
@@ -186,7 +186,7 @@ namespace EvidenceCenter.Acquisition.MobileImager.AndroidAcquisition.RootAcquisi
 		}
 
 		/// <summary>
-		/// Succeeds only when at least the expected size was written; connection errors and
+		/// Writes at most the expected size and succeeds only when all of it was written; connection errors and
 		/// NotImplementedException count as failure, other exceptions propagate.
 		/// </summary>
 		private bool CreateDdAndroidImage( Func<IEnumerable<byte[]>> dataStream, FileStream outputFile, out long writtenCount, long expectedImageSize, Action<long> fireProgressAction )
@@ -197,8 +197,10 @@ namespace EvidenceCenter.Acquisition.MobileImager.AndroidAcquisition.RootAcquisi
 				foreach ( var data in dataStream() )
 				{
 					taskHost.Cancellable.ProcessCancel();
-					outputFile.Write( data, 0, data.Length );
-					writtenCount += data.Length;
+					// Text after the image (the shell prompt) is not written.
+					var count = (int)Math.Min( data.Length, Math.Max( 0, expectedImageSize - writtenCount ) );
+					outputFile.Write( data, 0, count );
+					writtenCount += count;
 					fireProgressAction( writtenCount );
 				}
 				taskHost.TaskLogger.Trace( "Written {0} bytes to file. Expected {1}", writtenCount, expectedImageSize );

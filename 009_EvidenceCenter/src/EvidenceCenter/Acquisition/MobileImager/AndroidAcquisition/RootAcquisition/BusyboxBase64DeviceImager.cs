@@ -13,7 +13,7 @@ namespace EvidenceCenter.Acquisition.MobileImager.AndroidAcquisition.RootAcquisi
 		public override IEnumerable<byte[]> CreateImage( AndroidDevice androidDevice, string partitionName )
 		{
 			// Single quotes in the path become '\'' so the shell sees it as one quoted word.
-			return MakeDDImageUsingBase64( androidDevice, $"dd if='{partitionName?.Replace( "'", "'\\''" )}' | busybox base64" );
+			return MakeDDImageUsingBase64( androidDevice, $"dd if='{partitionName?.Replace( "'", "'\\''" )}' 2>/dev/null | busybox base64" );
 		}
 
 		protected override bool CheckHasNecessaryCommand( AdbConnection connection )

@@ -17,7 +17,7 @@ namespace EvidenceCenter.Acquisition.MobileImager.AndroidAcquisition.RootAcquisi
 			{
 				// The path is single-quoted with embedded quotes escaped, so it reaches dd as one
 				// argument.
-				connection.WriteLine( $"dd if='{partitionName?.Replace( "'", "'\\''" )}'" );
+				connection.WriteLine( $"dd if='{partitionName?.Replace( "'", "'\\''" )}' 2>/dev/null" );
 				foreach ( var data in ShellConnection.ReadUntilTimeout( connection ) )
 				{
 					yield return data;

@@ -25,7 +25,7 @@ namespace EvidenceCenter.Acquisition.MobileImager.AndroidAcquisition.RootAcquisi
 					yield break;
 				}
 
-				connection.WriteLine( $"dd if='{partitionName?.Replace( "'", "'\\''" )}'" );
+				connection.WriteLine( $"dd if='{partitionName?.Replace( "'", "'\\''" )}' 2>/dev/null" );
 				var buffersRead = 0;
 
 				foreach ( var buffer in ShellConnection.ReadUntilTimeout( connection ) )
@@ -44,7 +44,7 @@ namespace EvidenceCenter.Acquisition.MobileImager.AndroidAcquisition.RootAcquisi
 
 					// Data is taken to start at the first zero byte found at the buffer start or
 					// right after a newline; a first buffer with none is dropped.
-					var skipNewlines = buffer.AllIndexesOf( 0xA ); //newline indexes
+					var skipNewlines = buffer.AllIndexesOf( b => b == 0xA ); //newline indexes
 					var skipOffsets = new[] { -1 }.Concat( skipNewlines ); //start offset for searching datastream
 					using ( var indexes = skipOffsets.GetEnumerator() )
 					{

@@ -12,7 +12,7 @@ namespace EvidenceCenter.Acquisition.MobileImager.AndroidAcquisition.RootAcquisi
 	{
 		public override IEnumerable<byte[]> CreateImage( AndroidDevice androidDevice, string partitionName )
 		{
-			return MakeDDImageUsingBase64( androidDevice, $"dd if='{partitionName?.Replace( "'", "'\\''" )}' | toybox base64" );
+			return MakeDDImageUsingBase64( androidDevice, $"dd if='{partitionName?.Replace( "'", "'\\''" )}' 2>/dev/null | toybox base64" );
 		}
 
 		protected override bool CheckHasNecessaryCommand( AdbConnection connection )
