@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Concurrent;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -61,29 +60,15 @@ namespace EvidenceCenter.Tests.Mobile
 
     internal sealed class TestTaskHost : ITaskHost
     {
-        public readonly TestLogger Logger = new TestLogger();
-        public readonly ConcurrentQueue<object> CustomData = new ConcurrentQueue<object>();
-
         public ICancelable Cancellable { get; } = new NeverCancel();
-        public ITaskLogger TaskLogger => Logger;
+        public ITaskLogger TaskLogger { get; } = new DebugConsoleLogger(false);
         public void OnProgress(string message, int percents) { }
-        public void OnCustomDataReady(string key, object data) => CustomData.Enqueue(data);
+        public void OnCustomDataReady(string key, object data) { }
 
         private sealed class NeverCancel : ICancelable
         {
             public ManualResetEvent RequestCancel() => new ManualResetEvent(true);
             public void ProcessCancel() { }
         }
-    }
-
-    internal sealed class TestLogger : ITaskLogger
-    {
-        public readonly ConcurrentQueue<string> Lines = new ConcurrentQueue<string>();
-
-        public bool IsTraceEnabled => true;
-        public void Trace(string format, params object[] args) => Lines.Enqueue(string.Format(format, args));
-        public void LogMessage(string format, params object[] args) => Lines.Enqueue(string.Format(format, args));
-        public void LogError(string format, params object[] args) => Lines.Enqueue(string.Format(format, args));
-        public void LogDebugMessage(string format, params object[] args) => Lines.Enqueue(string.Format(format, args));
     }
 }
