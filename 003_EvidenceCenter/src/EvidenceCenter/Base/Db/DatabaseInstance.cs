@@ -197,7 +197,8 @@ namespace EvidenceCenter.Base.Db
         try
         {
           // Child processes depend on dbMutexName having been set by deserialization; failure to
-          // open is logged and the instance runs without a lock.
+          // open (always on Mono, whose named mutexes do not cross processes) is logged and the
+          // instance runs without this lock, its writes then waiting on SQLite's busy timeout.
           this.writeOpMutex = Mutex.OpenExisting(this.dbMutexName);
           if (string.IsNullOrEmpty (this.dbMutexLogPath) == false)
           {

@@ -116,9 +116,8 @@ namespace EvidenceCenter.Base.Db
 		protected virtual string SqliteSqlSubFolder { get; } = "";
 
 		/// <summary>
-		/// Schema version of the store, kept in PRAGMA user_version as
-		/// Major * 1000000 + Minor * 10000 + Build (7.6.1642 is 7061642); Default when it cannot be
-		/// read.
+		/// Schema version of the store: the row of table DbVersion that createdb.sql writes and each
+		/// upgrade script moves on to the version it reaches. Default when it cannot be read.
 		/// </summary>
 		VersionNumber Version
 		{
@@ -126,13 +125,17 @@ namespace EvidenceCenter.Base.Db
 			{
 				try
 				{
-					long value = Convert.ToInt64(ExecuteSQLScalar("PRAGMA user_version;"));
-					return new VersionNumber
-						{
-							Major = (int)(value / 1000000),
-							Minor = (int)(value / 10000 % 100),
-							Build = (int)(value % 10000)
-						};
+					using (var reader = ExecuteSQLReader("SELECT Major, Minor, Build FROM DbVersion;"))
+					{
+						if (reader == null || !reader.Read())
+							return VersionNumber.Default;
+						return new VersionNumber
+							{
+								Major = Convert.ToInt32(reader["Major"]),
+								Minor = Convert.ToInt32(reader["Minor"]),
+								Build = Convert.ToInt32(reader["Build"])
+							};
+					}
 				}
 				catch (Exception)
 				{
@@ -197,6 +200,10 @@ namespace EvidenceCenter.Base.Db
 		{
             var result = new SQLiteConnection(connectionString);
             result.Open();
+            // A write that finds the file locked by another process waits for it: this is the only
+            // lock between processes where the named write mutex cannot be opened (Mono).
+            using (var command = new SQLiteCommand("PRAGMA busy_timeout = 30000;", result))
+                command.ExecuteNonQuery();
 
             return result;
         }
