@@ -4,6 +4,8 @@ using System.Data.Common;
 using System.Data.SQLite;
 using System.IO;
 using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.Db;
 using EvidenceCenter.Base.Db.Sqlite;
@@ -61,6 +63,27 @@ namespace EvidenceCenter.Tests.Db
             }
 
             Assert.Equal(DatabaseUpdateCodes.CaseNewerThanApplication, DatabaseInstance.CreateOrUpdate(DbEngine.SqlLite, null));
+        }
+
+        [Fact]
+        public void AWriteWaitsWhileAnotherInstanceWritesTheStore()
+        {
+            using (var first = new CasesDatabaseInstance(new DummyLogger()))
+            using (var second = new CasesDatabaseInstance(new DummyLogger()))
+            using (var writing = new ManualResetEventSlim())
+            {
+                var holder = Task.Run(() => first.DoDatabaseChangeOperation(tr =>
+                {
+                    first.ModelHelper.InsertItems(tr, new[] { new ProfileRow(1, 2) });
+                    writing.Set();
+                    Thread.Sleep(5000);
+                }));
+                writing.Wait();
+
+                Assert.Equal(1, second.ModelHelper.InsertItems(new[] { new ProfileRow(2, 2) }));
+                holder.Wait();
+                Assert.Equal(new[] { 1, 2 }, second.ModelHelper.FindAll<ProfileRow>(null).Select(p => p.DataTypeInfoId));
+            }
         }
 
         [Fact]

@@ -372,8 +372,10 @@ namespace EvidenceCenter.Base.Db
     private IDbTransaction OpenCRUDTransaction()
     {
       // Every change operation runs on WriteConnection, so transactions are only opened from the
-      // worker thread.
-      return this.WriteConnection.BeginTransaction(IsolationLevel.ReadCommitted);
+      // worker thread. On SQLite, Serializable begins IMMEDIATE: the write lock is taken at once,
+      // so a write of another process makes this one wait (busy timeout) rather than fail later on
+      // a stale snapshot.
+      return this.WriteConnection.BeginTransaction(this.DbEngine == DbEngine.SqlLite ? IsolationLevel.Serializable : IsolationLevel.ReadCommitted);
     }
     
     public object ExecuteSQLScalar(string sqlQuery, IDbTransaction transaction = null)
