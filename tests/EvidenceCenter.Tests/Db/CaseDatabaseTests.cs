@@ -87,6 +87,24 @@ namespace EvidenceCenter.Tests.Db
         }
 
         [Fact]
+        public void AnInstanceSentToAChildProcessOpensTheSameStore()
+        {
+            using (var db = new CasesDatabaseInstance(new DummyLogger()))
+            using (var stream = new MemoryStream())
+            {
+                db.ModelHelper.InsertItems(new[] { new ProfileRow(8, 2) });
+                ProtoBuf.Serializer.Serialize<DatabaseInstance>(stream, db);
+                stream.Position = 0;
+                using (var copy = ProtoBuf.Serializer.Deserialize<DatabaseInstance>(stream))
+                {
+                    Assert.True(copy.Initialize());
+                    Assert.Equal(db, copy);
+                    Assert.Equal(8, copy.ModelHelper.FindOne<ProfileRow>(1).DataTypeInfoId);
+                }
+            }
+        }
+
+        [Fact]
         public void PagesAreCutByOffsetAndRowCount()
         {
             using (var db = new CasesDatabaseInstance(new DummyLogger()))
