@@ -8,6 +8,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.Db;
+using EvidenceCenter.Base.Db.Counts;
 using EvidenceCenter.Base.Db.Sqlite;
 using Xunit;
 
@@ -101,6 +102,25 @@ namespace EvidenceCenter.Tests.Db
                     Assert.Equal(db, copy);
                     Assert.Equal(8, copy.ModelHelper.FindOne<ProfileRow>(1).DataTypeInfoId);
                 }
+            }
+        }
+
+        [Fact]
+        public void CountsComeBackFromTheAggregateStoreUnderTheirOwnColumns()
+        {
+            using (var db = new AggregateDatabaseInstance(new DummyLogger()))
+            {
+                ApplicationEnvironment.AggregatedDataDbInstance = db;
+                db.DoDatabaseChangeOperation(tr =>
+                {
+                    MailCountItem.InsertCount(tr, 1, 2, 3, 5, 6);
+                    MailCountItem.InsertCount(tr, 1, 4, 3, 1, 1);
+                    BrowserCountItem.InsertCount(tr, 1, 2, BrowserArtifactType.Cookie, 7);
+                });
+
+                Assert.Equal(Tuple.Create(6, 7), MailCountItem.GetCountItem(3));
+                Assert.Equal(BrowserArtifactType.Cookie, BrowserCountItem.GetCounts(2).Single().BrowserArtifactType);
+                ApplicationEnvironment.AggregatedDataDbInstance = null;
             }
         }
 

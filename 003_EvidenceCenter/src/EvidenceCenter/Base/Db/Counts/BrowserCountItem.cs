@@ -119,11 +119,13 @@ namespace EvidenceCenter.Base.Db.Counts {
         }
 
         /// <summary>
-        /// Fills the fields of this item from the current row.
+        /// Fills the fields of this item from the current row; the "KeyAbstractionType" column goes to BrowserArtifactType.
         /// </summary>
         public BrowserCountItem InitializeByReader(DbDataReader reader, object additionalArg)
         {
-            return reader.ReadFields(this);
+            reader.ReadFields(this);
+            BrowserArtifactType = (BrowserArtifactType)reader.GetIntValue("KeyAbstractionType");
+            return this;
         }
     }
 }

@@ -154,11 +154,13 @@ namespace EvidenceCenter.Base.Db.Counts
 		#endregion
 
 		/// <summary>
-		/// Fills the fields of this item from the current row.
+		/// Fills the fields of this item from the current row; the "Count" column goes to MailCount.
 		/// </summary>
 		public MailCountItem InitializeByReader(DbDataReader reader, object additionalArg)
 		{
-			return reader.ReadFields(this);
+			reader.ReadFields(this);
+			MailCount = reader.GetIntValue("Count");
+			return this;
 		}
 	}
 }
