@@ -5,7 +5,6 @@ using System.Data.SQLite;
 using System.IO;
 using System.Linq;
 using System.Threading;
-using System.Threading.Tasks;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.Db;
 using EvidenceCenter.Base.Db.Counts;
@@ -73,22 +72,23 @@ namespace EvidenceCenter.Tests.Db
             using (var second = new CasesDatabaseInstance(new DummyLogger()))
             using (var writing = new ManualResetEventSlim())
             {
-                var holder = Task.Run(() => first.DoDatabaseChangeOperation(tr =>
+                var holder = new Thread(() => first.DoDatabaseChangeOperation(tr =>
                 {
                     first.ModelHelper.InsertItems(tr, new[] { new ProfileRow(1, 2) });
                     writing.Set();
                     Thread.Sleep(5000);
                 }));
-                writing.Wait();
+                holder.Start();
+                Assert.True(writing.Wait(30000));
 
                 Assert.Equal(1, second.ModelHelper.InsertItems(new[] { new ProfileRow(2, 2) }));
-                holder.Wait();
+                holder.Join();
                 Assert.Equal(new[] { 1, 2 }, second.ModelHelper.FindAll<ProfileRow>(null).Select(p => p.DataTypeInfoId));
             }
         }
 
         [Fact]
-        public void AnInstanceSentToAChildProcessOpensTheSameStore()
+        public void AnInstanceSerializedForAChildProcessOpensTheSameStore()
         {
             using (var db = new CasesDatabaseInstance(new DummyLogger()))
             using (var stream = new MemoryStream())

@@ -579,15 +579,18 @@ namespace EvidenceCenter.Base.Db
 
     private void StartQueueProcessorThread()
     {
-      ThreadPool.QueueUserWorkItem((state) => {
+      // A background thread of its own rather than a pool thread: the loop runs until Dispose, and
+      // Mono's pool adds threads slowly (not at all while the CPU is busy), so loops held on pool
+      // threads could starve the callers that wait on them.
+      new Thread((state) => {
         if (null != Thread.CurrentThread && null != this.MessageLoopThreadName) 
         {
-          // Pool threads have no name, so this naming is set before Run; otherwise InvokeRequired
+          // The new thread has no name, so this naming is set before Run; otherwise InvokeRequired
           // would be true on the worker too.
           Thread.CurrentThread.Name = this.MessageLoopThreadName;
         }
         this.Run ();  
-      },null);
+      }) { IsBackground = true }.Start(null);
     }
         
     private void Run()
