@@ -197,7 +197,8 @@ namespace EvidenceCenter.Base.Db
         try
         {
           // Child processes depend on dbMutexName having been set by deserialization; failure to
-          // open is logged and the instance runs without a lock.
+          // open (always on Mono, whose named mutexes do not cross processes) is logged and the
+          // instance runs without this lock, its writes then waiting on SQLite's busy timeout.
           this.writeOpMutex = Mutex.OpenExisting(this.dbMutexName);
           if (string.IsNullOrEmpty (this.dbMutexLogPath) == false)
           {
@@ -371,8 +372,10 @@ namespace EvidenceCenter.Base.Db
     private IDbTransaction OpenCRUDTransaction()
     {
       // Every change operation runs on WriteConnection, so transactions are only opened from the
-      // worker thread.
-      return this.WriteConnection.BeginTransaction(IsolationLevel.ReadCommitted);
+      // worker thread. On SQLite, Serializable begins IMMEDIATE: the write lock is taken at once,
+      // so a write of another process makes this one wait (busy timeout) rather than fail later on
+      // a stale snapshot.
+      return this.WriteConnection.BeginTransaction(this.DbEngine == DbEngine.SqlLite ? IsolationLevel.Serializable : IsolationLevel.ReadCommitted);
     }
     
     public object ExecuteSQLScalar(string sqlQuery, IDbTransaction transaction = null)
@@ -576,15 +579,18 @@ namespace EvidenceCenter.Base.Db
 
     private void StartQueueProcessorThread()
     {
-      ThreadPool.QueueUserWorkItem((state) => {
+      // A background thread of its own rather than a pool thread: the loop runs until Dispose, and
+      // Mono's pool adds threads slowly (not at all while the CPU is busy), so loops held on pool
+      // threads could starve the callers that wait on them.
+      new Thread((state) => {
         if (null != Thread.CurrentThread && null != this.MessageLoopThreadName) 
         {
-          // Pool threads have no name, so this naming is set before Run; otherwise InvokeRequired
+          // The new thread has no name, so this naming is set before Run; otherwise InvokeRequired
           // would be true on the worker too.
           Thread.CurrentThread.Name = this.MessageLoopThreadName;
         }
         this.Run ();  
-      },null);
+      }) { IsBackground = true }.Start(null);
     }
         
     private void Run()
