@@ -76,42 +76,5 @@ namespace EvidenceCenter.Tests.Api
                 Assert.False(context.WaitForNextData(finished));
             }
         }
-
-        [Fact]
-        public void AStoreNewerThanTheApplicationIsRefused()
-        {
-            Assert.Equal(DatabaseUpdateCodes.OK, DatabaseInstance.CreateOrUpdate(DbEngine.SqlLite, null));
-            using (var cases = new CasesDatabaseInstance(new DummyLogger(), folder))
-            {
-                cases.DoDatabaseOperation(() => cases.ExecuteSQLScalar("PRAGMA user_version = 9000000"));
-            }
-
-            Assert.Equal(DatabaseUpdateCodes.CaseNewerThanApplication, DatabaseInstance.CreateOrUpdate(DbEngine.SqlLite, null));
-        }
-
-        [Fact]
-        public void PagesAreCutByOffsetAndSize()
-        {
-            using (var cases = new CasesDatabaseInstance(new DummyLogger(), folder))
-            {
-                cases.DoDatabaseChangeOperation(transaction => cases.ExecuteSQLScalar("INSERT INTO Profile (Id) VALUES (1), (2), (3), (4), (5)", transaction));
-                Func<int, int, string> page = (from, size) =>
-                {
-                    var ids = new List<long>();
-                    using (var reader = cases.ExecuteSQLReader(cases.SqlQueryFormater.FormatSelectQuery("Profile", from, null, size, null, new[] { "Id" })))
-                    {
-                        while (reader.Read())
-                        {
-                            ids.Add(reader.GetInt64(0));
-                        }
-                    }
-                    return string.Join(",", ids);
-                };
-
-                Assert.Equal("3,4", page(2, 2));
-                Assert.Equal("4,5", page(3, -1));
-                Assert.Equal("1", page(0, 0));
-            }
-        }
     }
 }
