@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using EvidenceCenter.Acquisition.CloudImager;
 using EvidenceCenter.Acquisition.CloudImager.ICloudPlugin;
 using EvidenceCenter.Forms.Acquisition.Cloud;
+using EvidenceCenter.Helpers;
 
 namespace BradaLin.Gui
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using EvidenceCenter.Acquisition.CloudImager.CloudPluginInterface;
-using EvidenceCenter.Core;
 
 namespace BradaLin.Gui
 {

@@ -89,8 +89,8 @@ namespace BradaLin.Gui
             };
 
             // The downloaded image is returned as object, matching the Protocol contract.
-            BelkaImage belkaImage = await downloader.Download(context);
-            return belkaImage;
+            WelrafenImage welrafenImage = await downloader.Download(context);
+            return welrafenImage;
         }
     }
 }

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using EvidenceCenter.Acquisition.CloudImager;
 using EvidenceCenter.Forms.Acquisition.Cloud;
+using EvidenceCenter.Helpers;
 using EvidenceCenter.Acquisition.CloudImager.GoogleCloudPlugin;
 
 namespace BradaLin.Gui
