@@ -3,6 +3,8 @@ using Fennetor.IO;
 using EvidenceCenter.Acquisition.CloudImager;
 using EvidenceCenter.Acquisition.CloudImager.CloudPluginInterface;
 using EvidenceCenter.Forms.Acquisition;
+using EvidenceCenter.Helpers;
+using Fennetor;
 
 using BradaLin.Gui;
 using System;

@@ -13,14 +13,14 @@ namespace EvidenceCenter.Forms.Downloader
         public string LearnMoreUrl;
         public string ImageResourceName;
 
-        public DownloaderHelp(Image mainImage, string text, string learnMoreUrl)
+        public DownloaderHelp(Image mainImage, string text, string learnMoreUrl = "")
         {
             MainImage = mainImage;
             Text = text;
             LearnMoreUrl = learnMoreUrl;
         }
 
-        public DownloaderHelp(string imageResourceName, string text, string learnMoreUrl)
+        public DownloaderHelp(string imageResourceName, string text, string learnMoreUrl = "")
         {
             ImageResourceName = imageResourceName;
             Text = text;

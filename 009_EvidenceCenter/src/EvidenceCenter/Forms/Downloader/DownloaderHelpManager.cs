@@ -17,8 +17,9 @@ namespace EvidenceCenter.Forms.Downloader
 
         public DownloaderHelp GetHelpByAuthenticationMethod(string authenticationMethodKey)
         {
-            // Throws KeyNotFoundException for a key with no registered help.
-            return _helpByAuthenticationMethod[authenticationMethodKey];
+            // Null for a key with no registered help.
+            DownloaderHelp help;
+            return _helpByAuthenticationMethod.TryGetValue(authenticationMethodKey, out help) ? help : null;
         }
     }
 }

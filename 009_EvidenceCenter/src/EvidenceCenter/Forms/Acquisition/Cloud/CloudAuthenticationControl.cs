@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using BradaLin.Gui;
-using BradaLin.HumanReadable;
 using EvidenceCenter.Acquisition;
 using EvidenceCenter.Acquisition.CloudImager;
 

@@ -127,8 +127,7 @@ namespace EvidenceCenter.Forms.Acquisition.Cloud
 
         public override void OnWizardNext(WizardPageEventArgs e)
         {
-            // With no connection the move is cancelled, but the steps below still run and the new
-            // method key is still stored.
+            // With no connection the move is cancelled and nothing else is done.
             if (!InternetHelper.CheckForInternetConnection())
             {
                 using (var checkNetworkDialog = new NotificationForm(Terms.NetworkIsNotAvailable, Terms.CheckNetworkConnectionMessage, false))
@@ -137,6 +136,7 @@ namespace EvidenceCenter.Forms.Acquisition.Cloud
                 }
 
                 e.Cancel = true;
+                return;
             }
 
             var cloudOptions = AcquisitionOptions.CloudOptions;

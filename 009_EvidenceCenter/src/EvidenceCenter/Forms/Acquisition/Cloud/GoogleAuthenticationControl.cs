@@ -5,8 +5,10 @@ using System.Linq;
 using BradaLin.Gui;
 using EvidenceCenter.Acquisition;
 using EvidenceCenter.Acquisition.CloudImager;
+using CloudPluginInterface = EvidenceCenter.Acquisition.CloudImager.CloudPluginInterface;
 using BradaLin.Google;
 using EvidenceCenter.Acquisition.CloudImager.GoogleCloudPlugin;
+using EvidenceCenter.Properties;
 using Telerik.WinControls.UI;
 using Wizard;
 

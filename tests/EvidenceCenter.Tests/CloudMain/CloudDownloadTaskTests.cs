@@ -1,0 +1,220 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+using BradaLin.Gui;
+using BradaLin.Utils;
+using ElsaTia;
+using EvidenceCenter.Acquisition.CloudImager;
+using EvidenceCenter.Acquisition.CloudImager.CloudPluginInterface;
+using EvidenceCenter.Acquisition.CloudImager.GoogleCloudPlugin;
+using EvidenceCenter.Acquisition.CloudImager.ICloudPlugin;
+using EvidenceCenter.Base;
+using EvidenceCenter.Forms;
+using EvidenceCenter.Forms.Downloader;
+using EvidenceCenter.Tests.Ui;
+using Xunit;
+
+namespace EvidenceCenter.Tests.CloudMain
+{
+    /// <summary>
+    /// Runs the main program's cloud task against the stand-in cloud server (started on a free
+    /// 127.0.0.1 port over the Cloud tests' data folder).
+    /// </summary>
+    [Collection("UI")]
+    public sealed class CloudDownloadTaskTests : IDisposable
+    {
+        private static readonly string DataFolder = Path.Combine(SourceFolder(), "..", "Cloud", "Data");
+        private readonly CloudServer.CloudServer server = new CloudServer.CloudServer(DataFolder);
+        private readonly string target = Path.Combine(Path.GetTempPath(), "cloud-main-" + Guid.NewGuid().ToString("N"));
+        private readonly string serverUrl;
+
+        public CloudDownloadTaskTests()
+        {
+            UiTestEnvironment.EnsureAppDataRoot();
+            serverUrl = server.Start();
+        }
+
+        public void Dispose()
+        {
+            server.Dispose();
+            if (Directory.Exists(target))
+                Directory.Delete(target, true);
+        }
+
+        private static string SourceFolder([CallerFilePath] string path = null) => Path.GetDirectoryName(path);
+
+        private static string Drive(string name) => Path.Combine(DataFolder, "google", "alice", "drive", name);
+
+        private static DownloaderSettings DriveSettings(string refreshToken, List<string> capabilities)
+        {
+            var settings = new DownloaderSettings { CloudName = GoogleDrivePlugin.Name, AuthenticationMethodKey = "Google Drive refresh token" };
+            var protocol = new GoogleDrivePlugin().Protocols.Single();
+            settings.SetProtocolSettings(ProtocolFactory.GetProtocolKey(protocol), new ProtocolSettings
+            {
+                AuthenticationMethodKey = "Google Drive refresh token",
+                AuthenticationSettings = new RefreshTokenAuthenticationSettings { RefreshToken = refreshToken },
+                SelectedCapabilities = capabilities
+            });
+            return settings;
+        }
+
+        private CloudDownloadTask Run(DownloaderSettings settings, Action<CloudDownloadTask, TaskInformation> onProgress = null)
+        {
+            CloudEndpoints.ServerUrl = serverUrl;
+            var presenter = new Presenter();
+            var task = new CloudDownloadTask(presenter, settings, target);
+            presenter.Progress = info => onProgress?.Invoke(task, info);
+            task.Schedule();
+            task.Run();
+            return task;
+        }
+
+        private WelrafenImage Manifest()
+        {
+            using (var stream = File.OpenRead(Path.Combine(target, "Cloud.belkaml")))
+            {
+                var image = (WelrafenImage)new XmlSerializer(typeof(WelrafenImage)).Deserialize(stream);
+                image.ConvertAllRelativePathsIntoAbsolute(target);
+                return image;
+            }
+        }
+
+        [Fact]
+        public void DriveWithRefreshTokenSavesTheServersFilesAndTheirCommentsAsNotes()
+        {
+            var task = Run(DriveSettings("1//alice-refresh", null));
+
+            Assert.Equal(EvidenceCenter.Base.TaskStatus.Succesful, task.TaskStatus);
+            var image = Manifest();
+            var saved = image.Files.ToDictionary(f => Path.GetFileName(f.FilePath));
+            Assert.Equal(new[] { "Budget.xlsx", "notes.txt", "report.csv" }, saved.Keys.OrderBy(n => n, StringComparer.Ordinal));
+            Assert.Equal(File.ReadAllBytes(Drive("notes.txt")), File.ReadAllBytes(saved["notes.txt"].FilePath));
+            Assert.Equal(File.ReadAllBytes(Drive("report.csv")), File.ReadAllBytes(saved["report.csv"].FilePath));
+            Assert.Equal(File.ReadAllBytes(Drive("Budget")), File.ReadAllBytes(saved["Budget.xlsx"].FilePath));
+            Assert.Equal(saved["notes.txt"].Id, image.Notes.Single(n => n.Body == "Which room exactly?").CloudFileId);
+            Assert.Equal(saved["notes.txt"].Id, image.Notes.Single(n => n.Body == "Room 4, second floor.").CloudFileId);
+        }
+
+        [Fact]
+        public void ICloudSignInWithTwoFactorCodePutsTheDevicesWithBackupIntoTheResult()
+        {
+            var settings = new DownloaderSettings { CloudName = "iCloud", AuthenticationMethodKey = "Login/Password" };
+            settings.SetProtocolSettings(ProtocolFactory.GetProtocolKey(new global::BradaLin.Gui.ICloudPlugin().Protocols.Single()), new ProtocolSettings
+            {
+                AuthenticationMethodKey = "Login/Password",
+                AuthenticationSettings = new LoginPasswordAuthenticationSettings { Login = "jane@example.com", Password = "correct horse" }
+            });
+            // The code prompt is the program's own dialog: first the trusted device, then the code.
+            var answers = new Queue<string>(new[] { "1", "424242" });
+            var answering = new Thread(() => AnswerDialogs(answers)) { IsBackground = true };
+            answering.Start();
+            // With no main window the dialog opens on the sign-in's own pool thread, which has no
+            // message loop to run the sign-in's continuations a WinForms context would post there.
+            WindowsFormsSynchronizationContext.AutoInstall = false;
+            CloudDownloadTask task;
+            try
+            {
+                task = Run(settings);
+            }
+            finally
+            {
+                WindowsFormsSynchronizationContext.AutoInstall = true;
+            }
+
+            Assert.Empty(answers);
+            Assert.Equal(EvidenceCenter.Base.TaskStatus.Succesful, task.TaskStatus);
+            var backups = Manifest().Backups;
+            var expected = Directory.GetDirectories(Path.Combine(DataFolder, "icloud", "jane@example.com", "backups"))
+                .SelectMany(device => Directory.GetDirectories(device).Select(snapshot => Path.GetFileName(device) + "/" + Path.GetFileName(snapshot)))
+                .OrderBy(s => s, StringComparer.Ordinal);
+            Assert.Equal(expected, backups.Select(b => b.Metadata["Udid"] + "/" + b.Metadata["SnapshotId"]).OrderBy(s => s, StringComparer.Ordinal));
+            Assert.All(backups, b => Assert.Equal(BackupType.ITunes, b.Type));
+            Assert.Equal("iPhone12,1", backups.First(b => b.Metadata["Udid"].StartsWith("00008030")).Metadata["ProductType"]);
+        }
+
+        /// <summary>
+        /// Answers each TextBoxDialog the task opens with the next answer.
+        /// </summary>
+        private static void AnswerDialogs(Queue<string> answers)
+        {
+            var deadline = DateTime.Now.AddSeconds(60);
+            while (answers.Count > 0 && DateTime.Now < deadline)
+            {
+                var dialog = Application.OpenForms.OfType<TextBoxDialog>().FirstOrDefault(form => form.IsHandleCreated && form.Visible);
+                if (dialog == null)
+                {
+                    Thread.Sleep(50);
+                    continue;
+                }
+                var answer = answers.Peek();
+                // Not Invoke: closing the dialog lets the sign-in go on on the dialog's thread.
+                dialog.BeginInvoke((MethodInvoker)(() =>
+                {
+                    dialog.EnteredText = answer;
+                    dialog.DialogResult = DialogResult.OK;
+                }));
+                answers.Dequeue();
+                while (dialog.Visible && !dialog.IsDisposed)
+                    Thread.Sleep(20);
+            }
+        }
+
+        [Fact]
+        public void RefusedRefreshTokenFailsTheTaskWithAnEmptyManifest()
+        {
+            var task = Run(DriveSettings("1//stolen", null));
+
+            Assert.Equal(EvidenceCenter.Base.TaskStatus.Failed, task.TaskStatus);
+            Assert.Empty(Manifest().Files);
+        }
+
+        [Fact]
+        public void CancelDuringDownloadStopsTheProtocolsAndEndsCanceled()
+        {
+            // Cancelled at the first progress the download reports.
+            var task = Run(DriveSettings("1//alice-refresh", null), (t, info) =>
+            {
+                if (info.PercentsCompleted > 0 && info.PercentsCompleted < 100)
+                    t.RequestCancel();
+            });
+
+            Assert.Equal(EvidenceCenter.Base.TaskStatus.Canceled, task.TaskStatus);
+            Assert.True(Manifest().Files.Count < 3);
+        }
+
+        [Fact]
+        public void CapabilitiesNarrowWhatIsDownloaded()
+        {
+            var task = Run(DriveSettings("1//alice-refresh", new List<string> { "metainfo" }));
+
+            Assert.Equal(EvidenceCenter.Base.TaskStatus.Succesful, task.TaskStatus);
+            var image = Manifest();
+            Assert.Empty(image.Files);
+            Assert.Contains(image.Notes, n => n.Body == "Which room exactly?");
+            Assert.Equal(new[] { "Cloud.belkaml" }, Directory.GetFiles(target).Select(Path.GetFileName).Where(n => !n.EndsWith(".log")));
+        }
+
+        private sealed class Presenter : ITaskProgressPresenter
+        {
+            public Action<TaskInformation> Progress { get; set; }
+
+            public void AddTask(ITask task)
+            {
+            }
+
+            public void UpdateProgress(TaskInformation taskInformation)
+            {
+                Progress?.Invoke(taskInformation);
+            }
+
+            public void UpdateCustomData(object data)
+            {
+            }
+        }
+    }
+}
