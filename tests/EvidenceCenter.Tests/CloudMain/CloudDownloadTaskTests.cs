@@ -70,7 +70,10 @@ namespace EvidenceCenter.Tests.CloudMain
             var task = new CloudDownloadTask(presenter, settings, target);
             presenter.Progress = info => onProgress?.Invoke(task, info);
             task.Schedule();
-            task.Run();
+            // Like the task pool, on a worker thread of its own.
+            var worker = new Thread(task.Run);
+            worker.Start();
+            worker.Join();
             return task;
         }
 
@@ -98,6 +101,28 @@ namespace EvidenceCenter.Tests.CloudMain
             Assert.Equal(File.ReadAllBytes(Drive("Budget")), File.ReadAllBytes(saved["Budget.xlsx"].FilePath));
             Assert.Equal(saved["notes.txt"].Id, image.Notes.Single(n => n.Body == "Which room exactly?").CloudFileId);
             Assert.Equal(saved["notes.txt"].Id, image.Notes.Single(n => n.Body == "Room 4, second floor.").CloudFileId);
+        }
+
+        [Fact]
+        public void ConsentScreenSignInGivesTheRefreshTokenTheDownloadRunsWith()
+        {
+            CloudEndpoints.ServerUrl = serverUrl;
+            var protocol = new GoogleDrivePlugin().Protocols.Single();
+            var control = (IAuthenticationControl)protocol.AuthenticationControl("Google Drive consent screen");
+            // The wizard signs in on a worker thread while the waiting page is shown.
+            var authenticated = false;
+            var worker = new Thread(() => authenticated = control.Authenticate());
+            worker.Start();
+            worker.Join();
+            var protocolSettings = new ProtocolSettings();
+            control.UpdateSettings(protocolSettings);
+
+            Assert.True(authenticated);
+            Assert.Equal("1//alice-refresh", ((RefreshTokenAuthenticationSettings)protocolSettings.AuthenticationSettings).RefreshToken);
+            var settings = new DownloaderSettings { CloudName = GoogleDrivePlugin.Name };
+            settings.SetProtocolSettings(ProtocolFactory.GetProtocolKey(protocol), protocolSettings);
+            Assert.Equal(EvidenceCenter.Base.TaskStatus.Succesful, Run(settings).TaskStatus);
+            Assert.Equal(3, Manifest().Files.Count);
         }
 
         [Fact]
