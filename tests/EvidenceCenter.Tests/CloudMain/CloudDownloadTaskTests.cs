@@ -23,15 +23,18 @@ namespace EvidenceCenter.Tests.CloudMain
 {
     /// <summary>
     /// Runs the main program's cloud task against the stand-in cloud server (started on a free
-    /// 127.0.0.1 port over the Cloud tests' data folder).
+    /// 127.0.0.1 port over the Cloud tests' data folder). The server address and the two-factor
+    /// prompt are process-wide, so these tests join the collection of the Cloud tests (xunit names
+    /// a class's own collection so) and never run beside them.
     /// </summary>
-    [Collection("UI")]
+    [Collection("Test collection for EvidenceCenter.Tests.Cloud.CloudDownloaderTests")]
     public sealed class CloudDownloadTaskTests : IDisposable
     {
         private static readonly string DataFolder = Path.Combine(SourceFolder(), "..", "Cloud", "Data");
         private readonly CloudServer.CloudServer server = new CloudServer.CloudServer(DataFolder);
         private readonly string target = Path.Combine(Path.GetTempPath(), "cloud-main-" + Guid.NewGuid().ToString("N"));
         private readonly string serverUrl;
+        private readonly string previousServerUrl = CloudEndpoints.ServerUrl;
 
         public CloudDownloadTaskTests()
         {
@@ -41,6 +44,7 @@ namespace EvidenceCenter.Tests.CloudMain
 
         public void Dispose()
         {
+            CloudEndpoints.ServerUrl = previousServerUrl;
             server.Dispose();
             if (Directory.Exists(target))
                 Directory.Delete(target, true);
@@ -170,7 +174,8 @@ namespace EvidenceCenter.Tests.CloudMain
             var deadline = DateTime.Now.AddSeconds(60);
             while (answers.Count > 0 && DateTime.Now < deadline)
             {
-                var dialog = Application.OpenForms.OfType<TextBoxDialog>().FirstOrDefault(form => form.IsHandleCreated && form.Visible);
+                var dialog = Application.OpenForms.OfType<TextBoxDialog>().FirstOrDefault(form => form.IsHandleCreated && form.Visible
+                    && UiTestEnvironment.Find<Control>(form, "lbRequest").Text.Contains("jane@example.com"));
                 if (dialog == null)
                 {
                     Thread.Sleep(50);
