@@ -151,8 +151,10 @@ namespace EvidenceCenter.Forms.Acquisition.Cloud
                 WaitingPage waitingPage = Wizard.Pages.OfType<WaitingPage>().First();
                 waitingPage.WaitingImage = Resources.google_drive;
                 waitingPage.SetTitles(Terms.Authenticating, Terms.WaitingForAuthorizationUsingConsentScreen, Terms.Authenticating);
-                // The handler is removed again in ProccessAuthenticationResult; it must be, or a
-                // second consent attempt would start one more authentication per earlier attempt.
+                // The handler is removed again in ProccessAuthenticationResult; an attempt left with
+                // Back never gets there, so a stale subscription is dropped first, or the next
+                // attempt would start the sign-in twice.
+                waitingPage.PageActivated -= WaitingPageWorker;
                 waitingPage.PageActivated += WaitingPageWorker;
                 e.NewPage = "WaitingPage";
             }
