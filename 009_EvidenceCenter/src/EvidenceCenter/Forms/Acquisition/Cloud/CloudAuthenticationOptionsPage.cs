@@ -127,8 +127,7 @@ namespace EvidenceCenter.Forms.Acquisition.Cloud
 
         public override void OnWizardNext(WizardPageEventArgs e)
         {
-            // With no connection the move is cancelled, but the steps below still run and the new
-            // method key is still stored.
+            // With no connection the move is cancelled and nothing else is done.
             if (!InternetHelper.CheckForInternetConnection())
             {
                 using (var checkNetworkDialog = new NotificationForm(Terms.NetworkIsNotAvailable, Terms.CheckNetworkConnectionMessage, false))
@@ -137,6 +136,7 @@ namespace EvidenceCenter.Forms.Acquisition.Cloud
                 }
 
                 e.Cancel = true;
+                return;
             }
 
             var cloudOptions = AcquisitionOptions.CloudOptions;
@@ -151,8 +151,10 @@ namespace EvidenceCenter.Forms.Acquisition.Cloud
                 WaitingPage waitingPage = Wizard.Pages.OfType<WaitingPage>().First();
                 waitingPage.WaitingImage = Resources.google_drive;
                 waitingPage.SetTitles(Terms.Authenticating, Terms.WaitingForAuthorizationUsingConsentScreen, Terms.Authenticating);
-                // The handler is removed again in ProccessAuthenticationResult; it must be, or a
-                // second consent attempt would start one more authentication per earlier attempt.
+                // The handler is removed again in ProccessAuthenticationResult; an attempt left with
+                // Back never gets there, so a stale subscription is dropped first, or the next
+                // attempt would start the sign-in twice.
+                waitingPage.PageActivated -= WaitingPageWorker;
                 waitingPage.PageActivated += WaitingPageWorker;
                 e.NewPage = "WaitingPage";
             }
