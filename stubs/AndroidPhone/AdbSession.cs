@@ -25,7 +25,7 @@ namespace AndroidPhone
         private readonly object sendLock = new object();
         private readonly ConcurrentDictionary<uint, AdbStream> streams = new ConcurrentDictionary<uint, AdbStream>();
         private int nextLocalId;
-        private bool online;
+        private volatile bool online;
         private int authPending;
         private long bytesSent;
 
