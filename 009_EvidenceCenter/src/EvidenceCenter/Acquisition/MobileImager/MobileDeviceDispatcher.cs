@@ -90,7 +90,7 @@ namespace EvidenceCenter.Acquisition.MobileImager
         {
             // Each state stays false for a platform this dispatcher does not watch, and no event
             // is raised for it.
-            UsbmuxIsAvailable = checkAppleDevices && UsbmuxCommunication.Usbmux.IsAvailable();
+            UsbmuxIsAvailable = checkAppleDevices && Usbmux.IsAvailable();
             IsAdbRunning = checkAndroidDevices && AdbClient.IsAdbRunning();
 
             if (checkAppleDevices)
@@ -168,7 +168,7 @@ namespace EvidenceCenter.Acquisition.MobileImager
         {
             var oldUsbmuxIsAvailable = UsbmuxIsAvailable;
             // Usbmux
-            UsbmuxIsAvailable = UsbmuxCommunication.Usbmux.IsAvailable();
+            UsbmuxIsAvailable = Usbmux.IsAvailable();
             // ChangedUsbmuxState is raised only when availability flips, not on every tick.
             if (oldUsbmuxIsAvailable != UsbmuxIsAvailable)
             {
