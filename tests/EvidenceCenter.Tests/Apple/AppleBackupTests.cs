@@ -48,7 +48,7 @@ namespace EvidenceCenter.Tests.Apple
                     image = (WelrafenImage)new XmlSerializer(typeof(WelrafenImage)).Deserialize(stream);
                 Assert.Equal(BackupType.ITunes, image.Backups.Single().Type);
                 Assert.Equal(StandInIPhone.Udid, image.Backups.Single().Path);
-                Assert.Equal(new[] { DeviceBackupStatusValue.InProgress }, phone.Host.Statuses);
+                Assert.Equal(new[] { DeviceBackupStatusValue.InProgress }, phone.Host.Statuses.ToArray());
             }
         }
 
@@ -71,7 +71,7 @@ namespace EvidenceCenter.Tests.Apple
 
                 Assert.True(backup.Join(30000));
                 Assert.Equal(new[] { DeviceBackupStatusValue.WaitingForUnlockDevice, DeviceBackupStatusValue.WaitingForTrustThePc,
-                    DeviceBackupStatusValue.InProgress }, phone.Host.Statuses);
+                    DeviceBackupStatusValue.InProgress }, phone.Host.Statuses.ToArray());
                 Assert.True(File.Exists(Path.Combine(phone.Destination, StandInIPhone.Udid, "Manifest.plist")));
             }
         }
