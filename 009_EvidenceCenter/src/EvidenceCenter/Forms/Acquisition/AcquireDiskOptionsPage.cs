@@ -1,6 +1,7 @@
 using System.ComponentModel;
 using EvidenceCenter.Acquisition;
 using EvidenceCenter.Acquisition.DiskImager;
+using EvidenceCenter.Helpers;
 using Wizard;
 
 namespace EvidenceCenter.Forms.Acquisition

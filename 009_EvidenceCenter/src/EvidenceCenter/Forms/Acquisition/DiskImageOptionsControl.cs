@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using BaseHelpers;
 using Fennetor.IO;
 using EvidenceCenter.Acquisition.DiskImager;
+using EvidenceCenter.Helpers;
 using EvidenceCenter.Forms.Controls;
 using EvidenceCenter.Properties;
 using Telerik.WinControls;
