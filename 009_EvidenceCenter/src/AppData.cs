@@ -1,6 +1,7 @@
 using System;
 using EvidenceCenter.Base;
 using EvidenceCenter.Helpers;
+using TaskLogger = EvidenceCenter.TaskLogger;
 
 /// <summary>
 /// The main program's data folders: the app data root (options, logs) and the folder of the

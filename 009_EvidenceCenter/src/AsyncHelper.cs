@@ -4,6 +4,7 @@ using System;
 using System.Windows.Forms;
 using EvidenceCenter.Forms.Acquisition;
 using EvidenceCenter.Base;
+using EvidenceCenter.Helpers;
 
 #endregion
 

@@ -349,7 +349,7 @@ namespace Telerik.WinControls.UI
     public class TextBoxViewElement : VisualElement
     {
         public ContentAlignment Alignment { get; set; }
-        public HorizontalAlignment TextAlignment { get; set; }
+        public ContentAlignment TextAlignment { get; set; }
     }
 
     /// <summary>Element of RadTextBoxControl: what it draws, and its view.</summary>
@@ -359,7 +359,7 @@ namespace Telerik.WinControls.UI
         public bool DrawBorder { get; set; }
         public bool DrawBackgroundImage { get; set; }
         public bool DrawImage { get; set; }
-        public HorizontalAlignment TextAlignment { get; set; }
+        public ContentAlignment TextAlignment { get; set; }
         public TextBoxViewElement ViewElement { get; internal set; }
     }
 

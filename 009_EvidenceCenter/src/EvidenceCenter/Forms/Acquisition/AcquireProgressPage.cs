@@ -8,6 +8,7 @@ using ElsaTia;
 using EvidenceCenter.Acquisition;
 using EvidenceCenter.Acquisition.MobileImager;
 using EvidenceCenter.Base;
+using EvidenceCenter.Helpers;
 using EvidenceCenter.Forms.Acquisition.Mobile;
 using EvidenceCenter.Properties;
 using Wizard;

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using Fennetor.IO;
-using Fennetor.Util;
 using EvidenceCenter.Forms.Acquisition.Mobile;
 using EvidenceCenter.Acquisition.MobileImager;
 using EvidenceCenter.Forms.Acquisition.Cloud;

@@ -9,22 +9,12 @@ using System.Runtime.Remoting.Messaging;
 using System.Threading;
 using Timer = System.Threading.Timer;
 using EvidenceCenter.Base;
-using EvidenceCenter.Acquisition.Tasking;
-using EvidenceCenter.Data;
-using EvidenceCenter.Data.Types;
-using EvidenceCenter.Acquisition.Stubs;
 using Fennetor.Core.Logging;
 using Microsoft.Win32;
 using IOPath = Fennetor.IO.Path;
 using System.Drawing;
 using EvidenceCenter.Base.Helpers;
-using BradaLin.Util;
-using EvidenceCenter.Forms.Acquisition.Controls;
 using System.Collections.Concurrent;
-using EvidenceCenter.Gui;
-using EvidenceCenter.Threat;
-using Execute = EvidenceCenter.Forms.Acquisition.Controls.Execute;
-using EvidenceCenter.Acquisition.Helpers;
 namespace EvidenceCenter.Forms.MainForm.Controller
 {
     /// <summary>
