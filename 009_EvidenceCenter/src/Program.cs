@@ -415,6 +415,7 @@ internal static partial class Program
                 if (applicationController == null || applicationController.IsViewInitialized)
                 {
                         delegateToInvoke();
+                        return;
                 }
 
                 // After the main view is disposed, background work still goes on, but nothing is
@@ -432,7 +433,9 @@ internal static partial class Program
                                         {
                                                 ISynchronizeInvoke invoker = ApplicationController.SynchronizeInvoke;
 
-                                                if (invoker.InvokeRequired)
+                                                // No view yet (before Run shows the wizard): nothing to
+                                                // marshal to, so it runs here like below.
+                                                if (invoker != null && invoker.InvokeRequired)
                                                 {
                                                         if (async)
                                                         {
@@ -561,9 +564,9 @@ internal static partial class Program
         private static void OnUnhandledException(ITaskLogger applicationLogger, object sender,
                                                  UnhandledExceptionEventArgs e)
         {
-                // Ignores reports raised by the AppDomain itself and every
-                // InvalidOperationException, so only the remaining ones reach ShowError.
-                if (e.ExceptionObject == null || sender.GetType().Equals(typeof(AppDomain)) || e.ExceptionObject is InvalidOperationException)
+                // Ignores every InvalidOperationException, so only the remaining ones reach
+                // ShowError.
+                if (e.ExceptionObject == null || e.ExceptionObject is InvalidOperationException)
                 {
                         return;
                 }
