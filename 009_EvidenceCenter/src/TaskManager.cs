@@ -132,6 +132,10 @@ internal sealed class TaskManager : SingletonBase<TaskManager>, ITaskManager
 		{
 			worker();
 		}
+		catch (ThreadAbortException) when (Environment.HasShutdownStarted)
+		{
+			// Mono aborts background threads when the process exits; that is no error.
+		}
 		catch (Exception e)
 		{
 			ReportThreadException(e, name);

@@ -251,6 +251,7 @@ namespace Telerik.WinControls.UI
         }
 
         private bool captionHidden;
+        private bool paintingWithoutCaption;
 
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -259,10 +260,22 @@ namespace Telerik.WinControls.UI
                 base.OnPaint(e);
                 return;
             }
-            var text = Text;
-            Text = string.Empty;
-            base.OnPaint(e);
-            Text = text;
+            // Setting Text repaints at once (Mono): those nested paints are skipped, the outer
+            // one draws the box without its caption.
+            if (paintingWithoutCaption)
+                return;
+            paintingWithoutCaption = true;
+            try
+            {
+                var text = Text;
+                Text = string.Empty;
+                base.OnPaint(e);
+                Text = text;
+            }
+            finally
+            {
+                paintingWithoutCaption = false;
+            }
         }
 
         public virtual void BeginInit()
