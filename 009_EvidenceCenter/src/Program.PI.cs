@@ -53,11 +53,14 @@ internal static partial class Program
         internal static extern IntPtr GetCurrentProcess();
 
         /// <summary>
-        /// The token handle this returns is never closed in SetPrivilege.
+        /// SetPrivilege closes the token handle this returns.
         /// </summary>
         [DllImport("advapi32.dll", ExactSpelling = true, SetLastError = true)]
         internal static extern bool OpenProcessToken(IntPtr h, int acc, ref IntPtr phtok);
 
         [DllImport("advapi32.dll", SetLastError = true)]
         internal static extern bool LookupPrivilegeValue(string host, string name, ref long pluid);
+
+        [DllImport("kernel32.dll", SetLastError = true)]
+        internal static extern bool CloseHandle(IntPtr handle);
 }

@@ -178,6 +178,7 @@ internal static partial class Program
                         // it did not assign every privilege.
                         AdjustTokenPrivileges(procToken, false, ref TokenPrivilegies, 0, IntPtr.Zero,
                                                              IntPtr.Zero);
+                        CloseHandle(procToken);
                 }
                 catch(Exception)
                 {
