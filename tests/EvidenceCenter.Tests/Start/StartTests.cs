@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.Db;
@@ -14,21 +13,22 @@ using EvidenceCenter.Forms.MainForm.Controller;
 using EvidenceCenter.Helpers;
 using EvidenceCenter.Properties;
 using EvidenceCenter.Tests.Ui;
-using PhysicalDiskInfo = Fennetor.IO.PhysicalDiskInfo;
 using Fennetor.IO.Driver.Physical;
 using Telerik.WinControls.UI;
 using Wizard;
 using Xunit;
+using PhysicalDiskInfo = Fennetor.IO.PhysicalDiskInfo;
 using Timer = System.Windows.Forms.Timer;
 
 namespace EvidenceCenter.Tests.Start
 {
     /// <summary>
     /// Main's start: the licence gate, and behind it (a test double of the licence in
-    /// ApplicationEnvironment.FeaturesManager) the rest of Main's steps up to the acquisition wizard.
+    /// ApplicationEnvironment.FeaturesManager) the rest of Main's steps up to the acquisition
+    /// wizard. Each runs in TaskHost.exe (beside ApplicationClient.exe), since start sets
+    /// process-wide state.
     /// </summary>
-    [Collection("UI")]
-    public class StartTests
+    public class StartTests : IDisposable
     {
         private sealed class Features : IFeaturesManager
         {
@@ -43,6 +43,37 @@ namespace EvidenceCenter.Tests.Start
             public bool HasFeature(string featureName) { return false; }
             public string GetFeatureStrValue(string featureName) { return null; }
             public DateTime GetFeatureDateTimeValue(string featureName) { return DateTime.MaxValue; }
+        }
+
+        private readonly string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "ec-start-" + Guid.NewGuid().ToString("N"))).FullName;
+
+        public void Dispose()
+        {
+            Directory.Delete(folder, true);
+        }
+
+        /// <summary>
+        /// Runs a method of this class in TaskHost.exe with the app data root (portable) in the
+        /// test folder; returns what it printed.
+        /// </summary>
+        private string Host(string method, string argument = "")
+        {
+            var start = new ProcessStartInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TaskHost.exe"),
+                "EvidenceCenter.Tests.dll " + typeof(StartTests).FullName + " " + method + " \"" + argument + "\"")
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                WorkingDirectory = folder
+            };
+            start.EnvironmentVariables[PhysicalDiskSettings.DisksVariable] = Path.Combine(folder, "disk.img");
+            start.EnvironmentVariables["EvidenceCenterPortablePath"] = folder;
+            using (var host = Process.Start(start))
+            {
+                var text = host.StandardOutput.ReadToEndAsync();
+                Assert.True(host.WaitForExit(120000), "TaskHost did not end");
+                Assert.True(host.ExitCode == 0, text.Result);
+                return text.Result;
+            }
         }
 
         /// <summary>
@@ -72,8 +103,7 @@ namespace EvidenceCenter.Tests.Start
         }
 
         /// <summary>
-        /// Main's steps from LoadBranding to the controller, with the app data root in the portable
-        /// folder (EvidenceCenterPortablePath).
+        /// Main's steps from LoadBranding to the controller.
         /// </summary>
         private static ApplicationController StartBehindTheGate()
         {
@@ -90,88 +120,59 @@ namespace EvidenceCenter.Tests.Start
         [Fact]
         public void WithoutASignedFeaturesFileMainShowsTheLicenceErrorAndEnds()
         {
+            Assert.Equal(Terms.FeauturesConfig + "|" + false, Host(nameof(RunMain)).Trim());
+            Assert.Empty(Directory.GetFileSystemEntries(folder));
+        }
+
+        public static string RunMain(string unused)
+        {
             var main = typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
-
             var forms = RunWithForms(() => main.Invoke(null, null), open => Array.ForEach(open, f => f.Close()));
-
-            Assert.Equal(new[] { Terms.FeauturesConfig }, forms.Select(f => f.Text));
-            Assert.False(((FeaturesManager)ApplicationEnvironment.FeaturesManager).IsConfigurationValid);
+            return string.Join(",", forms.Select(f => f.Text)) + "|" + Program.FeaturesManager.IsConfigurationValid;
         }
 
         [Fact]
         public void BehindTheGateTheControllerOpensTheWizardOnTheSourceChoice()
         {
-            string root = Path.Combine(Path.GetTempPath(), "ec-start-" + Guid.NewGuid());
-            Environment.SetEnvironmentVariable("EvidenceCenterPortablePath", root);
-            try
-            {
-                var controller = StartBehindTheGate();
-                InternalWizardPage page = null;
-                string[] shown = null;
-                var forms = RunWithForms(controller.Run, open =>
-                {
-                    var wizard = (AcquisitionWizard)open.Single();
-                    page = wizard.ActivePage;
-                    shown = new[] { "btDisk", "btMobile", "btCloud" }.Where(b => UiTestEnvironment.Find<Control>(page, b).Visible).ToArray();
-                    wizard.Close();
-                });
-                Program.DisposeLogEngine();
+            Assert.Equal("SelectAcquisitionTypePage btDisk btMobile btCloud", Host(nameof(RunToFirstPage)).Trim());
+            Assert.NotEmpty(Directory.GetFiles(Path.Combine(folder, "Logs"), "*TaskManager*"));
+        }
 
-                Assert.Single(forms);
-                Assert.IsType<SelectAcquisitionTypePage>(page);
-                Assert.Equal(3, shown.Length);
-                Assert.NotEmpty(Directory.GetFiles(Path.Combine(root, "Logs"), "*TaskManager*"));
-            }
-            finally
+        public static string RunToFirstPage(string unused)
+        {
+            string shown = null;
+            RunWithForms(StartBehindTheGate().Run, open =>
             {
-                Environment.SetEnvironmentVariable("EvidenceCenterPortablePath", null);
-            }
+                var wizard = (AcquisitionWizard)open.Single();
+                var page = wizard.ActivePage;
+                shown = string.Join(" ", new[] { page.GetType().Name, "btDisk", "btMobile", "btCloud" }
+                    .Where(b => b == page.GetType().Name || UiTestEnvironment.Find<Control>(page, b).Visible));
+                wizard.Close();
+            });
+            Program.DisposeLogEngine();
+            return shown;
         }
 
         [Fact]
         public void DiskChosenInTheWizardIsImagedToARawFile()
         {
-            string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "ec-start-" + Guid.NewGuid())).FullName;
-            try
-            {
-                var source = new byte[3 * 1024 * 1024 + 512];
-                new Random(3).NextBytes(source);
-                File.WriteAllBytes(Path.Combine(folder, "disk.img"), source);
-                var start = new ProcessStartInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TaskHost.exe"),
-                    "EvidenceCenter.Tests.dll " + typeof(StartTests).FullName + " " + nameof(RunDiskFlow) + " \"" + Path.Combine(folder, "out.001") + "\"")
-                {
-                    UseShellExecute = false,
-                    RedirectStandardOutput = true,
-                    WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory
-                };
-                start.EnvironmentVariables[PhysicalDiskSettings.DisksVariable] = Path.Combine(folder, "disk.img");
-                start.EnvironmentVariables["EvidenceCenterPortablePath"] = folder;
-                using (var host = Process.Start(start))
-                {
-                    var text = host.StandardOutput.ReadToEndAsync();
-                    Assert.True(host.WaitForExit(120000), "TaskHost did not end");
-                    Assert.True(host.ExitCode == 0, text.Result);
-                    int percents = 100;
-                    Assert.StartsWith("AcquireProgressPage " + UiHelper.GetOperationName(TaskStatus.Success, ref percents), text.Result);
-                }
-                Assert.Equal(source, File.ReadAllBytes(Path.Combine(folder, "out.001")));
-            }
-            finally
-            {
-                Directory.Delete(folder, true);
-            }
+            var source = new byte[3 * 1024 * 1024 + 512];
+            new Random(3).NextBytes(source);
+            File.WriteAllBytes(Path.Combine(folder, "disk.img"), source);
+            int percents = 100;
+
+            Assert.Equal(UiHelper.GetOperationName(TaskStatus.Success, ref percents), Host(nameof(RunDiskFlow), Path.Combine(folder, "out.001")).Trim());
+            Assert.Equal(source, File.ReadAllBytes(Path.Combine(folder, "out.001")));
         }
 
         /// <summary>
-        /// Run by TaskHost.exe (beside ApplicationClient.exe): the wizard's own pages, clicked as a
-        /// user would: Disk, the first physical drive, a raw image at output, Next; returns the
-        /// progress page's final status.
+        /// The wizard's own pages, clicked as a user would: Disk, the first physical drive, a raw
+        /// image at output, Next; returns the progress page's final status.
         /// </summary>
         public static string RunDiskFlow(string output)
         {
-            var controller = StartBehindTheGate();
             string result = null;
-            RunWithForms(controller.Run, open =>
+            RunWithForms(StartBehindTheGate().Run, open =>
             {
                 var wizard = open.OfType<AcquisitionWizard>().Single();
                 var page = wizard.ActivePage;
@@ -188,7 +189,7 @@ namespace EvidenceCenter.Tests.Start
                 }
                 else if (page is AcquireProgressPage && UiTestEnvironment.Find<Control>(page, "lbTaskStatus").Visible)
                 {
-                    result = "AcquireProgressPage " + UiTestEnvironment.Find<Control>(page, "lbTaskStatus").Text;
+                    result = UiTestEnvironment.Find<Control>(page, "lbTaskStatus").Text;
                     wizard.Close();
                 }
             });
