@@ -674,6 +674,15 @@ namespace Telerik.WinControls.UI
             set { Checked = value; }
         }
 
+        /// <summary>Raised when Value changes.</summary>
+        public event EventHandler ValueChanged;
+
+        protected override void OnCheckedChanged(EventArgs e)
+        {
+            base.OnCheckedChanged(e);
+            ValueChanged?.Invoke(this, e);
+        }
+
         /// <summary>Sets the switch; animation is not drawn here.</summary>
         public void Toggle(bool animate)
         {
