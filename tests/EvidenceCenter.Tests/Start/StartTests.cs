@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.Db;
+using EvidenceCenter.Base.Exceptions;
 using EvidenceCenter.DataModel;
 using EvidenceCenter.Forms.Acquisition;
 using EvidenceCenter.Forms.MainForm.Controller;
@@ -151,6 +152,27 @@ namespace EvidenceCenter.Tests.Start
             });
             Program.DisposeLogEngine();
             return shown;
+        }
+
+        [Fact]
+        public void AnErrorReportedBeforeTheWizardExistsIsLogged()
+        {
+            Assert.Equal("True", Host(nameof(RunErrorBeforeTheWizard)).Trim());
+        }
+
+        /// <summary>
+        /// The controller exists but has no view yet (as between Main's new ApplicationController
+        /// and Run): SafeShowError runs here and logs the recoverable error.
+        /// </summary>
+        public static string RunErrorBeforeTheWizard(string unused)
+        {
+            StartBehindTheGate();
+            var controller = new ApplicationController(Program.GlobalLog);
+            typeof(Program).GetField("applicationController", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, controller);
+            Program.SafeShowError(Program.GlobalLog, new RecoverableException("reported before the wizard", null));
+            string logFile = ((TaskLogger)Program.GlobalLog).LogFile;
+            Program.DisposeLogEngine();
+            return File.ReadAllText(logFile).Contains("reported before the wizard").ToString();
         }
 
         [Fact]
