@@ -2,6 +2,7 @@ using System;
 using System.Threading;
 using EvidenceCenter.Base;
 using EvidenceCenter.Forms.Acquisition;
+using EvidenceCenter.Helpers;
 
 namespace EvidenceCenter.Acquisition
 {
@@ -19,6 +20,14 @@ namespace EvidenceCenter.Acquisition
         private LogFileMonitor _logFileMonitor;
         private Timer _elapsedTimeTimer;
         private DateTime _startTime;
+
+        /// <summary>
+        /// Online manual the help texts of the wizard link to.
+        /// </summary>
+        public static string OnlineHelpUrl
+        {
+            get { return HelpHelper.GetHelpUrl(HelpTopic.MainWindow); }
+        }
 
         public event EventHandler<TaskElapsedTimeArgs> TaskElapsedTimeChanged;
         public event EventHandler<TaskCompletedEventArgs> AcquisitionCompleted;
