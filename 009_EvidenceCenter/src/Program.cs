@@ -17,9 +17,9 @@ using EvidenceCenter.Base.Helpers;
 using EvidenceCenter.DataModel;
 using EvidenceCenter.Forms;
 using EvidenceCenter.Forms.Acquisition;
-using EvidenceCenter.Forms.Controllers;
 using EvidenceCenter.Forms.MainForm.Controller;
 using EvidenceCenter.Helpers;
+using EvidenceCenter;
 using EvidenceCenter.Base;
 using EvidenceCenter.Properties;
 using CurrentFolder = Fennetor.IO.Path;
@@ -178,6 +178,7 @@ internal static partial class Program
                         // it did not assign every privilege.
                         AdjustTokenPrivileges(procToken, false, ref TokenPrivilegies, 0, IntPtr.Zero,
                                                              IntPtr.Zero);
+                        CloseHandle(procToken);
                 }
                 catch(Exception)
                 {
@@ -415,6 +416,7 @@ internal static partial class Program
                 if (applicationController == null || applicationController.IsViewInitialized)
                 {
                         delegateToInvoke();
+                        return;
                 }
 
                 // After the main view is disposed, background work still goes on, but nothing is
@@ -432,7 +434,9 @@ internal static partial class Program
                                         {
                                                 ISynchronizeInvoke invoker = ApplicationController.SynchronizeInvoke;
 
-                                                if (invoker.InvokeRequired)
+                                                // No view yet (before Run shows the wizard): nothing to
+                                                // marshal to, so it runs here like below.
+                                                if (invoker != null && invoker.InvokeRequired)
                                                 {
                                                         if (async)
                                                         {
@@ -561,9 +565,9 @@ internal static partial class Program
         private static void OnUnhandledException(ITaskLogger applicationLogger, object sender,
                                                  UnhandledExceptionEventArgs e)
         {
-                // Ignores reports raised by the AppDomain itself and every
-                // InvalidOperationException, so only the remaining ones reach ShowError.
-                if (e.ExceptionObject == null || sender.GetType().Equals(typeof(AppDomain)) || e.ExceptionObject is InvalidOperationException)
+                // Ignores every InvalidOperationException, so only the remaining ones reach
+                // ShowError.
+                if (e.ExceptionObject == null || e.ExceptionObject is InvalidOperationException)
                 {
                         return;
                 }

@@ -5,7 +5,8 @@ using EvidenceCenter.Base;
 using EvidenceCenter.Base.Threading;
 using EvidenceCenter.Base.Exceptions;
 using EvidenceCenter.Tasks;
-using EvidenceCenter.Helpers;
+using ExceptionHelper = EvidenceCenter.Helpers.ExceptionHelper;
+using LocalizationHelper = EvidenceCenter.Helpers.LocalizationHelper;
 using System.Threading;
 using System.Collections.Concurrent;
 using BaseHelpers;
@@ -130,6 +131,10 @@ internal sealed class TaskManager : SingletonBase<TaskManager>, ITaskManager
 		try
 		{
 			worker();
+		}
+		catch (ThreadAbortException) when (Environment.HasShutdownStarted)
+		{
+			// Mono aborts background threads when the process exits; that is no error.
 		}
 		catch (Exception e)
 		{

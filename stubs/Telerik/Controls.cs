@@ -251,6 +251,7 @@ namespace Telerik.WinControls.UI
         }
 
         private bool captionHidden;
+        private bool paintingWithoutCaption;
 
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -259,10 +260,22 @@ namespace Telerik.WinControls.UI
                 base.OnPaint(e);
                 return;
             }
-            var text = Text;
-            Text = string.Empty;
-            base.OnPaint(e);
-            Text = text;
+            // Setting Text repaints at once (Mono): those nested paints are skipped, the outer
+            // one draws the box without its caption.
+            if (paintingWithoutCaption)
+                return;
+            paintingWithoutCaption = true;
+            try
+            {
+                var text = Text;
+                Text = string.Empty;
+                base.OnPaint(e);
+                Text = text;
+            }
+            finally
+            {
+                paintingWithoutCaption = false;
+            }
         }
 
         public virtual void BeginInit()
@@ -349,7 +362,7 @@ namespace Telerik.WinControls.UI
     public class TextBoxViewElement : VisualElement
     {
         public ContentAlignment Alignment { get; set; }
-        public HorizontalAlignment TextAlignment { get; set; }
+        public ContentAlignment TextAlignment { get; set; }
     }
 
     /// <summary>Element of RadTextBoxControl: what it draws, and its view.</summary>
@@ -359,7 +372,7 @@ namespace Telerik.WinControls.UI
         public bool DrawBorder { get; set; }
         public bool DrawBackgroundImage { get; set; }
         public bool DrawImage { get; set; }
-        public HorizontalAlignment TextAlignment { get; set; }
+        public ContentAlignment TextAlignment { get; set; }
         public TextBoxViewElement ViewElement { get; internal set; }
     }
 
@@ -659,6 +672,15 @@ namespace Telerik.WinControls.UI
         {
             get { return Checked; }
             set { Checked = value; }
+        }
+
+        /// <summary>Raised when Value changes.</summary>
+        public event EventHandler ValueChanged;
+
+        protected override void OnCheckedChanged(EventArgs e)
+        {
+            base.OnCheckedChanged(e);
+            ValueChanged?.Invoke(this, e);
         }
 
         /// <summary>Sets the switch; animation is not drawn here.</summary>
