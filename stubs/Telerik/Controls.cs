@@ -609,13 +609,14 @@ namespace Telerik.WinControls.UI
     /// <summary>
     /// Radio button. Like Telerik's it is a RadControl (callers walk panels of them as RadControl),
     /// so it hosts a WinForms radio button; checking one unchecks its RadRadioButton siblings.
-    /// CheckStateChanged is raised whenever the checked state changes.
+    /// CheckStateChanged and ToggleStateChanged are raised whenever the checked state changes.
     /// </summary>
     public class RadRadioButton : RadControl
     {
         private readonly RadioButton button;
 
         public event EventHandler CheckStateChanged;
+        public event StateChangedEventHandler ToggleStateChanged;
 
         public RadRadioButton()
         {
@@ -657,6 +658,7 @@ namespace Telerik.WinControls.UI
                     if (sibling != this && sibling is RadRadioButton other)
                         other.IsChecked = false;
             CheckStateChanged?.Invoke(this, e);
+            ToggleStateChanged?.Invoke(this, new StateChangedEventArgs(ToggleState));
         }
     }
 

@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Xml.Serialization;
 using ElsaTia;
+using EvidenceCenter.Acquisition.MobileImager;
 
 namespace EvidenceCenter.Acquisition
 {
@@ -39,6 +40,29 @@ namespace EvidenceCenter.Acquisition
                 new XmlSerializer(typeof(WelrafenImage)).Serialize(stream, image);
             }
             return manifestPath;
+        }
+
+        /// <summary>
+        /// Writes the result's image as a manifest: beside "destinationPath" (its extension changed), or as
+        /// "&lt;deviceName&gt;.belkaml" in the "destinationPath" folder when a device name is given.
+        /// Nothing is written when the result has no image.
+        /// </summary>
+        public static void GenerateAndSaveWelrafenImage(AcquisitionResult result, string destinationPath, string deviceName = null)
+        {
+            if (result?.Image == null)
+            {
+                return;
+            }
+            var manifestPath = deviceName == null
+                ? Path.ChangeExtension(destinationPath, ManifestExtension)
+                : Path.Combine(destinationPath, deviceName + ManifestExtension);
+            var folder = Path.GetDirectoryName(Path.GetFullPath(manifestPath));
+            Directory.CreateDirectory(folder);
+            result.Image.ConvertAllAbsolutePathsIntoRelative(folder);
+            using (var stream = File.Create(manifestPath))
+            {
+                new XmlSerializer(typeof(WelrafenImage)).Serialize(stream, result.Image);
+            }
         }
     }
 }

@@ -1,8 +1,5 @@
-using ApplicationClient;
-using ApplicationClient.Data;
 using EvidenceCenter.Base;
 using EvidenceCenter.Tasks;
-using MessageType = ApplicationClient.Data.MessageType;
 using EvidenceCenter.Properties;
 
 namespace EvidenceCenter.Acquisition.MobileImager

@@ -11,6 +11,7 @@ using EvidenceCenter.Acquisition.MobileImager.AppleAcquisition.UsbmuxCommunicati
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.Threading;
 using EvidenceCenter.Properties;
+using ExceptionHelper = EvidenceCenter.Helpers.ExceptionHelper;
 
 namespace EvidenceCenter.Acquisition.MobileImager
 {

@@ -5,7 +5,7 @@ using EvidenceCenter.Base;
 using EvidenceCenter.CarverEngine;
 using EvidenceCenter.Tasks;
 using ProtoBuf;
-using MessageType = ApplicationClient.Data.MessageType;
+using EvidenceCenter.Helpers;
 
 namespace EvidenceCenter.Acquisition.MobileImager
 {

@@ -3,6 +3,7 @@ using EvidenceCenter.Acquisition.MobileImager;
 using EvidenceCenter.Properties;
 using Telerik.WinControls.UI;
 using Wizard;
+using EvidenceCenter.Helpers;
 
 namespace EvidenceCenter.Forms.Acquisition.Mobile
 {

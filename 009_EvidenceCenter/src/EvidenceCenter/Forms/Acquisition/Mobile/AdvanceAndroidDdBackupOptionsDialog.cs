@@ -9,7 +9,6 @@ using Fennetor.Core;
 using EvidenceCenter.Acquisition.MobileImager;
 using EvidenceCenter.Acquisition.MobileImager.AndroidAcquisition.RootAcquisition;
 using EvidenceCenter.Helpers;
-using EvidenceCenter.Parameters;
 using EvidenceCenter.Properties;
 using Telerik.WinControls;
 using Telerik.WinControls.Enumerations;

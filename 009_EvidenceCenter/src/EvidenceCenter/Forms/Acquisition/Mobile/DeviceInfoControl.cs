@@ -6,6 +6,7 @@ using EvidenceCenter.Acquisition.MobileImager;
 using EvidenceCenter.Forms.Controls.FlatListControl;
 using EvidenceCenter.Properties;
 using Telerik.WinControls.UI;
+using EvidenceCenter.Helpers;
 
 namespace EvidenceCenter.Forms.Acquisition.Mobile
 {

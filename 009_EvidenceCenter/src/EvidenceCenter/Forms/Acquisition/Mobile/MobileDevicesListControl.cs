@@ -261,7 +261,7 @@ namespace EvidenceCenter.Forms.Acquisition.Mobile
 
 		private void KillAdbButtonClick(object sender, EventArgs e)
 		{
-			AndroidAcquisition.AdbClient.KillAdbService();
+			EvidenceCenter.Acquisition.MobileImager.AndroidAcquisition.AdbClient.KillAdbService();
 		}
 
 		/// <summary>

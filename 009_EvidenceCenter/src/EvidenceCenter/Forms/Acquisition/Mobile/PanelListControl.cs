@@ -72,7 +72,7 @@ namespace EvidenceCenter.Forms.Acquisition.Mobile
         /// </summary>
         private void OnFilterContainerSizeChanged(object sender, EventArgs e)
         {
-            Fennetor.Helpers.ExceptionHelper.SafeLoggedHandler(() => _items.ForEach(SetFilterInfoWidth));
+            EvidenceCenter.Helpers.ExceptionHelper.SafeLoggedHandler(() => _items.ForEach(SetFilterInfoWidth));
         }
 
         protected override void Dispose(bool disposing)
