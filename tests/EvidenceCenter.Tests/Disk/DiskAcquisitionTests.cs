@@ -102,7 +102,9 @@ namespace EvidenceCenter.Tests.Disk
         {
             var start = new ProcessStartInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TaskHost.exe"),
                 string.Join(" ", new[] { "EvidenceCenter.Tests.dll", typeof(DiskAcquisitionTests).FullName, nameof(RunAcquisition),
-                    folder, drive, Path.Combine(folder, output), format.ToString(), split.ToString(), cancelAfterMs.ToString() }.Select(a => "\"" + a + "\"")))
+                    folder, drive, Path.Combine(folder, output), format.ToString(), split.ToString(), cancelAfterMs.ToString() }
+                    // Mono splits the command line as a shell does: a backslash inside quotes escapes the next one.
+                    .Select(a => "\"" + (Type.GetType("Mono.Runtime") != null ? a.Replace("\\", "\\\\") : a) + "\"")))
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true,
@@ -125,6 +127,8 @@ namespace EvidenceCenter.Tests.Disk
         public static string RunAcquisition(string appData, string drive, string output, string format, string split, string cancelAfterMs)
         {
             AppDataHelper.SetAppDataRootFolder(appData, appData, false);
+            // Main's InitLogEngine sets the global log, which the task planner writes to.
+            ApplicationEnvironment.GlobalLog = new DebugConsoleLogger(false);
             var options = new AcquisitionWizardOptions
             {
                 AcquisitionType = AcquisitionType.Disk,
