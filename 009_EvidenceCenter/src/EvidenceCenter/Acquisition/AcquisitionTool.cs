@@ -1,7 +1,9 @@
 using System;
 using System.Threading;
+using EvidenceCenter.Acquisition.MobileImager;
 using EvidenceCenter.Base;
 using EvidenceCenter.Forms.Acquisition;
+using EvidenceCenter.Forms.Downloader;
 using EvidenceCenter.Helpers;
 
 namespace EvidenceCenter.Acquisition
@@ -68,6 +70,10 @@ namespace EvidenceCenter.Acquisition
             {
                 case AcquisitionType.Disk:
                     return new CreateDiskImageTask(progressPresenter, options.DiskOptions);
+                case AcquisitionType.Mobile:
+                    return new CreateMobileDeviceImageTask(progressPresenter, options.MobileOptions);
+                case AcquisitionType.Cloud:
+                    return new CloudDownloadTask(progressPresenter, options.CloudOptions.DownloaderSettings, options.CloudOptions.TargetFolder);
                 default:
                     throw new NotSupportedException(options.AcquisitionType.ToString());
             }
