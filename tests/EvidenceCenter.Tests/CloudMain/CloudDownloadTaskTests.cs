@@ -30,7 +30,7 @@ namespace EvidenceCenter.Tests.CloudMain
     [Collection("Test collection for EvidenceCenter.Tests.Cloud.CloudDownloaderTests")]
     public sealed class CloudDownloadTaskTests : IDisposable
     {
-        private static readonly string DataFolder = Path.Combine(SourceFolder(), "..", "Cloud", "Data");
+        internal static readonly string DataFolder = Path.Combine(SourceFolder(), "..", "Cloud", "Data");
         private readonly CloudServer.CloudServer server = new CloudServer.CloudServer(DataFolder);
         private readonly string target = Path.Combine(Path.GetTempPath(), "cloud-main-" + Guid.NewGuid().ToString("N"));
         private readonly string serverUrl;
@@ -52,9 +52,9 @@ namespace EvidenceCenter.Tests.CloudMain
 
         private static string SourceFolder([CallerFilePath] string path = null) => Path.GetDirectoryName(path);
 
-        private static string Drive(string name) => Path.Combine(DataFolder, "google", "alice", "drive", name);
+        internal static string Drive(string name) => Path.Combine(DataFolder, "google", "alice", "drive", name);
 
-        private static DownloaderSettings DriveSettings(string refreshToken, List<string> capabilities)
+        internal static DownloaderSettings DriveSettings(string refreshToken, List<string> capabilities)
         {
             var settings = new DownloaderSettings { CloudName = GoogleDrivePlugin.Name, AuthenticationMethodKey = "Google Drive refresh token" };
             var protocol = new GoogleDrivePlugin().Protocols.Single();
@@ -81,7 +81,9 @@ namespace EvidenceCenter.Tests.CloudMain
             return task;
         }
 
-        private WelrafenImage Manifest()
+        private WelrafenImage Manifest() => Manifest(target);
+
+        internal static WelrafenImage Manifest(string target)
         {
             using (var stream = File.OpenRead(Path.Combine(target, "Cloud.belkaml")))
             {
@@ -89,22 +91,6 @@ namespace EvidenceCenter.Tests.CloudMain
                 image.ConvertAllRelativePathsIntoAbsolute(target);
                 return image;
             }
-        }
-
-        [Fact]
-        public void DriveWithRefreshTokenSavesTheServersFilesAndTheirCommentsAsNotes()
-        {
-            var task = Run(DriveSettings("1//alice-refresh", null));
-
-            Assert.Equal(EvidenceCenter.Base.TaskStatus.Succesful, task.TaskStatus);
-            var image = Manifest();
-            var saved = image.Files.ToDictionary(f => Path.GetFileName(f.FilePath));
-            Assert.Equal(new[] { "Budget.xlsx", "notes.txt", "report.csv" }, saved.Keys.OrderBy(n => n, StringComparer.Ordinal));
-            Assert.Equal(File.ReadAllBytes(Drive("notes.txt")), File.ReadAllBytes(saved["notes.txt"].FilePath));
-            Assert.Equal(File.ReadAllBytes(Drive("report.csv")), File.ReadAllBytes(saved["report.csv"].FilePath));
-            Assert.Equal(File.ReadAllBytes(Drive("Budget")), File.ReadAllBytes(saved["Budget.xlsx"].FilePath));
-            Assert.Equal(saved["notes.txt"].Id, image.Notes.Single(n => n.Body == "Which room exactly?").CloudFileId);
-            Assert.Equal(saved["notes.txt"].Id, image.Notes.Single(n => n.Body == "Room 4, second floor.").CloudFileId);
         }
 
         [Fact]
