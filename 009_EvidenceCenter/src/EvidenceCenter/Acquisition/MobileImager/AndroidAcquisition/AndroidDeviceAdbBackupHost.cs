@@ -82,7 +82,7 @@ namespace EvidenceCenter.Acquisition.MobileImager.AndroidAcquisition {
         public void ProgressSentHandle(long position, double speed) {
             // Percent of the estimate, capped. For example, 1 GiB of 37031510016 bytes gives 2%.
             int newProgress = (int)Math.Min(percentsToStopProgress, position * 100 / backupSize);
-            taskHost.OnProgress(string.Format(Terms.CopyingDiskAtSpeedXY, FileSizeHelper.FormatSizeValue(position), speed.ToString("0.#")), newProgress);
+            taskHost.OnProgress(string.Format(Terms.CopyingDiskAtSpeedXY, androidDevice.SerialNumber, FileSizeHelper.FormatSizeValue(position), FileSizeHelper.FormatSizeValue(backupSize), speed.ToString("0.#")), newProgress);
         }
     }
 }

@@ -149,7 +149,7 @@ namespace EvidenceCenter.Acquisition.MobileImager.AndroidAcquisition.RootAcquisi
 					// reported value is clamped to 0..99 so 100 is never shown mid-copy.
 					var fireWritten = (int)Math.Round( currentlyWritten * 100.0 / totalSizeToWrite );
 					speedometer.CommitRecord( currentlyWritten, now );
-					var formattedMessage = string.Format( Terms.CopyingDiskAtSpeedXY, FileSizeHelper.FormatSizeValue( currentlyWritten ), ( speedometer.AverageSpeed / ( 1024 * 1024 ) ).ToString( "0.#" ) );
+					var formattedMessage = string.Format( Terms.CopyingDiskAtSpeedXY, androidDevice.SerialNumber, FileSizeHelper.FormatSizeValue( currentlyWritten ), FileSizeHelper.FormatSizeValue( totalSizeToWrite ), ( speedometer.AverageSpeed / ( 1024 * 1024 ) ).ToString( "0.#" ) );
 					taskHost.OnProgress( formattedMessage, Math.Max( 0, Math.Min( 99, fireWritten ) ) );
 				}
 			};
