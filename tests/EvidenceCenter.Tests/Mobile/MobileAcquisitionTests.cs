@@ -10,6 +10,7 @@ using EvidenceCenter.Acquisition.MobileImager;
 using EvidenceCenter.Base;
 using EvidenceCenter.DataModel;
 using EvidenceCenter.Forms.Acquisition;
+using EvidenceCenter.Tests.Apple;
 using Xunit;
 
 namespace EvidenceCenter.Tests.Mobile
@@ -39,13 +40,13 @@ namespace EvidenceCenter.Tests.Mobile
             var output = Path.Combine(folder, "phone.ab");
             using (var usb = new PhoneOnUsb(o => o.BackupFile = backup))
             {
-                var lines = Acquire(DeviceType.AndroidDevice, usb.Phone.Options.Serial, output, new Dictionary<string, string>());
+                var lines = Acquire(folder, DeviceType.AndroidDevice, usb.Phone.Options.Serial, output);
                 Assert.True(lines.Contains("status " + TaskStatus.Success), string.Join("\n", lines));
                 Assert.Equal(bytes, File.ReadAllBytes(output));
             }
         }
 
-        private List<string> Acquire(DeviceType type, string serial, string output, Dictionary<string, string> environment)
+        internal static List<string> Acquire(string folder, DeviceType type, string serial, string output)
         {
             var start = new ProcessStartInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TaskHost.exe"),
                 string.Join(" ", new[] { "EvidenceCenter.Tests.dll", typeof(MobileAcquisitionTests).FullName, nameof(RunAcquisition),
@@ -57,8 +58,6 @@ namespace EvidenceCenter.Tests.Mobile
                 RedirectStandardOutput = true,
                 WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory
             };
-            foreach (var pair in environment)
-                start.EnvironmentVariables[pair.Key] = pair.Value;
             using (var host = Process.Start(start))
             {
                 var text = host.StandardOutput.ReadToEndAsync();
@@ -104,6 +103,23 @@ namespace EvidenceCenter.Tests.Mobile
             public void AddTask(ITask task) { }
             public void UpdateProgress(TaskInformation taskInformation) { }
             public void UpdateCustomData(object data) { }
+        }
+    }
+
+    /// <summary>The same path for an iPhone: the stand-in's backup under DestinationPath/&lt;serial&gt;.</summary>
+    [Collection("StandInIPhone")]
+    public class AppleAcquisitionTests
+    {
+        [Fact]
+        public void BackupLandsInTheSerialsFolder()
+        {
+            using (var phone = new StandInIPhone())
+            {
+                var lines = MobileAcquisitionTests.Acquire(phone.Folder, DeviceType.AppleDevice, StandInIPhone.Udid, phone.Destination);
+                Assert.True(lines.Contains("status " + TaskStatus.Success), string.Join("\n", lines));
+                Assert.True(File.Exists(Path.Combine(phone.Destination, StandInIPhone.Udid, "Manifest.plist")));
+                Assert.Single(Directory.GetFiles(phone.Destination, "*.belkaml"));
+            }
         }
     }
 }
