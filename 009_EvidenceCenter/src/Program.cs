@@ -239,6 +239,7 @@ internal static partial class Program
 
                 // Sends downloader library output into the IO log; set in both branches.
                 DownloaderGlobalLog.Log = new IoLoggerAdapter(IoLogger);
+                Fennetor.IO.Configuration.InitializeCaseDataLayer(caseDataRoot, IoLogger, false);
         }
 
         /// <summary>

@@ -1,6 +1,4 @@
 using System;
-using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -19,7 +17,6 @@ using Telerik.WinControls.UI;
 using Wizard;
 using Xunit;
 using PhysicalDiskInfo = Fennetor.IO.PhysicalDiskInfo;
-using Timer = System.Windows.Forms.Timer;
 
 namespace EvidenceCenter.Tests.Start
 {
@@ -31,21 +28,6 @@ namespace EvidenceCenter.Tests.Start
     /// </summary>
     public class StartTests : IDisposable
     {
-        private sealed class Features : IFeaturesManager
-        {
-            public bool IsConfigurationValid { get { return true; } }
-            public bool IsReadOnly { get { return true; } }
-            public bool IsPortable { get { return true; } }
-            public bool IsTrial { get { return false; } }
-            public bool IsTrialFeatureFile { get { return false; } }
-            public string CustomerName { get { return "test"; } }
-            public string RegistrationKey { get { return "test"; } }
-            public string FeatureFilePath { get { return null; } }
-            public bool HasFeature(string featureName) { return false; }
-            public string GetFeatureStrValue(string featureName) { return null; }
-            public DateTime GetFeatureDateTimeValue(string featureName) { return DateTime.MaxValue; }
-        }
-
         private readonly string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "ec-start-" + Guid.NewGuid().ToString("N"))).FullName;
 
         public void Dispose()
@@ -53,69 +35,9 @@ namespace EvidenceCenter.Tests.Start
             Directory.Delete(folder, true);
         }
 
-        /// <summary>
-        /// Runs a method of this class in TaskHost.exe with the app data root (portable) in the
-        /// test folder; returns what it printed.
-        /// </summary>
         private string Host(string method, string argument = "")
         {
-            var start = new ProcessStartInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TaskHost.exe"),
-                "EvidenceCenter.Tests.dll " + typeof(StartTests).FullName + " " + method + " \"" + argument + "\"")
-            {
-                UseShellExecute = false,
-                RedirectStandardOutput = true,
-                WorkingDirectory = folder
-            };
-            start.EnvironmentVariables[PhysicalDiskSettings.DisksVariable] = Path.Combine(folder, "disk.img");
-            start.EnvironmentVariables["EvidenceCenterPortablePath"] = folder;
-            using (var host = Process.Start(start))
-            {
-                var text = host.StandardOutput.ReadToEndAsync();
-                Assert.True(host.WaitForExit(120000), "TaskHost did not end");
-                Assert.True(host.ExitCode == 0, text.Result);
-                return text.Result;
-            }
-        }
-
-        /// <summary>
-        /// Runs start on this thread while a timer of its message loop calls onTick with the open
-        /// forms; returns every top-level form that was open at a tick.
-        /// </summary>
-        private static List<Form> RunWithForms(Action start, Action<Form[]> onTick)
-        {
-            var seen = new List<Form>();
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                var open = Application.OpenForms.Cast<Form>().ToArray();
-                seen.AddRange(open.Except(seen));
-                onTick(open);
-            };
-            timer.Start();
-            try
-            {
-                start();
-            }
-            finally
-            {
-                timer.Dispose();
-            }
-            return seen;
-        }
-
-        /// <summary>
-        /// Main's steps from LoadBranding to the controller.
-        /// </summary>
-        private static ApplicationController StartBehindTheGate()
-        {
-            ApplicationEnvironment.FeaturesManager = new Features();
-            Program.LoadBranding();
-            var appData = new AppData(Program.FeaturesManager, Program.BrandManager);
-            CaseDataHelper.LogsRootDirectory = appData.AppLogsFolder;
-            var logger = appData.CreateAppLogger("AppLog");
-            Program.InitLogEngine(appData.AppDataRootFolder);
-            AppDataHelper.SetAppDataRootFolder(appData.AppDataRootFolder, SqliteDatabaseInstance.DefaultDataModelRootFolder, false);
-            return new ApplicationController(logger);
+            return WizardHost.Host(folder, typeof(StartTests), method, argument);
         }
 
         [Fact]
@@ -128,26 +50,27 @@ namespace EvidenceCenter.Tests.Start
         public static string RunMain(string unused)
         {
             var main = typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
-            var forms = RunWithForms(() => main.Invoke(null, null), open => Array.ForEach(open, f => f.Close()));
+            var forms = WizardHost.RunWithForms(() => main.Invoke(null, null), open => Array.ForEach(open, f => f.Close()));
             return string.Join(",", forms.Select(f => f.Text)) + "|" + Program.FeaturesManager.IsConfigurationValid;
         }
 
         [Fact]
         public void BehindTheGateTheControllerOpensTheWizardOnTheSourceChoice()
         {
-            Assert.Equal("SelectAcquisitionTypePage btDisk btMobile btCloud", Host(nameof(RunToFirstPage)).Trim());
+            Assert.Equal("SelectAcquisitionTypePage btDisk btMobile btCloud " + folder, Host(nameof(RunToFirstPage)).Trim());
             Assert.NotEmpty(Directory.GetFiles(Path.Combine(folder, "Logs"), "*TaskManager*"));
         }
 
         public static string RunToFirstPage(string unused)
         {
             string shown = null;
-            RunWithForms(StartBehindTheGate().Run, open =>
+            WizardHost.RunWithForms(WizardHost.StartBehindTheGate().Run, open =>
             {
                 var wizard = (AcquisitionWizard)open.Single();
                 var page = wizard.ActivePage;
                 shown = string.Join(" ", new[] { page.GetType().Name, "btDisk", "btMobile", "btCloud" }
                     .Where(b => b == page.GetType().Name || UiTestEnvironment.Find<Control>(page, b).Visible));
+                shown += " " + Path.GetDirectoryName(Path.GetDirectoryName(Fennetor.IO.Configuration.Logger.LogFile));
                 wizard.Close();
             });
             Program.DisposeLogEngine();
@@ -166,7 +89,7 @@ namespace EvidenceCenter.Tests.Start
         /// </summary>
         public static string RunErrorBeforeTheWizard(string unused)
         {
-            StartBehindTheGate();
+            WizardHost.StartBehindTheGate();
             var controller = new ApplicationController(Program.GlobalLog);
             typeof(Program).GetField("applicationController", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, controller);
             Program.SafeShowError(Program.GlobalLog, new RecoverableException("reported before the wizard", null));
@@ -194,7 +117,7 @@ namespace EvidenceCenter.Tests.Start
         public static string RunDiskFlow(string output)
         {
             string result = null;
-            RunWithForms(StartBehindTheGate().Run, open =>
+            WizardHost.RunWithForms(WizardHost.StartBehindTheGate().Run, open =>
             {
                 var wizard = open.OfType<AcquisitionWizard>().Single();
                 var page = wizard.ActivePage;

@@ -1,0 +1,104 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using EvidenceCenter.Base;
+using EvidenceCenter.Base.Db;
+using EvidenceCenter.DataModel;
+using EvidenceCenter.Helpers;
+using EvidenceCenter.Forms.MainForm.Controller;
+using Fennetor.IO.Driver.Physical;
+using Xunit;
+using Timer = System.Windows.Forms.Timer;
+
+namespace EvidenceCenter.Tests.Start
+{
+    /// <summary>
+    /// Runs Main's steps behind the licence gate in TaskHost.exe (beside ApplicationClient.exe),
+    /// since start sets process-wide state, and drives the forms of its message loop.
+    /// </summary>
+    internal static class WizardHost
+    {
+        private sealed class Features : IFeaturesManager
+        {
+            public bool IsConfigurationValid { get { return true; } }
+            public bool IsReadOnly { get { return true; } }
+            public bool IsPortable { get { return true; } }
+            public bool IsTrial { get { return false; } }
+            public bool IsTrialFeatureFile { get { return false; } }
+            public string CustomerName { get { return "test"; } }
+            public string RegistrationKey { get { return "test"; } }
+            public string FeatureFilePath { get { return null; } }
+            public bool HasFeature(string featureName) { return false; }
+            public string GetFeatureStrValue(string featureName) { return null; }
+            public DateTime GetFeatureDateTimeValue(string featureName) { return DateTime.MaxValue; }
+        }
+
+        /// <summary>
+        /// Runs a public static method of type in TaskHost.exe with the app data root (portable) and
+        /// the stand-in physical disk (disk.img) in folder; returns what it printed.
+        /// </summary>
+        public static string Host(string folder, Type type, string method, string argument = "")
+        {
+            var start = new ProcessStartInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TaskHost.exe"),
+                "EvidenceCenter.Tests.dll " + type.FullName + " " + method + " \"" + argument + "\"")
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                WorkingDirectory = folder
+            };
+            start.EnvironmentVariables[PhysicalDiskSettings.DisksVariable] = Path.Combine(folder, "disk.img");
+            start.EnvironmentVariables["EvidenceCenterPortablePath"] = folder;
+            using (var host = Process.Start(start))
+            {
+                var text = host.StandardOutput.ReadToEndAsync();
+                Assert.True(host.WaitForExit(120000), "TaskHost did not end");
+                Assert.True(host.ExitCode == 0, text.Result);
+                return text.Result;
+            }
+        }
+
+        /// <summary>
+        /// Runs start on this thread while a timer of its message loop calls onTick with the open
+        /// forms; returns every top-level form that was open at a tick.
+        /// </summary>
+        public static List<Form> RunWithForms(Action start, Action<Form[]> onTick)
+        {
+            var seen = new List<Form>();
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                var open = Application.OpenForms.Cast<Form>().ToArray();
+                seen.AddRange(open.Except(seen));
+                onTick(open);
+            };
+            timer.Start();
+            try
+            {
+                start();
+            }
+            finally
+            {
+                timer.Dispose();
+            }
+            return seen;
+        }
+
+        /// <summary>
+        /// Main's steps from LoadBranding to the controller.
+        /// </summary>
+        public static ApplicationController StartBehindTheGate()
+        {
+            ApplicationEnvironment.FeaturesManager = new Features();
+            Program.LoadBranding();
+            var appData = new AppData(Program.FeaturesManager, Program.BrandManager);
+            CaseDataHelper.LogsRootDirectory = appData.AppLogsFolder;
+            var logger = appData.CreateAppLogger("AppLog");
+            Program.InitLogEngine(appData.AppDataRootFolder);
+            AppDataHelper.SetAppDataRootFolder(appData.AppDataRootFolder, SqliteDatabaseInstance.DefaultDataModelRootFolder, false);
+            return new ApplicationController(logger);
+        }
+    }
+}
