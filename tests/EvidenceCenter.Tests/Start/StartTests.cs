@@ -7,6 +7,7 @@ using EvidenceCenter.Base;
 using EvidenceCenter.Base.Db;
 using EvidenceCenter.Base.Exceptions;
 using EvidenceCenter.DataModel;
+using EvidenceCenter.Forms;
 using EvidenceCenter.Forms.Acquisition;
 using EvidenceCenter.Forms.MainForm.Controller;
 using EvidenceCenter.Helpers;
@@ -75,6 +76,67 @@ namespace EvidenceCenter.Tests.Start
             });
             Program.DisposeLogEngine();
             return shown;
+        }
+
+        [Fact]
+        public void WizardPlacementIsSavedOnCloseReloadedAndForgottenInSafeMode()
+        {
+            string first = Host(nameof(RunWizardPlacement), "move").Trim();
+            Assert.Equal("117,83,910,690", Host(nameof(RunWizardPlacement)).Trim());
+            Assert.Equal(first, Host(nameof(RunWizardPlacement), "-safemode").Trim());
+        }
+
+        /// <summary>
+        /// Opens the wizard (after Main's safe mode step, which reads this process's arguments),
+        /// returns its bounds as loaded, and with "move" moves it before it closes.
+        /// </summary>
+        public static string RunWizardPlacement(string action)
+        {
+            string bounds = null;
+            var controller = WizardHost.StartBehindTheGate();
+            typeof(Program).GetMethod("CheckAndRunSafeModeActions", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { Program.GlobalLog });
+            WizardHost.RunWithForms(controller.Run, open =>
+            {
+                var wizard = (AcquisitionWizard)open.Single();
+                var b = wizard.Bounds;
+                bounds = b.X + "," + b.Y + "," + b.Width + "," + b.Height;
+                if (action == "move")
+                    wizard.Bounds = new System.Drawing.Rectangle(117, 83, 910, 690);
+                wizard.Close();
+            });
+            Program.DisposeLogEngine();
+            return bounds;
+        }
+
+        [Fact]
+        public void AnUnhandledErrorOnTheWizardShowsTheErrorDialogAndEnds()
+        {
+            Assert.Equal("AcquisitionWizard ShowErrorForm", Host(nameof(RunUnhandledError)).Trim());
+        }
+
+        /// <summary>
+        /// Main's handlers set, a paint of the wizard throws: the fatal error dialog opens, and the
+        /// application ends once it is closed.
+        /// </summary>
+        public static string RunUnhandledError(string unused)
+        {
+            var controller = WizardHost.StartBehindTheGate();
+            typeof(Program).GetField("applicationController", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, controller);
+            typeof(Program).GetMethod("SetUnhandledExceptionHandlers", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { Program.GlobalLog });
+            bool hooked = false, thrown = false;
+            var forms = WizardHost.RunWithForms(controller.Run, open =>
+            {
+                var wizard = open.OfType<AcquisitionWizard>().SingleOrDefault();
+                if (wizard != null && !hooked)
+                {
+                    hooked = true;
+                    wizard.Paint += (s, e) => { if (!thrown) { thrown = true; throw new IOException("failed in the wizard"); } };
+                    wizard.Invalidate();
+                }
+                open.OfType<ShowErrorForm>().ToList().ForEach(f => f.Close());
+            });
+            Program.DisposeLogEngine();
+            return string.Join(" ", forms.Select(f => f.GetType().Name));
         }
 
         [Fact]

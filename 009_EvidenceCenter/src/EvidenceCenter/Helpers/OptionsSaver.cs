@@ -74,7 +74,7 @@ namespace EvidenceCenter.Helpers
 			return (T)LoadOptions(storageName, typeof(T), caseLevelOptions);
 		}
 		/// <summary>
-		/// Copies window settings from actual options object to options, then saves options asynchronously
+		/// Copies window settings from actual options object to options, then saves options
 		/// </summary>
 		/// <param name="options">options object containing needed values</param>
 		/// <param name="form">form we're working with</param>
@@ -90,7 +90,7 @@ namespace EvidenceCenter.Helpers
 			StoreContainerOptions(options, options.GetType().ToString());
 		}
 		/// <summary>
-		/// Copies window settings from actual options object to options, then saves options asynchronously to specified storage
+		/// Copies window settings from actual options object to options, then saves options to specified storage
 		/// </summary>
 		/// <param name="options">options object containing needed values</param>
 		/// <param name="form">form we're working with</param>
@@ -101,12 +101,10 @@ namespace EvidenceCenter.Helpers
 				throw new ArgumentNullException("options");
 			if (form == null)
 				throw new ArgumentNullException("form");
-			// Window settings are copied on the calling thread before queuing, so the worker never
-			// reads the form.
 			BaseWindowOptions.CopyWindowSettings(options, form);
-			// The write happens later on a worker; changes to options after this call may or may
-			// not be saved.
-			TaskManager.QueueUserWorkItem(_ => StoreContainerOptions(options, containerName), null, "StoreOptions");
+			// Written here: a background worker's write was cut off when the process ended right
+			// after the window closed.
+			StoreContainerOptions(options, containerName);
 		}
 		/// <summary>
 		/// stores options
