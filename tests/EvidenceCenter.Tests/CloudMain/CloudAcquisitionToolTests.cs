@@ -1,8 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using System.Windows.Forms;
+using BradaLin.Gui;
+using ElsaTia;
 using EvidenceCenter.Acquisition;
 using BradaLin.Utils;
 using EvidenceCenter.Base;
@@ -38,11 +42,13 @@ namespace EvidenceCenter.Tests.CloudMain
                 Directory.Delete(target, true);
         }
 
-        [Fact]
-        public void DriveWithRefreshTokenSavesTheServersFilesAndTheirCommentsAsNotes()
+        /// <summary>
+        /// Runs RunAcquisition for cloud in TaskHost.exe; returns what it printed.
+        /// </summary>
+        private string Host(string cloud)
         {
             var start = new ProcessStartInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TaskHost.exe"),
-                string.Join(" ", new[] { "EvidenceCenter.Tests.dll", typeof(CloudAcquisitionToolTests).FullName, nameof(RunAcquisition), CloudEndpoints.ServerUrl, target }
+                string.Join(" ", new[] { "EvidenceCenter.Tests.dll", typeof(CloudAcquisitionToolTests).FullName, nameof(RunAcquisition), CloudEndpoints.ServerUrl, target, cloud }
                     .Select(a => "\"" + a + "\"")))
             {
                 UseShellExecute = false,
@@ -54,8 +60,14 @@ namespace EvidenceCenter.Tests.CloudMain
                 var text = host.StandardOutput.ReadToEndAsync();
                 Assert.True(host.WaitForExit(120000), "TaskHost did not end");
                 Assert.True(host.ExitCode == 0, text.Result);
-                Assert.Equal("status " + EvidenceCenter.Base.TaskStatus.Succesful, text.Result.Trim());
+                return text.Result.Trim();
             }
+        }
+
+        [Fact]
+        public void DriveWithRefreshTokenSavesTheServersFilesAndTheirCommentsAsNotes()
+        {
+            Assert.Equal("status " + EvidenceCenter.Base.TaskStatus.Succesful, Host(GoogleDrivePlugin.Name));
 
             var image = Manifest(target);
             var saved = image.Files.ToDictionary(f => Path.GetFileName(f.FilePath));
@@ -67,11 +79,27 @@ namespace EvidenceCenter.Tests.CloudMain
             Assert.Equal(saved["notes.txt"].Id, image.Notes.Single(n => n.Body == "Room 4, second floor.").CloudFileId);
         }
 
+        [Fact]
+        public void ICloudSignInWithTwoFactorCodePutsTheDevicesWithBackupIntoTheResult()
+        {
+            // TaskHost answers the code prompt: first the trusted device, then the code.
+            Assert.Equal("status " + EvidenceCenter.Base.TaskStatus.Succesful + " unanswered 0", Host(ICloudPlugin.Name));
+
+            var backups = Manifest(target).Backups;
+            var expected = Directory.GetDirectories(Path.Combine(DataFolder, "icloud", "jane@example.com", "backups"))
+                .SelectMany(device => Directory.GetDirectories(device).Select(snapshot => Path.GetFileName(device) + "/" + Path.GetFileName(snapshot)))
+                .OrderBy(s => s, StringComparer.Ordinal);
+            Assert.Equal(expected, backups.Select(b => b.Metadata["Udid"] + "/" + b.Metadata["SnapshotId"]).OrderBy(s => s, StringComparer.Ordinal));
+            Assert.All(backups, b => Assert.Equal(BackupType.ITunes, b.Type));
+            Assert.Equal("iPhone12,1", backups.First(b => b.Metadata["Udid"].StartsWith("00008030")).Metadata["ProductType"]);
+        }
+
         /// <summary>
         /// Parent side, run by TaskHost.exe, since the task pool runs only the current case's tasks and logs to the
-        /// global log (process-wide): the progress page's call on AcquisitionTool, then the task's final status.
+        /// global log (process-wide): the progress page's call on AcquisitionTool, then the task's final status
+        /// (for iCloud also how many of the code prompt's answers were left).
         /// </summary>
-        public static string RunAcquisition(string serverUrl, string target)
+        public static string RunAcquisition(string serverUrl, string target, string cloud)
         {
             var appData = Directory.CreateDirectory(Path.Combine(target, "appdata")).FullName;
             AppDataHelper.SetAppDataRootFolder(appData, appData, false);
@@ -79,14 +107,22 @@ namespace EvidenceCenter.Tests.CloudMain
             ApplicationEnvironment.GlobalLog = new DebugConsoleLogger(false);
             CloudEndpoints.ServerUrl = serverUrl;
             var options = new AcquisitionWizardOptions { AcquisitionType = AcquisitionType.Cloud };
-            options.CloudOptions.DownloaderSettings = DriveSettings("1//alice-refresh", null);
+            options.CloudOptions.DownloaderSettings = cloud == ICloudPlugin.Name ? ICloudSettings("correct horse") : DriveSettings("1//alice-refresh", null);
             options.CloudOptions.TargetFolder = target;
+            var answers = new Queue<string>(new[] { "1", "424242" });
+            if (cloud == ICloudPlugin.Name)
+            {
+                new Thread(() => AnswerDialogs(answers)) { IsBackground = true }.Start();
+                // With no main window the dialog opens on the sign-in's own pool thread, which has no
+                // message loop to run the sign-in's continuations a WinForms context would post there.
+                WindowsFormsSynchronizationContext.AutoInstall = false;
+            }
             var completed = new ManualResetEvent(false);
             var tool = new AcquisitionTool();
             tool.AcquisitionCompleted += (sender, e) => completed.Set();
             var task = tool.StartAcquisitionTask(new NoPresenter(), options, true);
             completed.WaitOne(90000);
-            return "status " + task.TaskStatus;
+            return "status " + task.TaskStatus + (cloud == ICloudPlugin.Name ? " unanswered " + answers.Count : "");
         }
 
         private sealed class NoPresenter : ITaskProgressPresenter

@@ -115,47 +115,56 @@ namespace EvidenceCenter.Tests.CloudMain
             Assert.Equal(3, Manifest().Files.Count);
         }
 
-        [Fact]
-        public void ICloudSignInWithTwoFactorCodePutsTheDevicesWithBackupIntoTheResult()
+        internal static DownloaderSettings ICloudSettings(string password)
         {
-            var settings = new DownloaderSettings { CloudName = "iCloud", AuthenticationMethodKey = "Login/Password" };
-            settings.SetProtocolSettings(ProtocolFactory.GetProtocolKey(new global::BradaLin.Gui.ICloudPlugin().Protocols.Single()), new ProtocolSettings
+            var settings = new DownloaderSettings { CloudName = ICloudPlugin.Name, AuthenticationMethodKey = "Login/Password" };
+            settings.SetProtocolSettings(ProtocolFactory.GetProtocolKey(new ICloudPlugin().Protocols.Single()), new ProtocolSettings
             {
                 AuthenticationMethodKey = "Login/Password",
-                AuthenticationSettings = new LoginPasswordAuthenticationSettings { Login = "jane@example.com", Password = "correct horse" }
+                AuthenticationSettings = new LoginPasswordAuthenticationSettings { Login = "jane@example.com", Password = password }
             });
-            // The code prompt is the program's own dialog: first the trusted device, then the code.
-            var answers = new Queue<string>(new[] { "1", "424242" });
-            var answering = new Thread(() => AnswerDialogs(answers)) { IsBackground = true };
-            answering.Start();
+            return settings;
+        }
+
+        /// <summary>
+        /// Runs the iCloud task while the code prompts are answered (null: Cancel); returns its status
+        /// and how many answers were left.
+        /// </summary>
+        private string RunICloud(string password, params string[] prompts)
+        {
+            var answers = new Queue<string>(prompts);
+            new Thread(() => AnswerDialogs(answers)) { IsBackground = true }.Start();
             // With no main window the dialog opens on the sign-in's own pool thread, which has no
             // message loop to run the sign-in's continuations a WinForms context would post there.
             WindowsFormsSynchronizationContext.AutoInstall = false;
-            CloudDownloadTask task;
             try
             {
-                task = Run(settings);
+                return Run(ICloudSettings(password)).TaskStatus + " unanswered " + answers.Count;
             }
             finally
             {
                 WindowsFormsSynchronizationContext.AutoInstall = true;
             }
+        }
 
-            Assert.Empty(answers);
-            Assert.Equal(EvidenceCenter.Base.TaskStatus.Succesful, task.TaskStatus);
-            var backups = Manifest().Backups;
-            var expected = Directory.GetDirectories(Path.Combine(DataFolder, "icloud", "jane@example.com", "backups"))
-                .SelectMany(device => Directory.GetDirectories(device).Select(snapshot => Path.GetFileName(device) + "/" + Path.GetFileName(snapshot)))
-                .OrderBy(s => s, StringComparer.Ordinal);
-            Assert.Equal(expected, backups.Select(b => b.Metadata["Udid"] + "/" + b.Metadata["SnapshotId"]).OrderBy(s => s, StringComparer.Ordinal));
-            Assert.All(backups, b => Assert.Equal(BackupType.ITunes, b.Type));
-            Assert.Equal("iPhone12,1", backups.First(b => b.Metadata["Udid"].StartsWith("00008030")).Metadata["ProductType"]);
+        [Fact]
+        public void ICloudWithWrongPasswordFailsWithoutPromptOrBackups()
+        {
+            Assert.Equal(EvidenceCenter.Base.TaskStatus.Failed + " unanswered 1", RunICloud("wrong horse", "1"));
+            Assert.Empty(Manifest().Backups);
+        }
+
+        [Fact]
+        public void ICloudCodePromptCancelledFailsWithoutBackups()
+        {
+            Assert.Equal(EvidenceCenter.Base.TaskStatus.Failed + " unanswered 0", RunICloud("correct horse", "1", null));
+            Assert.Empty(Manifest().Backups);
         }
 
         /// <summary>
-        /// Answers each TextBoxDialog the task opens with the next answer.
+        /// Answers each TextBoxDialog the task opens with the next answer (null: Cancel).
         /// </summary>
-        private static void AnswerDialogs(Queue<string> answers)
+        internal static void AnswerDialogs(Queue<string> answers)
         {
             var deadline = DateTime.Now.AddSeconds(60);
             while (answers.Count > 0 && DateTime.Now < deadline)
@@ -172,7 +181,7 @@ namespace EvidenceCenter.Tests.CloudMain
                 dialog.BeginInvoke((MethodInvoker)(() =>
                 {
                     dialog.EnteredText = answer;
-                    dialog.DialogResult = DialogResult.OK;
+                    dialog.DialogResult = answer == null ? DialogResult.Cancel : DialogResult.OK;
                 }));
                 answers.Dequeue();
                 while (dialog.Visible && !dialog.IsDisposed)
