@@ -58,7 +58,7 @@ namespace EvidenceCenter.Tests.Start
             string result = null;
             WizardHost.RunWithForms(WizardHost.StartBehindTheGate().Run, open =>
             {
-                var prompt = open.OfType<TextBoxDialog>().FirstOrDefault(f => f.Visible);
+                var prompt = open.OfType<TextBoxDialog>().FirstOrDefault(f => f.Visible && f.DialogResult == DialogResult.None);
                 if (prompt != null)
                 {
                     prompt.EnteredText = answers.Dequeue();
