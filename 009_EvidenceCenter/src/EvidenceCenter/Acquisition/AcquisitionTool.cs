@@ -79,10 +79,14 @@ namespace EvidenceCenter.Acquisition
             }
         }
 
+        /// <summary>
+        /// A task whose completion was reported counts as ended, though BaseTask marks itself
+        /// finished only after its completion handlers (the page's among them) have run.
+        /// </summary>
         public bool HasRunningTasks()
         {
             var task = _currentTask;
-            return task != null && !task.IsFinished();
+            return task != null && !task.IsFinished() && !_taskCompleted.WaitOne(0);
         }
 
         /// <summary>

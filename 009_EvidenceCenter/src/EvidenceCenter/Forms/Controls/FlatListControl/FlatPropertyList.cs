@@ -360,7 +360,8 @@ namespace EvidenceCenter.Forms.Controls.FlatListControl
     {
       nameLabel.BackColor = valueLabel.BackColor = BackColor;
 
-      foreach ( FlatListLine line in lines )
+      // Mono raises this from InitializeComponent (its first BackColor), before lines exist.
+      foreach ( FlatListLine line in lines ?? new List<FlatListLine>() )
         line.UpdateControlsColors();
 
       base.OnBackColorChanged( e );
