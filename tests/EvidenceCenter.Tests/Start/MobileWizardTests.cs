@@ -1,16 +1,21 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using EvidenceCenter.Acquisition.MobileImager;
 using EvidenceCenter.Base;
 using EvidenceCenter.Forms.Acquisition;
 using EvidenceCenter.Forms.Acquisition.Mobile;
 using EvidenceCenter.Helpers;
 using EvidenceCenter.Tests.Mobile;
 using EvidenceCenter.Tests.Ui;
+using Telerik.WinControls.Enumerations;
 using Telerik.WinControls.UI;
 using Wizard;
 using Xunit;
+using CheckableItem = EvidenceCenter.Forms.Acquisition.Mobile.AdvanceAndroidDdBackupOptionsDialog.CheckableItem;
 
 namespace EvidenceCenter.Tests.Start
 {
@@ -35,26 +40,110 @@ namespace EvidenceCenter.Tests.Start
             return UiHelper.GetOperationName(TaskStatus.Success, ref percents);
         }
 
+        private string Source(string name, int size)
+        {
+            var bytes = new byte[size];
+            new Random(size).NextBytes(bytes);
+            File.WriteAllBytes(Path.Combine(folder, name), bytes);
+            return Path.Combine(folder, name);
+        }
+
         [Fact]
         public void AndroidAdbBackupChosenInTheWizardWritesWhatThePhoneSent()
         {
-            var backup = Path.Combine(folder, "phone.bin");
-            var bytes = new byte[200 * 1024];
-            new Random(12).NextBytes(bytes);
-            File.WriteAllBytes(backup, bytes);
+            var backup = Source("phone.bin", 200 * 1024);
             var output = Path.Combine(folder, "out", "phone.ab");
-            using (var usb = new PhoneOnUsb(o => o.BackupFile = backup))
+            using (new PhoneOnUsb(o => o.BackupFile = backup))
             {
                 Assert.Equal(Success(), WizardHost.Host(folder, typeof(MobileWizardTests), nameof(RunAndroidFlow), output).Trim());
             }
-            Assert.Equal(bytes, File.ReadAllBytes(output));
+            Assert.Equal(File.ReadAllBytes(backup), File.ReadAllBytes(output));
+        }
+
+        [Fact]
+        public void RootedDdOfTwoPartitionsChosenInTheWizardGivesTheirImages()
+        {
+            var partitions = new[] { Source("boot", 64 * 1024), Source("system", 32 * 1024), Source("userdata", 48 * 1024) };
+            var output = Path.Combine(folder, "out", "phone.belkaml");
+            using (var usb = new PhoneOnUsb(o =>
+            {
+                o.Rooted = true;
+                o.Partitions.AddRange(partitions.Select(p => new KeyValuePair<string, string>(Path.GetFileName(p), p)));
+            }))
+            {
+                Assert.Equal(Success(), WizardHost.Host(folder, typeof(MobileWizardTests), nameof(RunRootedDdFlow), output).Trim());
+                var images = Path.Combine(folder, "out", usb.Phone.Options.Serial + "-mmcblk0p");
+                Assert.Equal(File.ReadAllBytes(partitions[0]), File.ReadAllBytes(images + "1.dd"));
+                Assert.Equal(File.ReadAllBytes(partitions[2]), File.ReadAllBytes(images + "3.dd"));
+                Assert.False(File.Exists(images + "2.dd"));
+                Assert.True(File.Exists(output));
+            }
+        }
+
+        /// <summary>Mobile, Android, the listed phone, ADB backup to output, Next.</summary>
+        public static string RunAndroidFlow(string output)
+        {
+            return RunFlow("btAndroidDevice", (wizard, page, open) =>
+            {
+                var phone = ListedDevice(page);
+                if (phone == null)
+                    return;
+                phone.Selected = true;
+                UiTestEnvironment.Find<RadRadioButton>(page, "rbAdbBackup").IsChecked = true;
+                UiTestEnvironment.Find<Control>(page, "tbImagePath").Text = output;
+                wizard.GetWizardButton(WizardButtons.Next).PerformClick();
+            });
         }
 
         /// <summary>
-        /// Mobile, Android, the listed phone, ADB backup to output, Next; returns the progress
-        /// page's final status.
+        /// Mobile, Android, the listed rooted phone, dd backup to output, its partitions in the
+        /// advanced dialog with only the first and third ticked, Next.
         /// </summary>
-        public static string RunAndroidFlow(string output)
+        public static string RunRootedDdFlow(string output)
+        {
+            var asked = false;
+            var chosen = false;
+            return RunFlow("btAndroidDevice", (wizard, page, open) =>
+            {
+                var dialog = open.OfType<AdvanceAndroidDdBackupOptionsDialog>().SingleOrDefault();
+                if (dialog != null)
+                {
+                    var items = UiTestEnvironment.Find<RadGridView>(dialog, "gvPartitions").Rows.Select(r => r.DataBoundItem).OfType<CheckableItem>().ToList();
+                    if (items.Count == 0)
+                        return;
+                    // In tree order: the disk first, then its partitions.
+                    items.ForEach(i => i.ToggleState = i.ShortPath.EndsWith("p1") || i.ShortPath.EndsWith("p3") ? ToggleState.On : ToggleState.Off);
+                    chosen = true;
+                    UiTestEnvironment.Find<RadButton>(dialog, "btOK").PerformClick();
+                }
+                else if (open.Length == 1 && chosen)
+                {
+                    wizard.GetWizardButton(WizardButtons.Next).PerformClick();
+                }
+                else if (open.Length == 1 && !asked && ListedDevice(page)?.Device.IsRooted == true)
+                {
+                    asked = true;
+                    ListedDevice(page).Selected = true;
+                    UiTestEnvironment.Find<RadRadioButton>(page, "rbDdBackup").IsChecked = true;
+                    UiTestEnvironment.Find<Control>(page, "tbImagePath").Text = output;
+                    // The dialog is modal: opened after this tick returns.
+                    var link = UiTestEnvironment.Find<Control>(page, "llDdBackupAdvanceOptions");
+                    page.BeginInvoke((Action)(() => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(link, new object[] { EventArgs.Empty })));
+                }
+            });
+        }
+
+        private static DeviceInfoControl ListedDevice(Control page)
+        {
+            return page.Controls.Find("lbDevices", true).Cast<PanelListControl>().Single().Items.OfType<DeviceInfoControl>()
+                .FirstOrDefault(d => d.Device.Authorized);
+        }
+
+        /// <summary>
+        /// Mobile and the device button; on the options page each tick goes to onOptionsPage with
+        /// the open forms; returns the progress page's final status.
+        /// </summary>
+        private static string RunFlow(string deviceButton, Action<AcquisitionWizard, InternalWizardPage, Form[]> onOptionsPage)
         {
             string result = null;
             WizardHost.RunWithForms(WizardHost.StartBehindTheGate().Run, open =>
@@ -67,18 +156,11 @@ namespace EvidenceCenter.Tests.Start
                 }
                 else if (page is SelectMobileAcquisitionTypePage)
                 {
-                    UiTestEnvironment.Find<RadButton>(page, "btAndroidDevice").PerformClick();
+                    UiTestEnvironment.Find<RadButton>(page, deviceButton).PerformClick();
                 }
-                else if (page is AcquireMobileOptionsPage && open.Length == 1)
+                else if (page is AcquireMobileOptionsPage)
                 {
-                    var phone = page.Controls.Find("lbDevices", true).Cast<PanelListControl>().Single().Items.OfType<DeviceInfoControl>()
-                        .FirstOrDefault(d => d.Device.Authorized);
-                    if (phone == null)
-                        return;
-                    phone.Selected = true;
-                    UiTestEnvironment.Find<RadRadioButton>(page, "rbAdbBackup").IsChecked = true;
-                    UiTestEnvironment.Find<Control>(page, "tbImagePath").Text = output;
-                    wizard.GetWizardButton(WizardButtons.Next).PerformClick();
+                    onOptionsPage(wizard, page, open);
                 }
                 else if (page is AcquireProgressPage && UiTestEnvironment.Find<Control>(page, "lbTaskStatus").Visible)
                 {
