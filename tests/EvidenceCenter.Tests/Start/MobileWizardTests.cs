@@ -9,6 +9,7 @@ using EvidenceCenter.Base;
 using EvidenceCenter.Forms.Acquisition;
 using EvidenceCenter.Forms.Acquisition.Mobile;
 using EvidenceCenter.Helpers;
+using EvidenceCenter.Tests.Apple;
 using EvidenceCenter.Tests.Mobile;
 using EvidenceCenter.Tests.Ui;
 using Telerik.WinControls.Enumerations;
@@ -34,7 +35,7 @@ namespace EvidenceCenter.Tests.Start
             Directory.Delete(folder, true);
         }
 
-        private static string Success()
+        internal static string Success()
         {
             int percents = 100;
             return UiHelper.GetOperationName(TaskStatus.Success, ref percents);
@@ -133,6 +134,20 @@ namespace EvidenceCenter.Tests.Start
             });
         }
 
+        /// <summary>Mobile, Apple, the listed iPhone, the destination folder, Next.</summary>
+        public static string RunAppleFlow(string destination)
+        {
+            return RunFlow("btAppleDevice", (wizard, page, open) =>
+            {
+                var phone = ListedDevice(page);
+                if (phone == null)
+                    return;
+                phone.Selected = true;
+                UiTestEnvironment.Find<Control>(page, "tbImagePath").Text = destination;
+                wizard.GetWizardButton(WizardButtons.Next).PerformClick();
+            });
+        }
+
         private static DeviceInfoControl ListedDevice(Control page)
         {
             return page.Controls.Find("lbDevices", true).Cast<PanelListControl>().Single().Items.OfType<DeviceInfoControl>()
@@ -170,6 +185,22 @@ namespace EvidenceCenter.Tests.Start
             });
             Program.DisposeLogEngine();
             return result;
+        }
+    }
+
+    /// <summary>The same for an iPhone: the stand-in's backup under the destination's &lt;serial&gt; folder.</summary>
+    [Collection("StandInIPhone")]
+    public class AppleWizardTests
+    {
+        [Fact]
+        public void AppleBackupChosenInTheWizardLandsInTheSerialsFolder()
+        {
+            using (var phone = new StandInIPhone())
+            {
+                Assert.Equal(MobileWizardTests.Success(), WizardHost.Host(phone.Folder, typeof(MobileWizardTests), nameof(MobileWizardTests.RunAppleFlow), phone.Destination).Trim());
+                Assert.True(File.Exists(Path.Combine(phone.Destination, StandInIPhone.Udid, "Manifest.plist")));
+                Assert.Single(Directory.GetFiles(phone.Destination, "*.belkaml"));
+            }
         }
     }
 }
