@@ -69,6 +69,7 @@ namespace EvidenceCenter.Forms.Acquisition.Mobile
             // 
             this.rbAdbBackup.Location = new System.Drawing.Point(3, 3);
             this.rbAdbBackup.Name = "rbAdbBackup";
+            this.rbAdbBackup.IsChecked = true;
             this.rbAdbBackup.ToggleStateChanged += new Telerik.WinControls.UI.StateChangedEventHandler(this.AndroidAcquisitionMethodChanged);
             // 
             // llAdbBackupAdvanceOptions
@@ -81,12 +82,14 @@ namespace EvidenceCenter.Forms.Acquisition.Mobile
             // 
             this.rbDdBackup.Location = new System.Drawing.Point(3, 27);
             this.rbDdBackup.Name = "rbDdBackup";
+            this.rbDdBackup.Enabled = false;
             this.rbDdBackup.ToggleStateChanged += new Telerik.WinControls.UI.StateChangedEventHandler(this.AndroidAcquisitionMethodChanged);
             // 
             // llDdBackupAdvanceOptions
             // 
             this.llDdBackupAdvanceOptions.Location = new System.Drawing.Point(200, 27);
             this.llDdBackupAdvanceOptions.Name = "llDdBackupAdvanceOptions";
+            this.llDdBackupAdvanceOptions.Enabled = false;
             this.llDdBackupAdvanceOptions.Click += new System.EventHandler(this.DdBackupAdvanceOptionsOpen);
             // 
             // pnAbBackupOptions
