@@ -54,7 +54,11 @@ namespace EvidenceCenter.Tests.Start
             using (var host = Process.Start(start))
             {
                 var text = host.StandardOutput.ReadToEndAsync();
-                Assert.True(host.WaitForExit(120000), "TaskHost did not end");
+                if (!host.WaitForExit(120000))
+                {
+                    host.Kill();
+                    Assert.True(false, "TaskHost did not end: " + (text.Wait(5000) ? text.Result : ""));
+                }
                 Assert.True(host.ExitCode == 0, text.Result);
                 return text.Result;
             }
