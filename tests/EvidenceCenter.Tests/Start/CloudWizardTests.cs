@@ -1,0 +1,91 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using BradaLin.Utils;
+using TaskStatus = EvidenceCenter.Base.TaskStatus;
+using EvidenceCenter.Forms.Acquisition;
+using EvidenceCenter.Forms.Acquisition.Cloud;
+using EvidenceCenter.Helpers;
+using EvidenceCenter.Tests.Ui;
+using Telerik.WinControls.UI;
+using Wizard;
+using Xunit;
+using static EvidenceCenter.Tests.CloudMain.CloudDownloadTaskTests;
+
+namespace EvidenceCenter.Tests.Start
+{
+    /// <summary>
+    /// Cloud acquisitions clicked through the wizard's own pages in TaskHost.exe, against the
+    /// stand-in cloud server started here (its address is passed to TaskHost as the argument).
+    /// </summary>
+    public sealed class CloudWizardTests : IDisposable
+    {
+        private readonly string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "ec-cloud-wizard-" + Guid.NewGuid().ToString("N"))).FullName;
+        private readonly CloudServer.CloudServer server = new CloudServer.CloudServer(DataFolder);
+
+        public void Dispose()
+        {
+            server.Dispose();
+            Directory.Delete(folder, true);
+        }
+
+        private static string Success()
+        {
+            int percents = 100;
+            return UiHelper.GetOperationName(TaskStatus.Success, ref percents);
+        }
+
+        [Fact]
+        public void DriveWithARefreshTokenTypedInSavesTheServersFiles()
+        {
+            Assert.Equal(Success(), WizardHost.Host(folder, typeof(CloudWizardTests), nameof(RunDriveFlow), server.Start()).Trim());
+
+            var target = Path.Combine(folder, "cloud");
+            var saved = Manifest(target).Files.ToDictionary(f => Path.GetFileName(f.FilePath));
+            Assert.Equal(new[] { "Budget.xlsx", "notes.txt", "report.csv" }, saved.Keys.OrderBy(n => n, StringComparer.Ordinal));
+            Assert.Equal(File.ReadAllBytes(Drive("notes.txt")), File.ReadAllBytes(saved["notes.txt"].FilePath));
+            Assert.Equal(File.ReadAllBytes(Drive("report.csv")), File.ReadAllBytes(saved["report.csv"].FilePath));
+            Assert.Equal(File.ReadAllBytes(Drive("Budget")), File.ReadAllBytes(saved["Budget.xlsx"].FilePath));
+        }
+
+        /// <summary>
+        /// Cloud, Google Drive, the refresh token typed in, Next, every capability with the target
+        /// folder "cloud", Next; returns the progress page's final status.
+        /// </summary>
+        public static string RunDriveFlow(string serverUrl)
+        {
+            CloudEndpoints.ServerUrl = serverUrl;
+            string result = null;
+            WizardHost.RunWithForms(WizardHost.StartBehindTheGate().Run, open =>
+            {
+                var wizard = open.OfType<AcquisitionWizard>().Single();
+                var page = wizard.ActivePage;
+                if (open.Length > 1)
+                    return;
+                if (page is SelectAcquisitionTypePage)
+                    UiTestEnvironment.Find<Button>(page, "btCloud").PerformClick();
+                else if (page is SelectCloudTypePage)
+                    UiTestEnvironment.Find<Button>(page, "btGoogleDrive").PerformClick();
+                else if (page is CloudAuthenticationOptionsPage)
+                {
+                    UiTestEnvironment.Find<RadToggleSwitch>(page, "tsUseRefreshToken").Value = true;
+                    UiTestEnvironment.Find<Control>(page, "txRefreshToken").Text = "1//alice-refresh";
+                    wizard.GetWizardButton(WizardButtons.Next).PerformClick();
+                }
+                else if (page is CloudCapabilitiesOptionsPage)
+                {
+                    UiTestEnvironment.Find<Control>(page, "tbTargetFolder").Text = Path.Combine(Environment.CurrentDirectory, "cloud");
+                    wizard.GetWizardButton(WizardButtons.Next).PerformClick();
+                }
+                else if (page is AcquireProgressPage && UiTestEnvironment.Find<Control>(page, "lbTaskStatus").Visible)
+                {
+                    result = UiTestEnvironment.Find<Control>(page, "lbTaskStatus").Text;
+                    wizard.Close();
+                }
+            });
+            Program.DisposeLogEngine();
+            return result;
+        }
+    }
+}
