@@ -49,11 +49,35 @@ namespace EvidenceCenter.Tests.Start
             Assert.Equal(File.ReadAllBytes(Drive("Budget")), File.ReadAllBytes(saved["Budget.xlsx"].FilePath));
         }
 
+        [Fact]
+        public void PlusSignedInByTheConsentScreenGivesTheUserAndTheCirclePeople()
+        {
+            Assert.Equal(Success(), WizardHost.Host(folder, typeof(CloudWizardTests), nameof(RunPlusFlow), server.Start()).Trim());
+
+            var contacts = Manifest(Path.Combine(folder, "cloud")).Contacts;
+            Assert.Equal("Alice Example", contacts.Single(c => c.IsOwner == true).Uin);
+            Assert.Equal(new[] { "Bob Builder", "Carol Singer" }, contacts.Where(c => c.IsOwner != true).Select(c => c.Uin).OrderBy(n => n, StringComparer.Ordinal));
+        }
+
+        /// <summary>
+        /// Cloud, Google Plus, Next with the consent screen (answered by the stand-in server while
+        /// the waiting page shows), every capability with the target folder "cloud", Next.
+        /// </summary>
+        public static string RunPlusFlow(string serverUrl)
+        {
+            return RunCloudFlow(serverUrl, "btGooglePlus", null);
+        }
+
         /// <summary>
         /// Cloud, Google Drive, the refresh token typed in, Next, every capability with the target
         /// folder "cloud", Next; returns the progress page's final status.
         /// </summary>
         public static string RunDriveFlow(string serverUrl)
+        {
+            return RunCloudFlow(serverUrl, "btGoogleDrive", "1//alice-refresh");
+        }
+
+        private static string RunCloudFlow(string serverUrl, string cloudButton, string refreshToken)
         {
             CloudEndpoints.ServerUrl = serverUrl;
             string result = null;
@@ -66,11 +90,11 @@ namespace EvidenceCenter.Tests.Start
                 if (page is SelectAcquisitionTypePage)
                     UiTestEnvironment.Find<Button>(page, "btCloud").PerformClick();
                 else if (page is SelectCloudTypePage)
-                    UiTestEnvironment.Find<Button>(page, "btGoogleDrive").PerformClick();
+                    UiTestEnvironment.Find<Button>(page, cloudButton).PerformClick();
                 else if (page is CloudAuthenticationOptionsPage)
                 {
-                    UiTestEnvironment.Find<RadToggleSwitch>(page, "tsUseRefreshToken").Value = true;
-                    UiTestEnvironment.Find<Control>(page, "txRefreshToken").Text = "1//alice-refresh";
+                    UiTestEnvironment.Find<RadToggleSwitch>(page, "tsUseRefreshToken").Value = refreshToken != null;
+                    UiTestEnvironment.Find<Control>(page, "txRefreshToken").Text = refreshToken ?? "";
                     wizard.GetWizardButton(WizardButtons.Next).PerformClick();
                 }
                 else if (page is CloudCapabilitiesOptionsPage)
