@@ -1,6 +1,10 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using BradaLin.Utils;
 using TaskStatus = EvidenceCenter.Base.TaskStatus;
@@ -66,6 +70,89 @@ namespace EvidenceCenter.Tests.Start
         public static string RunPlusFlow(string serverUrl)
         {
             return RunCloudFlow(serverUrl, "btGooglePlus", null);
+        }
+
+        [Fact]
+        public void BackOnTheWaitingPageStopsTheConsentScreenSignIn()
+        {
+            Assert.Equal("CloudAuthenticationOptionsPage, consent request dropped", WizardHost.Host(folder, typeof(CloudWizardTests), nameof(RunBackDuringConsent)).Trim());
+        }
+
+        /// <summary>
+        /// Cloud, Google Drive, Next with the consent screen against a server that never answers it,
+        /// Back on the waiting page; returns the page Back led to and whether the sign-in dropped
+        /// its request.
+        /// </summary>
+        public static string RunBackDuringConsent(string unused)
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var consentAsked = new ManualResetEvent(false);
+            var consentDropped = new ManualResetEvent(false);
+            new Thread(() =>
+            {
+                while (true)
+                {
+                    var client = listener.AcceptTcpClient();
+                    new Thread(() => HoldConsent(client, consentAsked, consentDropped)) { IsBackground = true }.Start();
+                }
+            }) { IsBackground = true }.Start();
+            CloudEndpoints.ServerUrl = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/";
+            string result = null;
+            var back = DateTime.MaxValue;
+            WizardHost.RunWithForms(WizardHost.StartBehindTheGate().Run, open =>
+            {
+                var wizard = open.OfType<AcquisitionWizard>().Single();
+                var page = wizard.ActivePage;
+                if (page is SelectAcquisitionTypePage)
+                    UiTestEnvironment.Find<Button>(page, "btCloud").PerformClick();
+                else if (page is SelectCloudTypePage)
+                    UiTestEnvironment.Find<Button>(page, "btGoogleDrive").PerformClick();
+                else if (page is CloudAuthenticationOptionsPage && back == DateTime.MaxValue)
+                    wizard.GetWizardButton(WizardButtons.Next).PerformClick();
+                else if (page is WaitingPage && consentAsked.WaitOne(0))
+                {
+                    back = DateTime.Now;
+                    wizard.GetWizardButton(WizardButtons.Back).PerformClick();
+                }
+                else if (consentDropped.WaitOne(0) || DateTime.Now - back > TimeSpan.FromSeconds(10))
+                {
+                    result = page.GetType().Name + ", consent request " + (consentDropped.WaitOne(0) ? "dropped" : "still open");
+                    wizard.Close();
+                }
+            });
+            Program.DisposeLogEngine();
+            return result;
+        }
+
+        /// <summary>
+        /// Answers the network check at once; holds a consent screen request open until the client
+        /// drops it.
+        /// </summary>
+        private static void HoldConsent(TcpClient client, ManualResetEvent consentAsked, ManualResetEvent consentDropped)
+        {
+            using (client)
+            {
+                var stream = client.GetStream();
+                var buffer = new byte[8192];
+                if (!Encoding.ASCII.GetString(buffer, 0, stream.Read(buffer, 0, buffer.Length)).Contains("/o/oauth2/auth"))
+                {
+                    var answer = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: 0\r\nConnection: close\r\n\r\n");
+                    stream.Write(answer, 0, answer.Length);
+                    return;
+                }
+                consentAsked.Set();
+                try
+                {
+                    while (stream.Read(buffer, 0, buffer.Length) > 0)
+                    {
+                    }
+                }
+                catch (IOException)
+                {
+                }
+                consentDropped.Set();
+            }
         }
 
         /// <summary>

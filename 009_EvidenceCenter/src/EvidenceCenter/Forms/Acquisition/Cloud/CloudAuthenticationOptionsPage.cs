@@ -151,11 +151,15 @@ namespace EvidenceCenter.Forms.Acquisition.Cloud
                 WaitingPage waitingPage = Wizard.Pages.OfType<WaitingPage>().First();
                 waitingPage.WaitingImage = Resources.google_drive;
                 waitingPage.SetTitles(Terms.Authenticating, Terms.WaitingForAuthorizationUsingConsentScreen, Terms.Authenticating);
-                // The handler is removed again in ProccessAuthenticationResult; an attempt left with
-                // Back never gets there, so a stale subscription is dropped first, or the next
-                // attempt would start the sign-in twice.
+                // The handler is removed again in ProccessAuthenticationResult, or by Back or Cancel
+                // on the waiting page, which also stop the sign-in; each handler is dropped before it
+                // is added, so the next attempt never starts the sign-in twice.
                 waitingPage.PageActivated -= WaitingPageWorker;
                 waitingPage.PageActivated += WaitingPageWorker;
+                waitingPage.ClickedBack -= StopAuthentication;
+                waitingPage.ClickedBack += StopAuthentication;
+                waitingPage.ClickedCancel -= StopAuthentication;
+                waitingPage.ClickedCancel += StopAuthentication;
                 e.NewPage = "WaitingPage";
             }
             else
@@ -196,6 +200,15 @@ namespace EvidenceCenter.Forms.Acquisition.Cloud
                         }));
                 },
                 "Consent screen authorization");
+        }
+
+        /// <summary>
+        /// Back or Cancel on the waiting page stops the consent screen sign-in.
+        /// </summary>
+        private void StopAuthentication(WaitingPage waitingPage)
+        {
+            waitingPage.PageActivated -= WaitingPageWorker;
+            authenticationControl.CancelAuthentication();
         }
 
         /// <summary>
