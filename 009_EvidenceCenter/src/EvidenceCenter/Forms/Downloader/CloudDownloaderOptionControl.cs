@@ -168,6 +168,7 @@ namespace EvidenceCenter.Forms.Downloader
                                     new RadCheckBox()
                                     {
                                         Text = capability.DisplayName,                                        
+                                        Tag = capability.Key,
                                         Checked = true
                                     };
 
@@ -217,7 +218,7 @@ namespace EvidenceCenter.Forms.Downloader
 
         /// <summary>
         /// Runs lazily each time it is enumerated; a protocol is returned only if it supports the
-        /// checked method and shares at least one key with the checked capability texts.
+        /// checked method and shares at least one key with the checked capabilities.
         /// </summary>
         public IEnumerable<Protocol> SelectedProtocols()
         {
@@ -241,14 +242,14 @@ namespace EvidenceCenter.Forms.Downloader
         }
 
         /// <summary>
-        /// Returns check box texts, that is display names, which SelectedProtocols compares against
-        /// capability keys.
+        /// Returns the capability keys of the checked boxes (kept in their Tag), which
+        /// SelectedProtocols compares against capability keys.
         /// </summary>
         public IEnumerable<string> SelectedCapabilities()
         {
             return capabilitiesLayout.Controls.OfType<RadCheckBox>()
                                               .Where((cb) => cb.Checked)
-                                              .Select((cb) => cb.Text);
+                                              .Select((cb) => (string)cb.Tag);
         }
 
         private void OnBrowseButtonClick(object sender, EventArgs e)
