@@ -68,6 +68,8 @@ namespace EvidenceCenter.Tests.Start
             WizardHost.RunWithForms(WizardHost.StartBehindTheGate().Run, open =>
             {
                 var wizard = (AcquisitionWizard)open.Single();
+                if (!wizard.Visible)
+                    return;
                 var page = wizard.ActivePage;
                 shown = string.Join(" ", new[] { page.GetType().Name, "btDisk", "btMobile", "btCloud" }
                     .Where(b => b == page.GetType().Name || UiTestEnvironment.Find<Control>(page, b).Visible));
