@@ -46,6 +46,7 @@ namespace EvidenceCenter.Forms.Acquisition.Mobile
 			// 
 			this.lbNoDriver.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.lbNoDriver.Name = "lbNoDriver";
+			this.lbNoDriver.Text = "No driver for this device: click for help";
 			// 
 			// pnlNoDriver
 			// 

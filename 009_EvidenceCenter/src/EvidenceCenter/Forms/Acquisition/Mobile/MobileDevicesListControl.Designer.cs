@@ -32,6 +32,7 @@ namespace EvidenceCenter.Forms.Acquisition.Mobile
 			// 
 			this.lbDeviceNotShown.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.lbDeviceNotShown.Name = "lbDeviceNotShown";
+			this.lbDeviceNotShown.Text = "My device is not in the list";
 			// 
 			// pnDeviceIsNotInList
 			// 
@@ -64,6 +65,7 @@ namespace EvidenceCenter.Forms.Acquisition.Mobile
 			// 
 			this.btKillAdb.Dock = System.Windows.Forms.DockStyle.Right;
 			this.btKillAdb.Name = "btKillAdb";
+			this.btKillAdb.Text = "Stop ADB service";
 			this.btKillAdb.Size = new System.Drawing.Size(120, 24);
 			this.btKillAdb.Click += new System.EventHandler(this.KillAdbButtonClick);
 			// 

@@ -38,6 +38,7 @@ namespace EvidenceCenter.Forms.Acquisition.Mobile
             this.gbSource.Controls.Add(this.mobileDevicesListControl1);
             this.gbSource.Dock = System.Windows.Forms.DockStyle.Fill;
             this.gbSource.Name = "gbSource";
+            this.gbSource.Text = "Source";
             // 
             // lbDestinationImagePath
             // 
@@ -54,6 +55,7 @@ namespace EvidenceCenter.Forms.Acquisition.Mobile
             // 
             this.btBrowseDestinationPath.Location = new System.Drawing.Point(349, 26);
             this.btBrowseDestinationPath.Name = "btBrowseDestinationPath";
+            this.btBrowseDestinationPath.Text = "Browse...";
             this.btBrowseDestinationPath.Size = new System.Drawing.Size(80, 22);
             // 
             // pnDestinationPath
@@ -69,6 +71,7 @@ namespace EvidenceCenter.Forms.Acquisition.Mobile
             // 
             this.rbAdbBackup.Location = new System.Drawing.Point(3, 3);
             this.rbAdbBackup.Name = "rbAdbBackup";
+            this.rbAdbBackup.Text = "ADB backup";
             this.rbAdbBackup.IsChecked = true;
             this.rbAdbBackup.ToggleStateChanged += new Telerik.WinControls.UI.StateChangedEventHandler(this.AndroidAcquisitionMethodChanged);
             // 
@@ -76,12 +79,14 @@ namespace EvidenceCenter.Forms.Acquisition.Mobile
             // 
             this.llAdbBackupAdvanceOptions.Location = new System.Drawing.Point(200, 3);
             this.llAdbBackupAdvanceOptions.Name = "llAdbBackupAdvanceOptions";
+            this.llAdbBackupAdvanceOptions.Text = "Advanced options";
             this.llAdbBackupAdvanceOptions.Click += new System.EventHandler(this.AdbBackupAdvanceOptionsOpen);
             // 
             // rbDdBackup
             // 
             this.rbDdBackup.Location = new System.Drawing.Point(3, 27);
             this.rbDdBackup.Name = "rbDdBackup";
+            this.rbDdBackup.Text = "Physical image (rooted)";
             this.rbDdBackup.Enabled = false;
             this.rbDdBackup.ToggleStateChanged += new Telerik.WinControls.UI.StateChangedEventHandler(this.AndroidAcquisitionMethodChanged);
             // 
@@ -89,6 +94,7 @@ namespace EvidenceCenter.Forms.Acquisition.Mobile
             // 
             this.llDdBackupAdvanceOptions.Location = new System.Drawing.Point(200, 27);
             this.llDdBackupAdvanceOptions.Name = "llDdBackupAdvanceOptions";
+            this.llDdBackupAdvanceOptions.Text = "Advanced options";
             this.llDdBackupAdvanceOptions.Enabled = false;
             this.llDdBackupAdvanceOptions.Click += new System.EventHandler(this.DdBackupAdvanceOptionsOpen);
             // 
@@ -108,6 +114,7 @@ namespace EvidenceCenter.Forms.Acquisition.Mobile
             this.gbDestination.Controls.Add(this.pnDestinationPath);
             this.gbDestination.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.gbDestination.Name = "gbDestination";
+            this.gbDestination.Text = "Destination";
             this.gbDestination.Size = new System.Drawing.Size(440, 130);
             // 
             // MobileImageOptionsControl
