@@ -135,10 +135,11 @@ namespace EWF
 
         public void SetHeaderValue(string identifier, string value)
         {
-            byte[] id = Encoding.UTF8.GetBytes(identifier);
+            // libewf reads the identifier up to its terminating zero byte; the length excludes it.
+            byte[] id = Encoding.UTF8.GetBytes(identifier + "\0");
             byte[] text = Encoding.UTF8.GetBytes(value ?? string.Empty);
             IntPtr error;
-            Check(libewf_handle_set_utf8_header_value(handle, id, (UIntPtr)id.Length, text, (UIntPtr)text.Length, out error),
+            Check(libewf_handle_set_utf8_header_value(handle, id, (UIntPtr)(id.Length - 1), text, (UIntPtr)text.Length, out error),
                   "libewf_handle_set_utf8_header_value", error);
         }
 

@@ -49,7 +49,6 @@ namespace Wizard
 
         public WizardSheet()
         {
-            ClientSize = new Size(640, 480);
             pagePanel = new Panel { Dock = DockStyle.Fill };
             buttonPanel = new FlowLayoutPanel
             {
@@ -92,6 +91,8 @@ namespace Wizard
 
         internal void OnPageAdded(InternalWizardPage page)
         {
+            // The page area grows to the largest page's own size, so that every page shows whole.
+            ClientSize = new Size(Math.Max(pagePanel.Width, page.Width), Math.Max(pagePanel.Height, page.Height) + buttonPanel.Height);
             page.Wizard = this;
             page.Visible = false;
             page.Dock = DockStyle.Fill;

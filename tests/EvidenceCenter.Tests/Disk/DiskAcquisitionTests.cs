@@ -66,6 +66,9 @@ namespace EvidenceCenter.Tests.Disk
                 Assert.Equal(source, read);
                 ewf.Close();
             }
+            // The header value the writer sets, as ewfinfo (ewf-tools) reads it back.
+            var info = Process.Start(new ProcessStartInfo("ewfinfo", Path.Combine(folder, "out.E01")) { UseShellExecute = false, RedirectStandardOutput = true });
+            Assert.Contains("Software version used:\t" + BrandManager.ProductVersionWithBuild + "\n", info.StandardOutput.ReadToEnd());
         }
 
         [Fact]

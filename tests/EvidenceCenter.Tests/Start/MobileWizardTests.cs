@@ -202,5 +202,16 @@ namespace EvidenceCenter.Tests.Start
                 Assert.Single(Directory.GetFiles(phone.Destination, "*.belkaml"));
             }
         }
+
+        [Fact]
+        public void LockedPairedIPhoneChosenInTheWizardEndsFailedWithNothingWritten()
+        {
+            using (var phone = new StandInIPhone("locked", "paired"))
+            {
+                int percents = 0;
+                Assert.Equal(UiHelper.GetOperationName(TaskStatus.Failed, ref percents), WizardHost.Host(phone.Folder, typeof(MobileWizardTests), nameof(MobileWizardTests.RunAppleFlow), phone.Destination).Trim());
+                Assert.Empty(Directory.GetFileSystemEntries(phone.Destination));
+            }
+        }
     }
 }

@@ -73,7 +73,8 @@ namespace EvidenceCenter.Acquisition.MobileImager.AppleAcquisition
 		/// Makes an iTunes-style backup of the device into DestinationPath/&lt;SerialNumber&gt;. Until
 		/// the device is paired, reports what it waits for (WaitingForUnlockDevice,
 		/// WaitingForTrustThePc, or NeedToReplugDevice while it is not found) as DeviceBackupStatus
-		/// and asks again every second; then reports InProgress and the backup's progress.
+		/// and asks again every second; then reports InProgress and the backup's progress. A failed
+		/// backup throws, so the task running it ends failed.
 		/// </summary>
 		public AcquisitionResult Backup(MobileImagerOptions options, ITaskHost taskHost)
 		{
@@ -111,8 +112,7 @@ namespace EvidenceCenter.Acquisition.MobileImager.AppleAcquisition
 
 				if (exitCode != 0)
 				{
-					taskHost.TaskLogger.LogError("Backup of Apple device {0} failed, idevicebackup2 exit code {1}", SerialNumber, exitCode);
-					return AcquisitionResult.Failure;
+					throw new InvalidOperationException(string.Format("Backup of Apple device {0} failed, idevicebackup2 exit code {1}", SerialNumber, exitCode));
 				}
 
 				var image = new WelrafenImage();

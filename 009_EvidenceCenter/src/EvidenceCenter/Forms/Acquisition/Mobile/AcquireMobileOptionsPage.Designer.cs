@@ -46,6 +46,8 @@ namespace EvidenceCenter.Forms.Acquisition.Mobile
 			this.Controls.Add(this.radPanel1);
 			this.Controls.Add(this.pnlHintImage);
 			this.Size = new System.Drawing.Size(600, 400);
+			this.Controls.SetChildIndex(this.radPanel1, 0);
+			this.Controls.SetChildIndex(this.pnlHintImage, 1);
 			this.radPanel1.ResumeLayout(false);
 			this.ResumeLayout(false);
 		}
