@@ -74,11 +74,6 @@ namespace BradaLin
             StatusAccumulator.FailureOccurred();
         }
 
-        protected void OnPreliminaryResultsReady(object results)
-        {
-            PreliminaryResultsReady?.Invoke(this, new PreliminaryResultsReadyEventArgs(results));
-        }
-
         /// <summary>
         /// Wraps DoRun: marks the task in process, completes the progress on return and takes the
         /// final status from the accumulator. A cancellation marks it Canceled and is rethrown.

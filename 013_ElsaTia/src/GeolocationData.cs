@@ -1,4 +1,3 @@
-using System;
 using System.Xml.Serialization;
 
 namespace ElsaTia {
@@ -10,13 +9,6 @@ namespace ElsaTia {
 		public double Latitude { get; set; }
 		[XmlAttribute()]
 		public double Longitude { get; set; }
-		/// <summary>
-		/// Horizontal accuracy in metres.
-		/// </summary>
-		[XmlAttribute()]
-		public double Accuracy { get; set; }
-		[XmlAttribute()]
-		public DateTime TimestampUtc { get; set; }
 		[XmlText()]
 		public string Description { get; set; }
 	}

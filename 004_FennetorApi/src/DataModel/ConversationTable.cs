@@ -20,8 +20,7 @@ namespace Fennetor.Api.DataModel
             + "MoodTimestamp, AuthRequestTimestamp, AuthRequestReceivedTimestamp, AuthRequestSentTimestamp, AvatarTimestamp, "
             + "RegistrationTime FROM Contact WHERE {0}";
 
-        private const string singleAttachmentCriteria = "ConversationId = {0}";
-        private const string allAttachmentCriteria = "ConversationId IN ({0})";
+        private const string singleAttachmentCriteria = "ConversationId = @p0";
 
         private DbFileTable attachmentsTable;
         private Profile profile;
@@ -122,7 +121,7 @@ namespace Fennetor.Api.DataModel
             int id;
             if (obj.GetIntValue(Fields.Id, out id))
             {
-                foreach (var a in context.Conversations.attachmentsTable.ProcessData(string.Format(singleAttachmentCriteria, id)))
+                foreach (var a in context.Conversations.attachmentsTable.ProcessData(singleAttachmentCriteria, id))
                 {
                     yield return a;
                 }
@@ -134,11 +133,11 @@ namespace Fennetor.Api.DataModel
             if (abstractTypeId == KeyAbstractionType.Chat)
             {
                 var attachIds = new List<int>();
-                return GetObjects(string.Format(conversationCoreQuery, string.Format("Id = {0}", id)), r => CreateConversation(r, this, attachIds)).FirstOrDefault();
+                return GetObjects(string.Format(conversationCoreQuery, "Id = @p0"), r => CreateConversation(r, this, attachIds), id).FirstOrDefault();
             }
             if (abstractTypeId == KeyAbstractionType.Person)
             {
-                return GetObjects(string.Format(contactCoreQuery, string.Format("Id = {0}", id)), r => CreateContact(r, this)).FirstOrDefault();
+                return GetObjects(string.Format(contactCoreQuery, "Id = @p0"), r => CreateContact(r, this), id).FirstOrDefault();
             }
             if (abstractTypeId == KeyAbstractionType.File)
             {
@@ -156,8 +155,8 @@ namespace Fennetor.Api.DataModel
         }
 
         /// <summary>
-        /// Yields the contacts and messages of the current profile, then all message attachments in
-        /// batched queries.
+        /// Yields the contacts and messages of the current profile, then the attachments of each
+        /// message.
         /// </summary>
         public override IEnumerable<ParsedObject> ProcessData()
         {
@@ -168,9 +167,12 @@ namespace Fennetor.Api.DataModel
             }
 
             // attachIds is filled while the messages above are read.
-            foreach (var att in Table.GetAttachments(attachmentsTable, allAttachmentCriteria, attachIds))
+            foreach (var id in attachIds)
             {
-                yield return att;
+                foreach (var att in attachmentsTable.ProcessData(singleAttachmentCriteria, id))
+                {
+                    yield return att;
+                }
             }
         }
 
@@ -181,13 +183,13 @@ namespace Fennetor.Api.DataModel
                 yield break;
             }
 
-            var profileCriteria = string.Format("ProfileId = {0}", CurrentProfile.Id);
-            foreach (var contact in GetObjects(string.Format(contactCoreQuery, profileCriteria), r => CreateContact(r, this)))
+            const string profileCriteria = "ProfileId = @p0";
+            foreach (var contact in GetObjects(string.Format(contactCoreQuery, profileCriteria), r => CreateContact(r, this), CurrentProfile.Id))
             {
                 yield return contact;
             }
 
-            foreach (var message in GetObjects(string.Format(conversationCoreQuery, profileCriteria), r => CreateConversation(r, this, attachIds)))
+            foreach (var message in GetObjects(string.Format(conversationCoreQuery, profileCriteria), r => CreateConversation(r, this, attachIds), CurrentProfile.Id))
             {
                 yield return message;
             }

@@ -116,7 +116,7 @@ FROM DbFile";
         /// Here we do not take profile id into account because we can
         /// search db connection for more generic data using this filter
         /// </para>
-        public IEnumerable<ParsedObject> ProcessData(string extraWhereCriterion)
+        public IEnumerable<ParsedObject> ProcessData(string extraWhereCriterion, params object[] parameters)
         {
             // Even though the query ignores the profile, nothing is returned while no profile is
             // selected.
@@ -149,7 +149,7 @@ FROM DbFile WHERE " + extraWhereCriterion;
 
             return
                 GetObjects(
-                    query, r => dbFileCreator(r, this));
+                    query, r => dbFileCreator(r, this), parameters);
         }
 
         private string GetFilepath(ArtifactFileMode mode, string filepath)

@@ -44,9 +44,9 @@ namespace Fennetor.Api.DataModel
             return GetReader(casesDbConnection, query);
         }
 
-        protected static TableReader GetReader(DbConnection dbConnection, string query)
+        protected static TableReader GetReader(DbConnection dbConnection, string query, params object[] parameters)
         {
-            return TableReader.Create(dbConnection, query);
+            return TableReader.Create(dbConnection, query, parameters);
         }
 
         public abstract IEnumerable<ParsedObject> ProcessData();
@@ -128,18 +128,18 @@ namespace Fennetor.Api.DataModel
             return allProfileIds.Except(processedProfileIds).FirstOrDefault();
         }
 
-        protected IEnumerable<ParsedObject> GetObjects(string query, Func<DbDataReader, ParsedObject> transformation)
+        protected IEnumerable<ParsedObject> GetObjects(string query, Func<DbDataReader, ParsedObject> transformation, params object[] parameters)
         {
-            return GetObjects(this, this.casesDbConnection, query, transformation);
+            return GetObjects(this, this.casesDbConnection, query, transformation, parameters);
         }
 
         /// <summary>
         /// Lazy: the query runs on first enumeration and the reader is disposed when enumeration
         /// ends or is abandoned.
         /// </summary>
-        protected static IEnumerable<ParsedObject> GetObjects(Table table, DbConnection connection, string query, Func<DbDataReader, ParsedObject> transformation)
+        protected static IEnumerable<ParsedObject> GetObjects(Table table, DbConnection connection, string query, Func<DbDataReader, ParsedObject> transformation, params object[] parameters)
         {
-            using (var reader = Table.GetReader(connection, query))
+            using (var reader = Table.GetReader(connection, query, parameters))
             {
                 ParsedObject obj;
                 while (reader.GetNextValue(transformation, out obj))
@@ -189,10 +189,18 @@ namespace Fennetor.Api.DataModel
             {
             }
 
-            private TableReader(DbConnection dbConnection, string query)
+            private TableReader(DbConnection dbConnection, string query, object[] parameters)
             {
                 this.dbCommand = dbConnection.CreateCommand();
                 this.dbCommand.CommandText = query;
+                // The values fill the query's @p0, @p1, ... in order.
+                for (int i = 0; i < parameters.Length; i++)
+                {
+                    var parameter = this.dbCommand.CreateParameter();
+                    parameter.ParameterName = "@p" + i;
+                    parameter.Value = parameters[i];
+                    this.dbCommand.Parameters.Add(parameter);
+                }
                 this.reader = this.dbCommand.ExecuteReader();
             }
 
@@ -200,11 +208,11 @@ namespace Fennetor.Api.DataModel
             /// Any failure to create the command or run the query is caught and turns into a
             /// reader without rows instead of an exception.
             /// </summary>
-            public static TableReader Create(DbConnection dbConnection, string query)
+            public static TableReader Create(DbConnection dbConnection, string query, params object[] parameters)
             {
                 try
                 {
-                    return new TableReader(dbConnection, query);
+                    return new TableReader(dbConnection, query, parameters);
                 }
                 catch
                 {

@@ -10,7 +10,8 @@ namespace BradaLin.ICloud.MobileBackup
     using Newtonsoft.Json.Linq;
 
     /// <summary>
-    /// Signs in to iCloud and lists the devices that have backups, one entry per backup snapshot.
+    /// Signs in to iCloud and lists the devices that have backups, one entry per backup snapshot,
+    /// each also written to the log.
     /// </summary>
     public sealed class MobileBackupDownloader : AbstractDownloader
     {
@@ -65,6 +66,12 @@ namespace BradaLin.ICloud.MobileBackup
                     .ToList();
 
                 Log.LogMessage("Found {0} backup snapshots.", snapshots.Count);
+                foreach (var snapshot in snapshots)
+                {
+                    Log.LogMessage("Device {0} ({1}, iOS {2}, serial {3}, UDID {4}): snapshot {5}, {6} bytes, {7:u}",
+                        snapshot.DeviceName, snapshot.ProductType, snapshot.ProductVersion, snapshot.SerialNumber,
+                        snapshot.Udid, snapshot.SnapshotId, snapshot.Size, snapshot.LastModifiedUtc);
+                }
                 StatusAccumulator.SuccessItem();
                 Done();
                 return snapshots;

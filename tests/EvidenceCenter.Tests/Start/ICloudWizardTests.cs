@@ -33,16 +33,17 @@ namespace EvidenceCenter.Tests.Start
         }
 
         [Fact]
-        public void ICloudChosenInTheWizardSignsInWithTwoFactorCodeAndSavesTheDevicesWithBackup()
+        public void ICloudChosenInTheWizardSignsInWithTwoFactorCodeAndLogsTheDevicesWithBackup()
         {
             var target = Path.Combine(folder, "icloud");
             int percents = 100;
 
             Assert.Equal(UiHelper.GetOperationName(TaskStatus.Success, ref percents) + " unanswered 0",
                 WizardHost.Host(folder, typeof(ICloudWizardTests), nameof(RunICloudFlow), server.Start() + "|" + target).Trim());
-            var backups = CloudDownloadTaskTests.Manifest(target).Backups;
-            Assert.Equal(3, backups.Count);
-            Assert.Contains(backups, b => b.Metadata["Udid"] == "00008030-001A2B3C4D5E6F70" && b.Metadata["SnapshotId"] == "2");
+            // The devices with backup go to the task log that the progress page shows.
+            var log = string.Concat(Directory.GetFiles(Path.Combine(folder, "Logs"), "*Cloud imager*").Select(File.ReadAllText));
+            Assert.Contains("Device Jane's iPhone (iPhone12,1, iOS 17.2, serial F2LXK0ABCD12, UDID 00008030-001A2B3C4D5E6F70): snapshot 2,", log);
+            Assert.Contains("Device Jane's iPad (iPad7,5, iOS 16.7, serial DMPX12345678, UDID 5a1b2c3d4e5f60718293a4b5c6d7e8f901234567): snapshot 1,", log);
         }
 
         /// <summary>

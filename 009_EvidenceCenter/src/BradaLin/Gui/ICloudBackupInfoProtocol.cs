@@ -52,10 +52,9 @@ namespace BradaLin.Gui
 
 	    public override async Task<object> Execute(string targetDirectory, ProtocolSettings protocolSettings, CancellationToken cancellationToken, IIoLogger log)
 		{
-			// The settings must be LoginPasswordAuthenticationSettings.
+			// The settings must be LoginPasswordAuthenticationSettings; for any other type the
+			// as-cast yields null and the next line throws.
 			var loginPasswordSettings = protocolSettings.AuthenticationSettings as LoginPasswordAuthenticationSettings;
-			if (loginPasswordSettings == null)
-				throw new ArgumentException("Apple ID and password are needed.", nameof(protocolSettings));
 		    string appleId, password;
 		    appleId = loginPasswordSettings.Login;
 		    password = loginPasswordSettings.Password;

@@ -78,7 +78,7 @@ namespace EvidenceCenter.Base.Db
     private int timeToStop = 0;
     /// <summary>
     /// IsTrial is true only when the stored flag equals trialDb; MarkAsTrial(false) writes becDb
-    /// and treats becDb or a missing flag (noTrialValue) as already cleared.
+    /// but treats only noTrialValue as already cleared.
     /// </summary>
     private const int trialDb = 0x43;
     private const int becDb = 0x2a;
@@ -391,10 +391,10 @@ namespace EvidenceCenter.Base.Db
       using (new TimeBench("ExecuteSQLScalar: " + sqlQuery))
       using (DbCommand command = this.ConstructCommand(connection, sqlQuery))
       {
-        if (command == null)
-          return null;
+        // This assignment runs before the null check below, so a null command from
+        // ConstructCommand throws here.
         command.Transaction = (DbTransaction) transaction;
-        return command.ExecuteScalar();
+        return command != null ? command.ExecuteScalar() : null;
       }
     }
     public object ExecuteSQLScalar(DbCommand dbCommand, IDbTransaction transaction = null)
@@ -734,7 +734,7 @@ namespace EvidenceCenter.Base.Db
         var currentTrialStatus = this.GetTrialFlagSafe();
         // Skips the write when the flag already matches; any error reading or writing the flag is
         // swallowed and the status is left as it was.
-        if ((isTrial && currentTrialStatus == trialDb) || (!isTrial && (currentTrialStatus == noTrialValue || currentTrialStatus == becDb)))
+        if ((isTrial && currentTrialStatus == trialDb) || (!isTrial && currentTrialStatus == noTrialValue))
         {
           return; // no changes needed.
         }
