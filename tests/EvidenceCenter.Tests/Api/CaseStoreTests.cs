@@ -8,6 +8,7 @@ using EvidenceCenter.Base.Db;
 using EvidenceCenter.Base.Db.Sqlite;
 using Fennetor.Api;
 using Fennetor.Api.DataModel;
+using EvidenceCenter.Tests.Start;
 using Xunit;
 
 namespace EvidenceCenter.Tests.Api
@@ -15,21 +16,6 @@ namespace EvidenceCenter.Tests.Api
     /// <summary>Case stores are created from the shipped schema, written through the queue and read by DataContext.</summary>
     public class CaseStoreTests : IDisposable
     {
-        private sealed class Features : IFeaturesManager
-        {
-            public bool IsConfigurationValid { get { return true; } }
-            public bool IsReadOnly { get { return false; } }
-            public bool IsPortable { get { return false; } }
-            public bool IsTrial { get { return false; } }
-            public bool IsTrialFeatureFile { get { return false; } }
-            public string CustomerName { get { return "test"; } }
-            public string RegistrationKey { get { return "test"; } }
-            public string FeatureFilePath { get { return null; } }
-            public bool HasFeature(string featureName) { return false; }
-            public string GetFeatureStrValue(string featureName) { return null; }
-            public DateTime GetFeatureDateTimeValue(string featureName) { return DateTime.MaxValue; }
-        }
-
         private readonly string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
 
         public CaseStoreTests()
@@ -39,7 +25,7 @@ namespace EvidenceCenter.Tests.Api
             // The app data root is shared with other tests and kept; only the model and case folders are this test's.
             Fennetor.IO.Configuration.InitializeAppLayer(Fennetor.IO.Configuration.AppDataRootDir ?? Path.GetTempPath(), modelRoot, false);
             Fennetor.IO.Configuration.InitializeCaseDataLayer(folder, null, false);
-            ApplicationEnvironment.FeaturesManager = new Features();
+            ApplicationEnvironment.FeaturesManager = new WizardHost.Features();
             ApplicationEnvironment.GlobalLog = new DummyLogger();
         }
 

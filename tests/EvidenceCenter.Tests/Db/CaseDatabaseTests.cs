@@ -9,6 +9,7 @@ using EvidenceCenter.Base;
 using EvidenceCenter.Base.Db;
 using EvidenceCenter.Base.Db.Counts;
 using EvidenceCenter.Base.Db.Sqlite;
+using EvidenceCenter.Tests.Start;
 using Xunit;
 
 namespace EvidenceCenter.Tests.Db
@@ -26,7 +27,7 @@ namespace EvidenceCenter.Tests.Db
             Fennetor.IO.Configuration.InitializeAppLayer(caseFolder, ModelRoot, false);
             Fennetor.IO.Configuration.InitializeCaseDataLayer(caseFolder, null, false);
             ApplicationEnvironment.GlobalLog = new DummyLogger();
-            ApplicationEnvironment.FeaturesManager = new Licence();
+            ApplicationEnvironment.FeaturesManager = new WizardHost.Features();
             ApplicationEnvironment.CurrentCase = new Case();
         }
 
@@ -195,21 +196,6 @@ namespace EvidenceCenter.Tests.Db
             {
                 return new ProfileRow(reader.GetIntValue("DataTypeInfoId"), reader.GetIntValue("Status")) { Id = reader.GetIntValue("Id") };
             }
-        }
-
-        private sealed class Licence : IFeaturesManager
-        {
-            public bool IsConfigurationValid { get { return true; } }
-            public bool IsReadOnly { get { return false; } }
-            public bool IsPortable { get { return false; } }
-            public bool IsTrial { get { return false; } }
-            public bool IsTrialFeatureFile { get { return false; } }
-            public string CustomerName { get { return "test"; } }
-            public string RegistrationKey { get { return ""; } }
-            public string FeatureFilePath { get { return ""; } }
-            public bool HasFeature(string featureName) { return false; }
-            public string GetFeatureStrValue(string featureName) { return null; }
-            public DateTime GetFeatureDateTimeValue(string featureName) { return DateTime.MinValue; }
         }
 
         private sealed class Case : ICase

@@ -11,6 +11,7 @@ using EvidenceCenter.Acquisition.DiskImager;
 using EvidenceCenter.Base;
 using EvidenceCenter.DataModel;
 using EvidenceCenter.Forms.Acquisition;
+using EvidenceCenter.Tests.Start;
 using Fennetor.IO.Driver.Physical;
 using Xunit;
 
@@ -103,24 +104,9 @@ namespace EvidenceCenter.Tests.Disk
 
         private List<string> Acquire(string output, DiskImageWriteFormat format, long split, int cancelAfterMs, string drive = @"\\.\PHYSICALDRIVE0")
         {
-            var start = new ProcessStartInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TaskHost.exe"),
-                string.Join(" ", new[] { "EvidenceCenter.Tests.dll", typeof(DiskAcquisitionTests).FullName, nameof(RunAcquisition),
-                    folder, drive, Path.Combine(folder, output), format.ToString(), split.ToString(), cancelAfterMs.ToString() }
-                    // Mono splits the command line as a shell does: a backslash inside quotes escapes the next one.
-                    .Select(a => "\"" + (Type.GetType("Mono.Runtime") != null ? a.Replace("\\", "\\\\") : a) + "\"")))
-            {
-                UseShellExecute = false,
-                RedirectStandardOutput = true,
-                WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory
-            };
-            start.EnvironmentVariables[PhysicalDiskSettings.DisksVariable] = Path.Combine(folder, "disk.img");
-            using (var host = Process.Start(start))
-            {
-                var text = host.StandardOutput.ReadToEndAsync();
-                Assert.True(host.WaitForExit(120000), "TaskHost did not end");
-                Assert.True(host.ExitCode == 0, text.Result);
-                return text.Result.Split(new[] { '\n', '\r' }, StringSplitOptions.RemoveEmptyEntries).ToList();
-            }
+            return WizardHost.Host(folder, typeof(DiskAcquisitionTests), nameof(RunAcquisition),
+                    folder, drive, Path.Combine(folder, output), format.ToString(), split.ToString(), cancelAfterMs.ToString())
+                .Split(new[] { '\n', '\r' }, StringSplitOptions.RemoveEmptyEntries).ToList();
         }
 
         /// <summary>

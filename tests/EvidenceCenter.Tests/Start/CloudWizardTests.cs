@@ -51,6 +51,10 @@ namespace EvidenceCenter.Tests.Start
             Assert.Equal(File.ReadAllBytes(Drive("notes.txt")), File.ReadAllBytes(saved["notes.txt"].FilePath));
             Assert.Equal(File.ReadAllBytes(Drive("report.csv")), File.ReadAllBytes(saved["report.csv"].FilePath));
             Assert.Equal(File.ReadAllBytes(Drive("Budget")), File.ReadAllBytes(saved["Budget.xlsx"].FilePath));
+            // The file's comment and its reply are notes on that file.
+            var notes = Manifest(target).Notes;
+            Assert.Equal(saved["notes.txt"].Id, notes.Single(n => n.Body == "Which room exactly?").CloudFileId);
+            Assert.Equal(saved["notes.txt"].Id, notes.Single(n => n.Body == "Room 4, second floor.").CloudFileId);
         }
 
         [Fact]

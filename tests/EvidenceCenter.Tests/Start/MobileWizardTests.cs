@@ -54,9 +54,11 @@ namespace EvidenceCenter.Tests.Start
         {
             var backup = Source("phone.bin", 200 * 1024);
             var output = Path.Combine(folder, "out", "phone.ab");
-            using (new PhoneOnUsb(o => o.BackupFile = backup))
+            using (var usb = new PhoneOnUsb(o => o.BackupFile = backup))
             {
                 Assert.Equal(Success(), WizardHost.Host(folder, typeof(MobileWizardTests), nameof(RunAndroidFlow), output).Trim());
+                // What was unticked in the advanced dialog reaches the phone through the worker process.
+                Assert.Equal(new[] { "-noapk", "-noshared", "-all", "-system" }, usb.Phone.LastBackupArguments);
             }
             Assert.Equal(File.ReadAllBytes(backup), File.ReadAllBytes(output));
         }
@@ -81,18 +83,36 @@ namespace EvidenceCenter.Tests.Start
             }
         }
 
-        /// <summary>Mobile, Android, the listed phone, ADB backup to output, Next.</summary>
+        /// <summary>
+        /// Mobile, Android, the listed phone, ADB backup to output, apps and the memory card unticked
+        /// in the advanced dialog, Next.
+        /// </summary>
         public static string RunAndroidFlow(string output)
         {
+            var asked = false;
+            var chosen = false;
             return RunFlow("btAndroidDevice", (wizard, page, open) =>
             {
-                var phone = ListedDevice(page);
-                if (phone == null)
-                    return;
-                phone.Selected = true;
-                UiTestEnvironment.Find<RadRadioButton>(page, "rbAdbBackup").IsChecked = true;
-                UiTestEnvironment.Find<Control>(page, "tbImagePath").Text = output;
-                wizard.GetWizardButton(WizardButtons.Next).PerformClick();
+                var dialog = open.OfType<AdvanceAdbBackupOptionsDialog>().SingleOrDefault();
+                if (dialog != null)
+                {
+                    UiTestEnvironment.Find<RadCheckBox>(dialog, "cbCopyApk").Checked = false;
+                    UiTestEnvironment.Find<RadCheckBox>(dialog, "cbCopySd").Checked = false;
+                    chosen = true;
+                    UiTestEnvironment.Find<RadButton>(dialog, "btOK").PerformClick();
+                }
+                else if (open.Length == 1 && chosen)
+                {
+                    wizard.GetWizardButton(WizardButtons.Next).PerformClick();
+                }
+                else if (open.Length == 1 && !asked && ListedDevice(page) != null)
+                {
+                    asked = true;
+                    ListedDevice(page).Selected = true;
+                    UiTestEnvironment.Find<RadRadioButton>(page, "rbAdbBackup").IsChecked = true;
+                    UiTestEnvironment.Find<Control>(page, "tbImagePath").Text = output;
+                    ClickLater(page, "llAdbBackupAdvanceOptions");
+                }
             });
         }
 
@@ -127,11 +147,16 @@ namespace EvidenceCenter.Tests.Start
                     ListedDevice(page).Selected = true;
                     UiTestEnvironment.Find<RadRadioButton>(page, "rbDdBackup").IsChecked = true;
                     UiTestEnvironment.Find<Control>(page, "tbImagePath").Text = output;
-                    // The dialog is modal: opened after this tick returns.
-                    var link = UiTestEnvironment.Find<Control>(page, "llDdBackupAdvanceOptions");
-                    page.BeginInvoke((Action)(() => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(link, new object[] { EventArgs.Empty })));
+                    ClickLater(page, "llDdBackupAdvanceOptions");
                 }
             });
+        }
+
+        /// <summary>Clicks the link after this tick returns, since the dialog it opens is modal.</summary>
+        private static void ClickLater(Control page, string name)
+        {
+            var link = UiTestEnvironment.Find<Control>(page, name);
+            page.BeginInvoke((Action)(() => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(link, new object[] { EventArgs.Empty })));
         }
 
         /// <summary>Mobile, Apple, the listed iPhone, the destination folder, Next.</summary>

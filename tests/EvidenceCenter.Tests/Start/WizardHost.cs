@@ -17,11 +17,13 @@ namespace EvidenceCenter.Tests.Start
 {
     /// <summary>
     /// Runs Main's steps behind the licence gate in TaskHost.exe (beside ApplicationClient.exe),
-    /// since start sets process-wide state, and drives the forms of its message loop.
+    /// since start sets process-wide state, and drives the forms of its message loop. Holds the
+    /// tests' one TaskHost launcher and licence double.
     /// </summary>
     internal static class WizardHost
     {
-        private sealed class Features : IFeaturesManager
+        /// <summary>The stand-in licence that tests set behind the gate.</summary>
+        internal sealed class Features : IFeaturesManager
         {
             public bool IsConfigurationValid { get { return true; } }
             public bool IsReadOnly { get { return true; } }
@@ -40,10 +42,12 @@ namespace EvidenceCenter.Tests.Start
         /// Runs a public static method of type in TaskHost.exe with the app data root (portable) and
         /// the stand-in physical disk (disk.img) in folder; returns what it printed.
         /// </summary>
-        public static string Host(string folder, Type type, string method, string argument = "")
+        public static string Host(string folder, Type type, string method, params string[] arguments)
         {
             var start = new ProcessStartInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TaskHost.exe"),
-                "EvidenceCenter.Tests.dll " + type.FullName + " " + method + " \"" + argument + "\"")
+                string.Join(" ", new[] { "EvidenceCenter.Tests.dll", type.FullName, method }.Concat(arguments.DefaultIfEmpty(""))
+                    // Mono splits the command line as a shell does: a backslash inside quotes escapes the next one.
+                    .Select(a => "\"" + (Type.GetType("Mono.Runtime") != null ? a.Replace("\\", "\\\\") : a) + "\"")))
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true,

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Threading;
 using EvidenceCenter.ApplicationClient;
 using EvidenceCenter.Base;
+using EvidenceCenter.Tests.Start;
 using ProtoBuf;
 using Xunit;
 
@@ -78,22 +79,8 @@ namespace EvidenceCenter.Tests.Tasks
 
         static List<string> RunInHost(string method, params string[] arguments)
         {
-            var folder = AppDomain.CurrentDomain.BaseDirectory;
-            var start = new ProcessStartInfo(Path.Combine(folder, "TaskHost.exe"),
-                string.Join(" ", new[] { "EvidenceCenter.Tests.dll", typeof(WorkerProcessTests).FullName, method }.Concat(arguments).Select(a => "\"" + a + "\"")))
-            {
-                UseShellExecute = false,
-                RedirectStandardOutput = true,
-                WorkingDirectory = folder
-            };
-            using (var host = Process.Start(start))
-            {
-                var output = host.StandardOutput.ReadToEndAsync();
-                Assert.True(host.WaitForExit(90000), "TaskHost did not end");
-                var lines = output.Result.Split(new[] { '\n', '\r' }, StringSplitOptions.RemoveEmptyEntries).ToList();
-                Assert.True(host.ExitCode == 0, output.Result);
-                return lines;
-            }
+            return WizardHost.Host(AppDomain.CurrentDomain.BaseDirectory, typeof(WorkerProcessTests), method, arguments)
+                .Split(new[] { '\n', '\r' }, StringSplitOptions.RemoveEmptyEntries).ToList();
         }
 
         sealed class FlagCancelable : ICancelable
