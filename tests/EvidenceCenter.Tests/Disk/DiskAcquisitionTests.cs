@@ -68,8 +68,8 @@ namespace EvidenceCenter.Tests.Disk
                 ewf.Close();
             }
             // The header value the writer sets, as ewfinfo (ewf-tools) reads it back.
-            var info = Process.Start(new ProcessStartInfo("ewfinfo", Path.Combine(folder, "out.E01")) { UseShellExecute = false, RedirectStandardOutput = true });
-            Assert.Contains("Software version used:\t" + BrandManager.ProductVersionWithBuild + "\n", info.StandardOutput.ReadToEnd());
+            using (var info = Process.Start(new ProcessStartInfo("ewfinfo", Path.Combine(folder, "out.E01")) { UseShellExecute = false, RedirectStandardOutput = true }))
+                Assert.Contains("Software version used:\t" + BrandManager.ProductVersionWithBuild + "\n", info.StandardOutput.ReadToEnd());
         }
 
         [Fact]

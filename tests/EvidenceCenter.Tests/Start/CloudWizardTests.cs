@@ -45,16 +45,15 @@ namespace EvidenceCenter.Tests.Start
         {
             Assert.Equal(Success(), WizardHost.Host(folder, typeof(CloudWizardTests), nameof(RunDriveFlow), server.Start()).Trim());
 
-            var target = Path.Combine(folder, "cloud");
-            var saved = Manifest(target).Files.ToDictionary(f => Path.GetFileName(f.FilePath));
+            var image = Manifest(Path.Combine(folder, "cloud"));
+            var saved = image.Files.ToDictionary(f => Path.GetFileName(f.FilePath));
             Assert.Equal(new[] { "Budget.xlsx", "notes.txt", "report.csv" }, saved.Keys.OrderBy(n => n, StringComparer.Ordinal));
             Assert.Equal(File.ReadAllBytes(Drive("notes.txt")), File.ReadAllBytes(saved["notes.txt"].FilePath));
             Assert.Equal(File.ReadAllBytes(Drive("report.csv")), File.ReadAllBytes(saved["report.csv"].FilePath));
             Assert.Equal(File.ReadAllBytes(Drive("Budget")), File.ReadAllBytes(saved["Budget.xlsx"].FilePath));
             // The file's comment and its reply are notes on that file.
-            var notes = Manifest(target).Notes;
-            Assert.Equal(saved["notes.txt"].Id, notes.Single(n => n.Body == "Which room exactly?").CloudFileId);
-            Assert.Equal(saved["notes.txt"].Id, notes.Single(n => n.Body == "Room 4, second floor.").CloudFileId);
+            Assert.Equal(saved["notes.txt"].Id, image.Notes.Single(n => n.Body == "Which room exactly?").CloudFileId);
+            Assert.Equal(saved["notes.txt"].Id, image.Notes.Single(n => n.Body == "Room 4, second floor.").CloudFileId);
         }
 
         [Fact]
