@@ -7,10 +7,6 @@ namespace Fennetor.Api
 	/// </summary>
 	public static class FieldsExtender
 	{
-		/// <summary>
-		/// The list includes FileExtension and FileArtifactType alongside the date and time fields,
-		/// so they are treated as dates too.
-		/// </summary>
 		public static bool IsDateField(this Fields fieldType)        
 		{
 			return fieldType == Fields.ConversationUtcTime ||
@@ -44,8 +40,8 @@ namespace Fennetor.Api
 			       fieldType == Fields.ContactAuthRequestSentTimestamp ||
 			       fieldType == Fields.ContactAvatarTimestamp ||
 			       fieldType == Fields.ContactRegistrationTime ||
-			       fieldType == Fields.FileExtension ||
-			       fieldType == Fields.FileArtifactType ||
+			       fieldType == Fields.VoiceMailTimeUtc ||
+			       fieldType == Fields.AppInstallationTime ||
 			       fieldType == Fields.FileModificationTime ||
 			       fieldType == Fields.FileCreationTime ||
 			       fieldType == Fields.FileAccessTime ||

@@ -709,14 +709,15 @@ public sealed class FeaturesManager : EvidenceCenter.Base.IFeaturesManager
 							}
 						}
 						// The legacy key is replaced by both newer expiration keys with the same
-						// value. If the file also contains either newer key, Add throws, and
-						// through SafeCheckFileValid the whole configuration counts as invalid.
+						// value. A newer key the file holds itself is kept.
 						if (featuresMap.ContainsKey(FeatureExpiration))
 						{
 							String exp = featuresMap[FeatureExpiration];
 							featuresMap.Remove(FeatureExpiration);
-							featuresMap.Add(FeatureSupportExpiration, exp);
-							featuresMap.Add(FeatureLicenseExpiration, exp);
+							if (!featuresMap.ContainsKey(FeatureSupportExpiration))
+								featuresMap.Add(FeatureSupportExpiration, exp);
+							if (!featuresMap.ContainsKey(FeatureLicenseExpiration))
+								featuresMap.Add(FeatureLicenseExpiration, exp);
 						}
 					}
 				}

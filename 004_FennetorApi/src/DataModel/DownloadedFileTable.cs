@@ -51,9 +51,7 @@ namespace Fennetor.Api.DataModel
             po.AddProperty(Fields.DownloadedFilename, reader.GetTypedValue<string>("Name"));
             po.AddProperty(Fields.DownloadTarget, reader.GetTypedValue<string>("Target"));
             po.AddProperty(Fields.UrlReferrer, reader.GetTypedValue<string>("RefererUrl"));
-            // The size is read as an int here, while DbFileTable stores file size as a nullable
-            // double.
-            po.AddProperty(Fields.FileSizeInBytes, reader.GetIntValue("Size"));
+            po.AddProperty(Fields.FileSizeInBytes, (double?)reader.GetTypedValue<long>("Size"));
             po.AddProperty(Fields.DownloadStartTimeUtc, reader.GetDateTimeUtcValue("StartTimeUtc"));
             po.AddProperty(Fields.DownloadFinishTimeUtc, reader.GetDateTimeUtcValue("EndTimeUtc"));
             return po;

@@ -183,9 +183,9 @@ namespace EvidenceCenter.CarverEngine.Data
             }
             else
             {
-                // In non-solid mode, offset 0 or below returns a zero-filled array of the
+                // In non-solid mode, a negative offset returns a zero-filled array of the
                 // requested length, not data.
-                if (offset <= 0)
+                if (offset < 0)
                 {
                     return new byte[length];
                 }

@@ -121,6 +121,26 @@ namespace EvidenceCenter.Tests.Api
         }
 
         [Fact]
+        public void ADownloadOverTwoGigabytesKeepsItsSizeAndTheTablesAfterIt()
+        {
+            Build("cases.db", CasesTables,
+                "INSERT INTO Profile VALUES (1, 8, 2)",
+                "INSERT INTO DownloadedFile (Id, ProfileId, Name, Size) VALUES (1, 1, 'disk.iso', 5000000000)",
+                "INSERT INTO NoteEntry (Id, ProfileId, Title, AttachmentCount) VALUES (1, 1, 'Later', 0)");
+            Build("mail.db", MailTables);
+
+            using (var context = new DataContext(folder, new DummyLogger()))
+            {
+                var profile = ReadAll(context, c => c.CurrentProfileData).Single();
+
+                Assert.Equal(new[] { "DownloadedFile", "NoteEntry" }, profile.Select(o => Value(o, Fields.TableName)));
+                long size;
+                Assert.True(profile[0].GetLongValue(Fields.FileSizeInBytes, out size));
+                Assert.Equal(5000000000L, size);
+            }
+        }
+
+        [Fact]
         public void AMissingTableOrAnotherProfilesFoldersDoNotSpoilAProfile()
         {
             Build("cases.db", CasesTables.Where(t => !t.StartsWith("Url(")),

@@ -1,12 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using EvidenceCenter.Acquisition;
 using EvidenceCenter.Base;
 using EvidenceCenter.CarverEngine;
 using EvidenceCenter.CarverEngine.Analyzers;
 using EvidenceCenter.CarverEngine.Base;
+using EvidenceCenter.CarverEngine.Data;
 using Xunit;
 
 namespace EvidenceCenter.Tests.Carving
@@ -83,6 +85,29 @@ namespace EvidenceCenter.Tests.Carving
                 new HeaderCarver(new[] { PdfHeader }, 4096, "pdf"));
 
             Assert.Equal(new[] { Tuple.Create("jpg", 2L * MiB - 100, 402L), Tuple.Create("pdf", (long)size - 100, 100L) }, found);
+        }
+
+        [Fact]
+        public void BlockByBlockAccumulatorGivesTheFirstBytesAtOffsetZero()
+        {
+            string path = Path.GetTempFileName();
+            try
+            {
+                File.WriteAllBytes(path, JpegHeader.Concat(new byte[MiB]).ToArray());
+                byte[] first = null;
+                using (var file = Fennetor.IO.FileStream.Create(path))
+                using (var source = new DataSource(file, new TokenBasedCancellation(new CancellationTokenSource()), new DummyLogger()))
+                using (var accumulator = new DataAccumulator(source, new DummyLogger(), false))
+                {
+                    source.DataAvailable += (s, e) => first = first ?? accumulator.GetDataCopy(0, JpegHeader.Length);
+                    Assert.True(source.Start());
+                }
+                Assert.Equal(JpegHeader, first);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
         }
     }
 }

@@ -52,6 +52,17 @@ namespace EvidenceCenter.Tests.IO
         }
 
         [Fact]
+        public void SplitRawImageReadsEveryPartUpToTheNineHundredNinetyNinth()
+        {
+            WriteParts(Enumerable.Repeat(1, 999).ToArray());
+            using (var image = new ImageHandle(Path.Combine(folder, "disk.001")))
+            {
+                Assert.True(image.Open());
+                Assert.Equal(999, image.Size());
+            }
+        }
+
+        [Fact]
         public void PhysicalDriveNameReadsTheConfiguredImage()
         {
             var all = WriteParts(4096);

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Text;
 using EvidenceCenter.NativePlistParsing;
 using Fennetor.IO.UFED;
 using Xunit;
@@ -45,6 +47,62 @@ namespace EvidenceCenter.Tests.IO
 
             AssertSample(PlistReader.ReadPlist(binary));
             AssertSample(PlistReader.ReadPlist(xml));
+        }
+
+        private static byte[] BigEndian(long value, int size)
+        {
+            var bytes = BitConverter.GetBytes(value).Take(size).ToArray();
+            Array.Reverse(bytes);
+            return bytes;
+        }
+
+        /// <summary>
+        /// A binary plist of {"big": 5000000000, "half": 1.5 as a 4-byte real, "list": 70,000 times 7},
+        /// with 4-byte offsets and references, so the list's count takes a 4-byte int.
+        /// </summary>
+        private static byte[] WideBinaryPlist()
+        {
+            Func<string, byte[]> ascii = text => new[] { (byte)(0x50 | text.Length) }.Concat(Encoding.ASCII.GetBytes(text)).ToArray();
+            var half = BitConverter.GetBytes(1.5f);
+            Array.Reverse(half);
+            var objects = new List<byte[]>
+            {
+                new byte[] { 0xD3 }.Concat(new long[] { 1, 2, 3, 4, 5, 6 }.SelectMany(r => BigEndian(r, 4))).ToArray(),
+                ascii("big"), ascii("half"), ascii("list"),
+                new byte[] { 0x13 }.Concat(BigEndian(5000000000, 8)).ToArray(),
+                new byte[] { 0x22 }.Concat(half).ToArray(),
+                new byte[] { 0xAF, 0x12 }.Concat(BigEndian(70000, 4)).Concat(Enumerable.Repeat(BigEndian(7, 4), 70000).SelectMany(r => r)).ToArray(),
+                new byte[] { 0x10, 0x07 },
+            };
+            var file = new List<byte>(Encoding.ASCII.GetBytes("bplist00"));
+            var offsets = new List<byte>();
+            foreach (var item in objects)
+            {
+                offsets.AddRange(BigEndian(file.Count, 4));
+                file.AddRange(item);
+            }
+            long table = file.Count;
+            file.AddRange(offsets);
+            file.AddRange(new byte[] { 0, 0, 0, 0, 0, 0, 4, 4 });
+            file.AddRange(BigEndian(objects.Count, 8).Concat(BigEndian(0, 8)).Concat(BigEndian(table, 8)));
+            return file.ToArray();
+        }
+
+        [Fact]
+        public void WideIntegersFourByteRealsAndLongContainersReadWhole()
+        {
+            string binary = Path.Combine(folder, "wide.plist");
+            File.WriteAllBytes(binary, WideBinaryPlist());
+            string xml = Path.Combine(folder, "wide.xml");
+            File.WriteAllText(xml, XmlPlist.Replace("<integer>42</integer>", "<integer>1099511627776</integer>"));
+
+            var dict = Assert.IsType<Dictionary<string, object>>(PlistReader.ReadPlist(binary));
+            Assert.Equal(5000000000L, dict["big"]);
+            Assert.Equal(1.5, dict["half"]);
+            var list = Assert.IsType<List<object>>(dict["list"]);
+            Assert.Equal(70000, list.Count);
+            Assert.Equal(7, list[69999]);
+            Assert.Equal(1099511627776L, ((Dictionary<string, object>)PlistReader.ReadPlist(xml))["count"]);
         }
 
         [Fact]

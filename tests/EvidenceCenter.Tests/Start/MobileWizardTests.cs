@@ -67,19 +67,30 @@ namespace EvidenceCenter.Tests.Start
         public void RootedDdOfTwoPartitionsChosenInTheWizardGivesTheirImages()
         {
             var partitions = new[] { Source("boot", 64 * 1024), Source("system", 32 * 1024), Source("userdata", 48 * 1024) };
-            var output = Path.Combine(folder, "out", "phone.belkaml");
+            // The .ab typed first becomes .belkaml once dd is chosen, in the file name only.
+            var output = Path.Combine(folder, "j.abbott", "phone.ab");
             using (var usb = new PhoneOnUsb(o =>
             {
                 o.Rooted = true;
                 o.Partitions.AddRange(partitions.Select(p => new KeyValuePair<string, string>(Path.GetFileName(p), p)));
             }))
             {
-                Assert.Equal(Success(), WizardHost.Host(folder, typeof(MobileWizardTests), nameof(RunRootedDdFlow), output).Trim());
-                var images = Path.Combine(folder, "out", usb.Phone.Options.Serial + "-mmcblk0p");
+                Assert.Equal(Success(), WizardHost.Host(folder, typeof(MobileWizardTests), nameof(RunRootedDdFlow), output, "p1 p3").Trim());
+                var images = Path.Combine(folder, "j.abbott", usb.Phone.Options.Serial + "-mmcblk0p");
                 Assert.Equal(File.ReadAllBytes(partitions[0]), File.ReadAllBytes(images + "1.dd"));
                 Assert.Equal(File.ReadAllBytes(partitions[2]), File.ReadAllBytes(images + "3.dd"));
                 Assert.False(File.Exists(images + "2.dd"));
-                Assert.True(File.Exists(output));
+                Assert.True(File.Exists(Path.ChangeExtension(output, ".belkaml")));
+            }
+        }
+
+        [Fact]
+        public void RootedDdOfAPhoneThatListsNoPartitionsEndsFailed()
+        {
+            using (new PhoneOnUsb(o => o.Rooted = true))
+            {
+                int percents = 0;
+                Assert.Equal(UiHelper.GetOperationName(TaskStatus.Failed, ref percents), WizardHost.Host(folder, typeof(MobileWizardTests), nameof(RunRootedDdFlow), Path.Combine(folder, "out", "phone.belkaml"), "").Trim());
             }
         }
 
@@ -117,10 +128,11 @@ namespace EvidenceCenter.Tests.Start
         }
 
         /// <summary>
-        /// Mobile, Android, the listed rooted phone, dd backup to output, its partitions in the
-        /// advanced dialog with only the first and third ticked, Next.
+        /// Mobile, Android, the listed rooted phone, output, dd backup, its partitions in the
+        /// advanced dialog with only those ending in one of the space-separated ticked
+        /// (none: the dialog is not opened), Next.
         /// </summary>
-        public static string RunRootedDdFlow(string output)
+        public static string RunRootedDdFlow(string output, string ticked)
         {
             var asked = false;
             var chosen = false;
@@ -133,7 +145,7 @@ namespace EvidenceCenter.Tests.Start
                     if (items.Count == 0)
                         return;
                     // In tree order: the disk first, then its partitions.
-                    items.ForEach(i => i.ToggleState = i.ShortPath.EndsWith("p1") || i.ShortPath.EndsWith("p3") ? ToggleState.On : ToggleState.Off);
+                    items.ForEach(i => i.ToggleState = ticked.Split(' ').Any(i.ShortPath.EndsWith) ? ToggleState.On : ToggleState.Off);
                     chosen = true;
                     UiTestEnvironment.Find<RadButton>(dialog, "btOK").PerformClick();
                 }
@@ -145,9 +157,12 @@ namespace EvidenceCenter.Tests.Start
                 {
                     asked = true;
                     ListedDevice(page).Selected = true;
-                    UiTestEnvironment.Find<RadRadioButton>(page, "rbDdBackup").IsChecked = true;
                     UiTestEnvironment.Find<Control>(page, "tbImagePath").Text = output;
-                    ClickLater(page, "llDdBackupAdvanceOptions");
+                    UiTestEnvironment.Find<RadRadioButton>(page, "rbDdBackup").IsChecked = true;
+                    if (ticked.Length == 0)
+                        wizard.GetWizardButton(WizardButtons.Next).PerformClick();
+                    else
+                        ClickLater(page, "llDdBackupAdvanceOptions");
                 }
             });
         }

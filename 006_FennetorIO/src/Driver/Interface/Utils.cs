@@ -416,7 +416,7 @@ namespace Fennetor.IO.Driver.Interface
 
         /// <summary>
         /// Collects consecutive segments and stops at the first gap. A numeric extension such as
-        /// "001" probes "002", "003" and so on, up to 998. Any other extension, such as "dd",
+        /// "001" probes "002", "003" and so on, up to 999. Any other extension, such as "dd",
         /// probes "img(2).dd", "img(3).dd" and so on. With no extension, only the given path is
         /// returned.
         /// </summary>
@@ -451,7 +451,7 @@ namespace Fennetor.IO.Driver.Interface
             }
             else
             {
-                for (int i = extNumber + 1; i < MAX_NUMBER_OF_RAW_IMAGE_PARTS; i++)
+                for (int i = extNumber + 1; i <= MAX_NUMBER_OF_RAW_IMAGE_PARTS; i++)
                 {
                     string filepath = Path.Combine(dir, string.Format(CultureInfo.InvariantCulture, "{0}.{1}", fileName, i.ToString("000")));
                     if (!System.IO.File.Exists(filepath))

@@ -428,9 +428,7 @@ namespace EvidenceCenter.NativePlistParsing
                 case "string":
                     return node.InnerText;
                 case "integer":
-                    // Integers are Int32. A value outside that range throws, and the whole plist
-                    // reads as null.
-                    return Convert.ToInt32(node.InnerText, NumberFormatInfo.InvariantInfo);
+                    return IntOrLong(Convert.ToInt64(node.InnerText, NumberFormatInfo.InvariantInfo));
                 case "real":
                     return Convert.ToDouble(node.InnerText, NumberFormatInfo.InvariantInfo);
                 case "false":
@@ -552,11 +550,6 @@ namespace EvidenceCenter.NativePlistParsing
 
             count = GetCount(objectTable, offsetTable[objRef], out refStartPosition);
 
-            // GetCount's end position is replaced. Below 15, references follow the marker byte.
-            // Otherwise they follow the marker, the int header and the count's minimal byte width.
-            // Example: count 20 needs one byte, so references start at offset + 3.
-            refStartPosition = count < 15 ? offsetTable[objRef] + 1 : offsetTable[objRef] + 2 + RegulateNullBytes(BitConverter.GetBytes(count), 1).Length;
-
             // The list holds count key references followed by count value references.
             for (int i = refStartPosition; i < refStartPosition + (count * 2 * objRefSize); i += objRefSize)
             {
@@ -593,16 +586,6 @@ namespace EvidenceCenter.NativePlistParsing
 
             count = GetCount(objectTable, offsetTable[objRef], out refStartPosition);
 
-            // Same reference-start rule as ParseBinaryDictionary.
-            if (count < 15)
-            {
-                refStartPosition = offsetTable[objRef] + 1;
-            }
-            else
-            {
-                refStartPosition = offsetTable[objRef] + 2 + RegulateNullBytes(BitConverter.GetBytes(count), 1).Length;
-            }
-
             for (int i = refStartPosition; i < refStartPosition + count * objRefSize; i += objRefSize)
             {
                 byte[] refBuffer = ByteArrayHelper.GetSubArray(objectTable, i, i + objRefSize - 1);
@@ -635,7 +618,7 @@ namespace EvidenceCenter.NativePlistParsing
             }
             else
             {
-                count = (int)ParseBinaryInt(objectTable, bytePosition + 1, out newBytePosition);
+                count = Convert.ToInt32(ParseBinaryInt(objectTable, bytePosition + 1, out newBytePosition));
             }
             return count;
         }
@@ -756,8 +739,7 @@ namespace EvidenceCenter.NativePlistParsing
         }
 
         /// <summary>
-        /// Byte count is 2 raised to the low nibble: 0x10 means one byte, 0x13 means eight. Bytes
-        /// are made little-endian for ToInt32, so only the four low-order bytes reach the result.
+        /// Byte count is 2 raised to the low nibble: 0x10 means one byte, 0x13 means eight.
         /// </summary>
         private object ParseBinaryInt(byte[] objectTable, int headerPosition, out int newHeaderPosition)
         {
@@ -767,7 +749,13 @@ namespace EvidenceCenter.NativePlistParsing
             Array.Reverse(buffer);
             // Just past the integer's data bytes.
             newHeaderPosition = headerPosition + byteCount + 1;
-            return BitConverter.ToInt32(RegulateNullBytes(buffer, 4), 0);
+            return IntOrLong(BitConverter.ToInt64(RegulateNullBytes(buffer, 8), 0));
+        }
+
+        /// <summary>An int where the value fits one, a long otherwise.</summary>
+        private static object IntOrLong(long value)
+        {
+            return value >= int.MinValue && value <= int.MaxValue ? (object)(int)value : value;
         }
 
         private object ParseBinaryReal(byte[] objectTable, int headerPosition)
@@ -777,6 +765,7 @@ namespace EvidenceCenter.NativePlistParsing
             byte[] buffer = ByteArrayHelper.GetSubArray(objectTable, headerPosition + 1, byteCount + headerPosition + 1 - 1);
             Array.Reverse(buffer);
 
+            if (byteCount == 4) return (double)BitConverter.ToSingle(buffer, 0);
             return BitConverter.ToDouble(RegulateNullBytes(buffer, 8), 0);
         }
 

@@ -62,6 +62,7 @@ namespace EvidenceCenter.Acquisition
                             // multibyte character would decode that character wrongly.
                             reader.BaseStream.Seek(_currentFileSize, SeekOrigin.Begin);
                             var text = reader.ReadToEnd();
+                            actualFileSize = reader.BaseStream.Position;
                             if (TextReady != null)
                             {
                                 TextReady(this, new LogFileMonitorEventArgs { Text = text });

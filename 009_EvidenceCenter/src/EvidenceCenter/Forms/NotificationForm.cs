@@ -32,11 +32,6 @@ namespace EvidenceCenter.Forms
         }
 
         /// <summary>
-        /// True when the user ticked "do not show again".
-        /// </summary>
-        public bool DoNotShowAgain => cbDoNotShowAgain.Checked;
-
-        /// <summary>
         /// Shows the notification as a modal dialog over the active window.
         /// </summary>
         public static void ShowNotificationFormAsDialog(string title, string message, bool showDoNotShowAgain)

@@ -32,10 +32,5 @@ namespace EvidenceCenter.Forms
             AcceptButton = btYes;
             CancelButton = btNo;
         }
-
-        /// <summary>
-        /// True when the user ticked "do not ask again".
-        /// </summary>
-        public bool DoNotAskAgain => cbDoNotAskAgain.Checked;
     }
 }

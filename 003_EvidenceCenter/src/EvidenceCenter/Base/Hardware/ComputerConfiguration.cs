@@ -24,9 +24,9 @@ namespace EvidenceCenter.Base.Hardware
             {
                 int numberOfCpu = CoreCount;
 
-                // One core cannot be left out, and above 32 cores the int shifts would overflow,
+                // One core cannot be left out, and from 32 cores on the int shifts would overflow,
                 // so in both cases all cores are allowed.
-                if (numberOfCpu == 1 || numberOfCpu > MaxNumberOfAssignableCpu)
+                if (numberOfCpu == 1 || numberOfCpu >= MaxNumberOfAssignableCpu)
                 {
                     return NoRestrictionsAffinity;
                 }

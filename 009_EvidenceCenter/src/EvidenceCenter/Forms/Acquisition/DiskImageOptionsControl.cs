@@ -328,14 +328,15 @@ namespace EvidenceCenter.Forms.Acquisition
             long splitBytes = processOptions.SplitPartSizeBytes;
             if (splitBytes > 0)
             {
-                // The array runs from the largest unit down, so the first entry not above
-                // splitBytes is the largest unit that fits. A value of 3221225472 picks GB and
-                // shows "3". A value below 1 MB finds no match and is shown in MB.
-                int index = _bytesPerTbGbMb.FindIndex((bytes) => bytes <= splitBytes);
+                // The array runs from the largest unit down, so the first entry that divides
+                // splitBytes is the largest unit that holds it exactly. A value of 3221225472
+                // picks GB and shows "3", 4095 MB stays in MB. A value that is no whole number
+                // of MB finds no match and is shown in MB.
+                int index = _bytesPerTbGbMb.FindIndex((bytes) => splitBytes % bytes == 0);
                 if (index < 0)
                     index = _bytesPerTbGbMb.Length - 1;
                 long tbGbMbBytes = _bytesPerTbGbMb[index];
-                // The "0.#" format keeps one decimal, so 1610612736 bytes reads back as "1.5" GB.
+                // The "0.#" format keeps one decimal for a value that is no whole number of MB.
                 string splitStr = ((double) splitBytes/tbGbMbBytes).ToString("0.#");
                 tbSplitSize.Text = splitStr;
                 // The inverse of the mapping in GetSplitSizeFromUi: array index 1 (GB) becomes

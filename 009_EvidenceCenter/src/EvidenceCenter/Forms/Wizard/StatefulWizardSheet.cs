@@ -46,8 +46,8 @@ namespace EvidenceCenter.Forms.Wizard
             if (Options.IsDefault)
                 return;
             // Maximizing and size/positioning are ok for wizards...
-            global::BaseWindowOptions.LoadWindowState(Options, this);
             global::BaseWindowOptions.LoadWindowSettings(Options, this);
+            global::BaseWindowOptions.LoadWindowState(Options, this);
         }
 
         protected virtual bool UpdateOptions()

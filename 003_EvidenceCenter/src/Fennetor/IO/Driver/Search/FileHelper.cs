@@ -327,7 +327,7 @@ using Path = Fennetor.IO.Path;
     public static string GetUniqueFileName(string dir, string shortFileNameFormat, string extension)
     {
       // Trims the directory so directory, separator and extension fit within 259 characters.
-      var correctLength = maxFilePathLen - dir.Length - extension.Length - 1;
+      var correctLength = maxFilePathLen - extension.Length - 1;
       if (dir.Length > correctLength)
         dir = dir.Substring(0, correctLength);
 

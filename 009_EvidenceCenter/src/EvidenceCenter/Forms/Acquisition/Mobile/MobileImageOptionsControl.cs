@@ -461,9 +461,8 @@ namespace EvidenceCenter.Forms.Acquisition.Mobile
         }
         
         /// <summary>
-        /// Swaps one extension for the other to match the chosen method. Replace acts on every
-        /// occurrence, including ones inside folder names. Paths with neither extension are left as
-        /// they are.
+        /// Swaps one extension for the other to match the chosen method. Paths with neither
+        /// extension are left as they are.
         /// </summary>
         private void UpdateImageExtensionOfSelectedAcquisitionMethod()
         {
@@ -473,11 +472,11 @@ namespace EvidenceCenter.Forms.Acquisition.Mobile
             {
                 if (rbDdBackup.IsChecked)
                 {
-                    tbImagePath.Text = destinationPath.Replace(AbFormatBackupExtension, BelkaimageFormatBackupExtension);
+                    tbImagePath.Text = Path.ChangeExtension(destinationPath, BelkaimageFormatBackupExtension);
                 }
                 else
                 {
-                    tbImagePath.Text = destinationPath.Replace(BelkaimageFormatBackupExtension, AbFormatBackupExtension);
+                    tbImagePath.Text = Path.ChangeExtension(destinationPath, AbFormatBackupExtension);
                 }
             }
         }

@@ -112,11 +112,11 @@ namespace EvidenceCenter.Acquisition.MobileImager.AndroidAcquisition.RootAcquisi
 
 		/// <summary>
 		/// All true gives Success, some true gives WithErrors, none true gives Failure. An empty
-		/// dictionary counts as all true and returns Success.
+		/// dictionary, nothing imaged, gives Failure.
 		/// </summary>
 		AcquisitionResult GetAcquisitionResult( Dictionary<AndroidPartitionInfo, bool> statusOfCreatingPhysicalImage, WelrafenImage resultImage )
 		{
-			if ( statusOfCreatingPhysicalImage.Values.All( b => b ) )
+			if ( statusOfCreatingPhysicalImage.Count > 0 && statusOfCreatingPhysicalImage.Values.All( b => b ) )
 			{
 				return new AcquisitionResult( resultImage, AcquisitionResultStatus.Success );
 			}
