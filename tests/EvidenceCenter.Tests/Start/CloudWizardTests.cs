@@ -170,11 +170,8 @@ namespace EvidenceCenter.Tests.Start
         private static string RunCloudFlow(string serverUrl, string cloudButton, string refreshToken)
         {
             CloudEndpoints.ServerUrl = serverUrl;
-            string result = null;
-            WizardHost.RunWithForms(WizardHost.StartBehindTheGate().Run, open =>
+            return WizardHost.RunToStatus((wizard, page, open) =>
             {
-                var wizard = open.OfType<AcquisitionWizard>().Single();
-                var page = wizard.ActivePage;
                 if (open.Length > 1)
                     return;
                 if (page is SelectAcquisitionTypePage)
@@ -192,14 +189,7 @@ namespace EvidenceCenter.Tests.Start
                     UiTestEnvironment.Find<Control>(page, "tbTargetFolder").Text = Path.Combine(Environment.CurrentDirectory, "cloud");
                     wizard.GetWizardButton(WizardButtons.Next).PerformClick();
                 }
-                else if (page is AcquireProgressPage && UiTestEnvironment.Find<Control>(page, "lbTaskStatus").Visible)
-                {
-                    result = UiTestEnvironment.Find<Control>(page, "lbTaskStatus").Text;
-                    wizard.Close();
-                }
             });
-            Program.DisposeLogEngine();
-            return result;
         }
     }
 }

@@ -56,8 +56,7 @@ namespace EvidenceCenter.Tests.Start
             CloudEndpoints.ServerUrl = argument.Split('|')[0];
             var target = argument.Split('|')[1];
             var answers = new Queue<string>(new[] { "1", "424242" });
-            string result = null;
-            WizardHost.RunWithForms(WizardHost.StartBehindTheGate().Run, open =>
+            return WizardHost.RunToStatus((wizard, page, open) =>
             {
                 var prompt = open.OfType<TextBoxDialog>().FirstOrDefault(f => f.Visible && f.DialogResult == DialogResult.None);
                 if (prompt != null)
@@ -66,8 +65,6 @@ namespace EvidenceCenter.Tests.Start
                     prompt.DialogResult = DialogResult.OK;
                     return;
                 }
-                var wizard = open.OfType<AcquisitionWizard>().Single();
-                var page = wizard.ActivePage;
                 if (page is SelectAcquisitionTypePage)
                 {
                     UiTestEnvironment.Find<Button>(page, "btCloud").PerformClick();
@@ -88,14 +85,7 @@ namespace EvidenceCenter.Tests.Start
                     UiTestEnvironment.Find<Control>(page, "tbTargetFolder").Text = target;
                     wizard.GetWizardButton(WizardButtons.Next).PerformClick();
                 }
-                else if (page is AcquireProgressPage && UiTestEnvironment.Find<Control>(page, "lbTaskStatus").Visible)
-                {
-                    result = UiTestEnvironment.Find<Control>(page, "lbTaskStatus").Text + " unanswered " + answers.Count;
-                    wizard.Close();
-                }
-            });
-            Program.DisposeLogEngine();
-            return result;
+            }) + " unanswered " + answers.Count;
         }
     }
 }

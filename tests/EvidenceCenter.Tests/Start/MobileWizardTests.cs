@@ -200,11 +200,8 @@ namespace EvidenceCenter.Tests.Start
         /// </summary>
         private static string RunFlow(string deviceButton, Action<AcquisitionWizard, InternalWizardPage, Form[]> onOptionsPage)
         {
-            string result = null;
-            WizardHost.RunWithForms(WizardHost.StartBehindTheGate().Run, open =>
+            return WizardHost.RunToStatus((wizard, page, open) =>
             {
-                var wizard = open.OfType<AcquisitionWizard>().Single();
-                var page = wizard.ActivePage;
                 if (page is SelectAcquisitionTypePage)
                 {
                     UiTestEnvironment.Find<Button>(page, "btMobile").PerformClick();
@@ -217,14 +214,7 @@ namespace EvidenceCenter.Tests.Start
                 {
                     onOptionsPage(wizard, page, open);
                 }
-                else if (page is AcquireProgressPage && UiTestEnvironment.Find<Control>(page, "lbTaskStatus").Visible)
-                {
-                    result = UiTestEnvironment.Find<Control>(page, "lbTaskStatus").Text;
-                    wizard.Close();
-                }
             });
-            Program.DisposeLogEngine();
-            return result;
         }
     }
 

@@ -180,11 +180,8 @@ namespace EvidenceCenter.Tests.Start
         /// </summary>
         public static string RunDiskFlow(string output)
         {
-            string result = null;
-            WizardHost.RunWithForms(WizardHost.StartBehindTheGate().Run, open =>
+            return WizardHost.RunToStatus((wizard, page, open) =>
             {
-                var wizard = open.OfType<AcquisitionWizard>().Single();
-                var page = wizard.ActivePage;
                 if (page is SelectAcquisitionTypePage)
                 {
                     UiTestEnvironment.Find<Button>(page, "btDisk").PerformClick();
@@ -196,14 +193,7 @@ namespace EvidenceCenter.Tests.Start
                     UiTestEnvironment.Find<Control>(page, "tbImagePath").Text = output;
                     wizard.GetWizardButton(WizardButtons.Next).PerformClick();
                 }
-                else if (page is AcquireProgressPage && UiTestEnvironment.Find<Control>(page, "lbTaskStatus").Visible)
-                {
-                    result = UiTestEnvironment.Find<Control>(page, "lbTaskStatus").Text;
-                    wizard.Close();
-                }
             });
-            Program.DisposeLogEngine();
-            return result;
         }
     }
 }

@@ -7,9 +7,12 @@ using System.Windows.Forms;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.Db;
 using EvidenceCenter.DataModel;
+using EvidenceCenter.Forms.Acquisition;
 using EvidenceCenter.Helpers;
 using EvidenceCenter.Forms.MainForm.Controller;
+using EvidenceCenter.Tests.Ui;
 using Fennetor.IO.Driver.Physical;
+using Wizard;
 using Xunit;
 using Timer = System.Windows.Forms.Timer;
 
@@ -92,6 +95,32 @@ namespace EvidenceCenter.Tests.Start
                 timer.Dispose();
             }
             return seen;
+        }
+
+        /// <summary>
+        /// Main's steps behind the gate, then the wizard: until the progress page shows its final
+        /// status, each tick goes to onPage with the wizard, its active page and the open forms.
+        /// Returns that status.
+        /// </summary>
+        public static string RunToStatus(Action<AcquisitionWizard, InternalWizardPage, Form[]> onPage)
+        {
+            string result = null;
+            RunWithForms(StartBehindTheGate().Run, open =>
+            {
+                var wizard = open.OfType<AcquisitionWizard>().Single();
+                var page = wizard.ActivePage;
+                if (page is AcquireProgressPage && UiTestEnvironment.Find<Control>(page, "lbTaskStatus").Visible)
+                {
+                    result = UiTestEnvironment.Find<Control>(page, "lbTaskStatus").Text;
+                    wizard.Close();
+                }
+                else
+                {
+                    onPage(wizard, page, open);
+                }
+            });
+            Program.DisposeLogEngine();
+            return result;
         }
 
         /// <summary>
