@@ -107,7 +107,7 @@ namespace BaseHelpers
 
         /// <summary>
         /// Returns at once if already completed; otherwise raises Cancelled, then aborts the worker
-        /// thread and waits for it with no time limit.
+        /// thread and waits for it up to joinTimeout milliseconds.
         /// </summary>
         public void TerminateAndWait(int joinTimeout)
         {
@@ -122,7 +122,7 @@ namespace BaseHelpers
                 BaseExceptionHelper.SafeLoggedHandler(() =>
                     {
                         Thread.Abort();
-                        Thread.Join();
+                        Thread.Join(joinTimeout);
                     });
             }
         }
