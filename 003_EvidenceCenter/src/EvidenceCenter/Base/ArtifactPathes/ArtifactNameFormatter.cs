@@ -137,7 +137,7 @@ namespace EvidenceCenter.Base.ArtifactPathes
 
         private static string PlistArtifactOriginToPath(ArtifactOrigin origin)
         {
-            return string.Format("{0}", RemoveSeparators(origin.ContainerName));
+            return string.Format("{0}", RemoveSeparators(origin.ContainerName ?? string.Empty));
         }
 
         private static string OleArtifactOriginToPath(ArtifactOrigin origin)
