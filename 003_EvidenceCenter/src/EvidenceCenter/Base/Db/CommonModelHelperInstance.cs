@@ -52,7 +52,7 @@ namespace EvidenceCenter.Base.Db {
 
 			// Here the string criteria are applied only to the outer query, as they cannot be
 			// rewritten per table.
-			var selectQuery = GetSelectUnionAllQuery(singleInstance, null, null, null, fromIndex, rowsOnPage);
+			var selectQuery = GetSelectUnionAllQuery(singleInstance, null, null, null, 0, -1);
 
 			var query = databaseInstance.SqlQueryFormater.FormatSelectQuery(selectQuery, fromIndex, orderBy, rowsOnPage,
 				sliceCriteria, singleInstance.FieldNamesToLoad, groupBy);
@@ -65,7 +65,7 @@ namespace EvidenceCenter.Base.Db {
 				return base.GetNextItems<T>(join, fromIndex, orderBy, rowsOnPage, sliceCriteria, additionalArg);
 			var singleInstance = new T() as IDataModelViewMultiple;
 
-			var selectQuery = GetSelectUnionAllQuery(singleInstance, join, null, orderBy, fromIndex, rowsOnPage);
+			var selectQuery = GetSelectUnionAllQuery(singleInstance, join, null, orderBy, 0, -1);
 
 			var query = databaseInstance.SqlQueryFormater.FormatSelectQuery(selectQuery, join, fromIndex, orderBy,
 				rowsOnPage,
@@ -175,7 +175,7 @@ namespace EvidenceCenter.Base.Db {
 			var instance = new T();
 			if(!(instance is IDataModelViewMultiple))
 				return base.CountItemsBefore<T>(sliceCriteria, propertyValue, property, keyAbstraction, isAscending, filterCriteria);
-			var selectQuery = GetSelectUnionAllQuery(instance as IDataModelViewMultiple, null, null, null, 0, -1);
+			var selectQuery = GetSelectUnionAllQuery(instance as IDataModelViewMultiple, null, sliceCriteria, null, 0, -1);
 			// Comparison uses the column name from the first table of the view; the other tables
 			// are assumed to map it the same way.
 			var model = (instance as IDataModelViewMultiple).DataModelInstances.First();
@@ -187,7 +187,7 @@ namespace EvidenceCenter.Base.Db {
 			String critera = isAscending
 				? SqlExpression.Lt(concreteField, propertyValue)
 				: SqlExpression.Gt(concreteField, propertyValue);
-			var countQuery = SqlQueryFormater.FormatCountQuery(null, selectQuery, critera);
+			var countQuery = SqlQueryFormater.FormatCountQuery(null, selectQuery, SqlExpression.And(critera, filterCriteria));
 			Func<int> queryToExecute =
 				() => SqlValueConverter.GetIntValue(databaseInstance.ExecuteSQLScalar(countQuery));
 			return ExecuteAsAttached(queryToExecute, instance as IDataModelViewMultiple);
