@@ -112,9 +112,9 @@ namespace EvidenceCenter.Base.Db.Counts
 		{
             var countNotRecursive = 0;
             var countRec = 0;
-            // Unlike the cleanup, this lookup is not limited to the current case, so rows from
-            // every case with this folder id are summed.
-            var items = ModelHelper.FindAll<MailCountItem>(SqlExpression.Eq("MailFolderId", mailFolderId), null);
+            // Like the cleanup, this lookup is limited to the current case, so only rows from
+            // the current case with this folder id are summed.
+            var items = ModelHelper.FindAll<MailCountItem>(SqlExpression.And(SqlExpression.Eq("MailFolderId", mailFolderId), SqlExpression.Eq("CaseId", ApplicationEnvironment.CurrentCaseId)), null);
 		    // Several rows can exist for one folder (one per disk or profile); both tallies are
 		    // summed, so two rows of 3/10 and 2/5 give (5, 15). No rows gives (0, 0).
 		    foreach(MailCountItem cntItem in items)
