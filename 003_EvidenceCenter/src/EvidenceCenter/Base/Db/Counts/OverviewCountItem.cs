@@ -169,14 +169,15 @@ namespace EvidenceCenter.Base.Db.Counts
         }
 
         /// <summary>
-        /// This delete matches on ProfileId only, so it removes the profile's rows in every case,
-        /// not just the current one.
+        /// This delete matches on ProfileId and the current case, so it removes the profile's rows
+        /// in the current case only.
         /// </summary>
         public static void CleanupCount(IDbTransaction dbTransaction, IProfile profile)
         {
             if (profile == null)
                 return;
-            ModelHelper.DeleteContentByCondition(dbTransaction, "OverviewCount", SqlExpression.Eq("ProfileId", profile.Id));
+            ModelHelper.DeleteContentByCondition(dbTransaction, "OverviewCount",
+                SqlExpression.And(SqlExpression.Eq("ProfileId", profile.Id), SqlExpression.Eq("CaseId", ApplicationEnvironment.CurrentCaseId)));
         }
         #endregion
 
