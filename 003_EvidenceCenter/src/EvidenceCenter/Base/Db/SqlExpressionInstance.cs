@@ -144,10 +144,10 @@ namespace EvidenceCenter.Base.Db
             switch (type)
             {
                 case DbEngine.MsSql:
-                    return date.ToString("yyyy-MM-dd HH:mm:ss.FFF");
+                    return date.ToString("yyyy-MM-dd HH:mm:ss.FFF", CultureInfo.InvariantCulture);
 
                 case DbEngine.SqlLite:
-                    return date.ToString("yyyy-MM-dd HH:mm:ss.FFFFFFF");
+                    return date.ToString("yyyy-MM-dd HH:mm:ss.FFFFFFF", CultureInfo.InvariantCulture);
 
                 default:
                     return string.Empty;
