@@ -267,6 +267,9 @@ namespace EvidenceCenter.Base.Db
 																													return @field;
 				                                                                                 }).ToArray());
 
+				if (!string.IsNullOrEmpty(sliceCriteria))
+					PatchQueryForMetadataFilter(ref tableNameWithJoin, ref sliceCriteria);
+
 				// ROW_NUMBER numbers rows in the requested order; the outer query keeps rows whose
 				// number is above fromIndex, so fromIndex 20 starts at row 21.
 				var internalSelectCmd = "SELECT " + fields
@@ -274,6 +277,7 @@ namespace EvidenceCenter.Base.Db
 				                        + " FROM " + tableNameWithJoin;
 				if (!string.IsNullOrEmpty(sliceCriteria))
 					internalSelectCmd += " WHERE " + sliceCriteria;
+				internalSelectCmd += groupByExpr;
 
 				var cmdBuilder = "SELECT ";
 				// TOP is left out when rowsOnPage is negative, returning all remaining rows.
@@ -289,6 +293,7 @@ namespace EvidenceCenter.Base.Db
 					cmdBuilder += tableNameWithJoin;
 					if (!string.IsNullOrEmpty(sliceCriteria))
 						cmdBuilder += " WHERE " + sliceCriteria;
+					cmdBuilder += groupByExpr;
 					cmdBuilder += orderByExpr;
 				}
 
