@@ -239,10 +239,10 @@ namespace EvidenceCenter.Base.Db
 				// The WAL sidecar can hold committed pages that are not yet in the main file, so
 				// leaving it out could lose recent data in the copy.
 				if (File.Exists(sqlLiteWalCheckpointFile))
-					File.Copy(sqlLiteWalCheckpointFile, destinationFile + "-wal");
+					File.Copy(sqlLiteWalCheckpointFile, destinationFile + "-wal", true);
 
 				if (File.Exists(sqlLiteShmTempDatabaseFile))
-					File.Copy(sqlLiteShmTempDatabaseFile, destinationFile + "-shm");
+					File.Copy(sqlLiteShmTempDatabaseFile, destinationFile + "-shm", true);
 			}
 			finally
 			{
