@@ -80,9 +80,11 @@ namespace EvidenceCenter.Base.Entities
                     }
 
                     var diskId = contact.DiskId;
-                    // The indexer throws when the source holds no name for this disk id, as
-                    // happens for a contact without a Disk.
-                    this.diskIdToDisplayName[diskId] = source.diskIdToDisplayName[diskId];
+                    // A disk id with no name in the source, as for a contact without a Disk,
+                    // adds no name here either.
+                    string diskName;
+                    if (source.diskIdToDisplayName.TryGetValue(diskId, out diskName))
+                        this.diskIdToDisplayName[diskId] = diskName;
                 }
             }
         }
