@@ -155,6 +155,33 @@ namespace EvidenceCenter.Base.Entities
             if(string.IsNullOrEmpty(Phone2) && !string.IsNullOrEmpty(contact.Phone2))
                 Phone2 = contact.Phone2;
 
+            if(string.IsNullOrEmpty(PhoneHome) && !string.IsNullOrEmpty(contact.PhoneHome))
+                PhoneHome = contact.PhoneHome;
+
+            if(string.IsNullOrEmpty(PhoneOffice) && !string.IsNullOrEmpty(contact.PhoneOffice))
+                PhoneOffice = contact.PhoneOffice;
+
+            if(string.IsNullOrEmpty(Languages) && !string.IsNullOrEmpty(contact.Languages))
+                Languages = contact.Languages;
+
+            if(string.IsNullOrEmpty(Country) && !string.IsNullOrEmpty(contact.Country))
+                Country = contact.Country;
+
+            if(string.IsNullOrEmpty(Province) && !string.IsNullOrEmpty(contact.Province))
+                Province = contact.Province;
+
+            if(string.IsNullOrEmpty(City) && !string.IsNullOrEmpty(contact.City))
+                City = contact.City;
+
+            if(string.IsNullOrEmpty(About) && !string.IsNullOrEmpty(contact.About))
+                About = contact.About;
+
+            if(string.IsNullOrEmpty(HomePage) && !string.IsNullOrEmpty(contact.HomePage))
+                HomePage = contact.HomePage;
+
+            if(Gender.Equals(default(GenderType)) && !contact.Gender.Equals(default(GenderType)))
+                Gender = contact.Gender;
+
             // Forces the avatar to be chosen again, since the new contact may be the first one
             // with an avatar.
             cachedAvatar = null;
