@@ -80,7 +80,7 @@ namespace EvidenceCenter.Base.Helpers
                 // Each pass jumps to the next candidate start instead of stepping by one. It gives
                 // up when no candidate is left.
                 startPosition = GetNextIndex(array, subArray, startPosition, useSecondByte);
-                if (startPosition < 0)
+                if (startPosition < 0 || startPosition > endPosition)
                     return -1;
 
                 // Near the end, Take yields fewer bytes than subArray, so a partial tail never
@@ -103,7 +103,7 @@ namespace EvidenceCenter.Base.Helpers
         {
             int totalLength = array.Length;
 
-            if ((startPosition < 0) || (startPosition > totalLength) || count < 0 || startPosition - count < 0)
+            if ((startPosition < 0) || (startPosition >= totalLength) || count < 0 || startPosition - count + 1 < 0)
                 return -1;
 
             int subArrayLength = subArray.Length;
