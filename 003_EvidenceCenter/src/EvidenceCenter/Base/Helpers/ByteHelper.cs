@@ -675,7 +675,7 @@ namespace EvidenceCenter.Base.Helpers
             long retVal = 0;
 
             for (int i = 0; i < integerSize; ++i)
-                retVal += source[pointer + i] << (i * 8);
+                retVal += (long)source[pointer + i] << (i * 8);
 
             return retVal;
         }
