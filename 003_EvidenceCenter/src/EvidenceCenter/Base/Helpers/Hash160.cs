@@ -12,7 +12,10 @@ namespace EvidenceCenter.Base.Helpers
         /// </summary>
         public static byte[] ComputeHash(byte[] publicKey)
         {
-            return Ripemd160.ComputeHash(Sha256.ComputeHash(publicKey));
+            lock (Ripemd160)
+            {
+                return Ripemd160.ComputeHash(Sha256.ComputeHash(publicKey));
+            }
         }
     }
 }
