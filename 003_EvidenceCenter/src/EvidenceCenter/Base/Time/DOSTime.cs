@@ -100,7 +100,7 @@ namespace EvidenceCenter.Base.Time
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return (date * 397) ^ time;
         }
     }
 }
