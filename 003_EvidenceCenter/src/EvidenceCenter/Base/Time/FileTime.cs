@@ -166,7 +166,7 @@ namespace EvidenceCenter.Base.Time
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return (time_t.GetHashCode() * 31) ^ remainderNanoSeconds.GetHashCode();
         }
     }
 }
