@@ -76,14 +76,12 @@ namespace EvidenceCenter.Base.Time
 		/// <param name="isUtc">если <c>true</c>  то время в UTC</param>
 		private static DateTime ToDateTimeFromLongString(string time, bool isUtc)
 		{
-			// Null or empty input yields DefaultDateTime; a non-numeric string leaves longT at 0,
-			// which is then converted like any other value.
+			// Null, empty or non-numeric input yields DefaultDateTime.
 			if (string.IsNullOrEmpty(time)) return DefaultDateTime;
 
 			long longT;
-			// The TryParse result is ignored here, unlike the variant without milliseconds, so
-			// unparsable text continues as 0 milliseconds.
-			long.TryParse(time, out longT);
+			// Unparsable text yields DefaultDateTime, as in the variant without milliseconds.
+			if (!long.TryParse(time, out longT)) return DefaultDateTime;
 			DateTime dateTime;
 			if (isUtc)
 			{
@@ -707,7 +705,14 @@ namespace EvidenceCenter.Base.Time
 
 			// BitConverter uses the machine's byte order, so the hex text is read as a
 			// little-endian FILETIME on common hardware.
-			time = DateTime.FromFileTimeUtc(BitConverter.ToInt64(bytes, 0));
+			try
+			{
+				time = DateTime.FromFileTimeUtc(BitConverter.ToInt64(bytes, 0));
+			}
+			catch (ArgumentOutOfRangeException)
+			{
+				return false;
+			}
 			return true;
 		}
 
