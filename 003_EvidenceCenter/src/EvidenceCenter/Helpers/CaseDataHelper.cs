@@ -47,7 +47,11 @@ namespace EvidenceCenter.Helpers
         /// </summary>
         public static void RefreshCaseDataCache()
         {
-            using (var caseDataRoot = DirectoryInfo.Create(CurrentCaseDataDirectoryPath))
+            ICase caze = ApplicationEnvironment.CurrentCase;
+            lock (locker)
+            using (var caseDataRoot = DirectoryInfo.Create(caze == null
+                                                               ? CurrentCaseDataDirectoryPath
+                                                               : Path.Combine(CurrentCaseDataDirectoryPath, InternalCaseFolderName(caze.CaseName))))
             {
                 // Cleared inside the using so that a failure to open the root leaves the old cache
                 // in place.
