@@ -58,17 +58,16 @@ namespace EvidenceCenter.Helpers
 
         public static int CompareByFirstName(EvidenceCenter.Base.IContact first, EvidenceCenter.Base.IContact second)
         {
-            // A null name on the left is treated as empty; a null on the right sorts first,
-            // because comparing a string with null gives a positive value.
-            return first.FirstName != null ? first.FirstName.CompareTo(second.FirstName) : String.Empty.CompareTo(second.FirstName);
+            // A null name on either side is treated as empty.
+            return (first.FirstName ?? String.Empty).CompareTo(second.FirstName ?? String.Empty);
         }
         public static int CompareByLastName(EvidenceCenter.Base.IContact first, EvidenceCenter.Base.IContact second)
         {
-            return first.LastName != null ? first.LastName.CompareTo(second.LastName) : String.Empty.CompareTo(second.LastName);
+            return (first.LastName ?? String.Empty).CompareTo(second.LastName ?? String.Empty);
         }
         public static int CompareByNickName(EvidenceCenter.Base.IContact first, EvidenceCenter.Base.IContact second)
         {
-            return first.Nick != null ? first.Nick.CompareTo(second.Nick) : String.Empty.CompareTo(second.Nick);
+            return (first.Nick ?? String.Empty).CompareTo(second.Nick ?? String.Empty);
         }
 
         /// <summary>
