@@ -45,12 +45,12 @@ namespace EvidenceCenter.Helpers
         }
 
         /// <summary>
-        /// Messages with the same direction are ordered by time. Otherwise any message that is not
+        /// Messages with the same direction, or where neither is Out, are ordered by time. Otherwise any message that is not
         /// Out sorts first, including Unknown.
         /// </summary>
         private static int CompareByInFirst(IConversation first, IConversation second)
         {
-            if (first.Sent == second.Sent)
+            if (first.Sent == second.Sent || (first.Sent != IsSentType.Out && second.Sent != IsSentType.Out))
             {
                 return CompareByTimeAsc(first, second);
             }
