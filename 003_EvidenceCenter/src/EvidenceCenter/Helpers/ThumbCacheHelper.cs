@@ -108,7 +108,8 @@ namespace EvidenceCenter.Helpers
             {
                 // Only the fixed part has to fit in the buffer. The name and data that follow are
                 // not read here.
-                if (offset + GetCacheEntrySize(header) > buffer.Length)
+                int fixedSize = GetCacheEntrySize(header);
+                if (fixedSize == 0 || offset + fixedSize > buffer.Length)
                 {
                     IsValid = false;
                     return;
