@@ -166,7 +166,11 @@ namespace Fennetor.Api
 		{
 			// The worker thread is not kept; completion is observed through taskFinishedEvent,
 			// which GetNextFile waits on.
-			var Thread = new System.Threading.Thread(() => { Start(); });
+			var Thread = new System.Threading.Thread(() =>
+			{
+				try { Start(); }
+				catch (Exception e) { taskLogger.LogError("Analysis task failed: {0}", e); }
+			});
 			Thread.Start();
 		}
 
@@ -425,7 +429,8 @@ namespace Fennetor.Api
 		{
 			// Returns false once taskFinishedEvent is set and no data remains, so callers loop
 			// until false.
-			return dataContext.WaitForNextData(taskFinishedEvent);
+			var context = dataContext;
+			return context != null && context.WaitForNextData(taskFinishedEvent);
 		}
 
 		/// <summary>
