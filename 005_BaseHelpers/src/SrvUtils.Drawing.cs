@@ -68,6 +68,10 @@ namespace BaseHelpers
 
 			// size difference coeff
 			float zoom = (float)box.Width / (float)boundsSize.Width;
+			if (doNotStretch && zoom > 1f)
+			{
+				zoom = 1f;
+			}
 
 			// considering the origin of the margin-cropped box is shifted by the bounds distance,
 			// we actually can resize the bounds and adjust the origin location by the shift
