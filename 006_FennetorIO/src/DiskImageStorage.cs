@@ -111,6 +111,7 @@ using System.Threading;
 
             var partition = diskHandle.Drives.FirstOrDefault();
             if (partition == null) {
+                diskHandle.Dispose();
                 return null;
             }
 
