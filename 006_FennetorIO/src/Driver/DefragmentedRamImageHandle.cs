@@ -198,6 +198,10 @@ namespace Fennetor.IO.Driver
             while (bytesLeft > 0 && currentProcessIndex < this.processes.Count)
             {
                 int read = GetReaderByIndex(currentProcessIndex).Read(buffer, count - bytesLeft, bytesLeft);
+                if (read == 0 && currentProcessOffset < memoryMap[currentProcessIndex].Item2)
+                {
+                    break;
+                }
                 currentProcessOffset += read;
                 // When a process region is used up, reading moves to the start of the next one.
                 if (currentProcessOffset >= memoryMap[currentProcessIndex].Item2)
@@ -205,8 +209,7 @@ namespace Fennetor.IO.Driver
                     currentProcessOffset = 0;
                     ++currentProcessIndex;
                 }
-                // A read of 0 before the region ends leaves bytesLeft unchanged and the loop
-                // repeats.
+                // A read of 0 before the region ends stops the loop above.
                 bytesLeft -= read;
             }
             return count - bytesLeft;
@@ -238,6 +241,7 @@ namespace Fennetor.IO.Driver
                 {
                     currentProcessIndex = idx;
                     currentProcessOffset = newOffset - processMemoryBounds.Item1;
+                    return newOffset;
                 }
                 ++idx;
             }
