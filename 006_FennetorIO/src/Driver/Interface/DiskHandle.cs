@@ -51,7 +51,7 @@ namespace Fennetor.IO.Driver.Interface
 				}
 				// Metadata is read before volumes and drives and depends on DiskType being final
 				// for the EWF post-processing.
-				Metadata = GetMetadata(imageHandle.imageHandle);
+				Metadata = imageHandle == null ? new Dictionary<String, String>() : GetMetadata(imageHandle.imageHandle);
 
                 Configuration.Logger.Trace ("Collecting found volumes");
                 volumes = CollectVolumes();
