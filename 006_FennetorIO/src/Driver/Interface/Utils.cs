@@ -39,6 +39,12 @@ namespace Fennetor.IO.Driver.Interface
         private static readonly Dictionary<string, string> FilePatternSpecialSymTranslationTable =
             new Dictionary<string, string>
             {
+                {"\\", @"\\"},
+                {"(", @"\("},
+                {")", @"\)"},
+                {"+", @"\+"},
+                {"{", @"\{"},
+                {"}", @"\}"},
                 {".", @"\."},
                 {"$", @"\$"},
                 {"^", @"\^"},
@@ -528,14 +534,13 @@ namespace Fennetor.IO.Driver.Interface
         /// </summary>
         internal static DateTime UnixTimestampToDateTime(long unixTimestamp)
         {
-            long ticks = unixTimestamp*10000000L;
-            if (ticks < DateTime.MinValue.Ticks ||
-                ticks > DateTime.MaxValue.Ticks)
+            var date = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+            if (unixTimestamp < (DateTime.MinValue.Ticks - date.Ticks) / TimeSpan.TicksPerSecond ||
+                unixTimestamp > (DateTime.MaxValue.Ticks - date.Ticks) / TimeSpan.TicksPerSecond)
             {
                 return EmptyAttrTime;
             }
 
-            var date = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
             return date.AddSeconds(unixTimestamp);
         }
     }
