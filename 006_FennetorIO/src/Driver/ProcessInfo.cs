@@ -64,6 +64,7 @@ namespace Fennetor.IO.Driver
         {
             ramImage = null;
             fileHandle = null;
+            base.Dispose(disposing);
         }
     }
 
@@ -100,11 +101,14 @@ namespace Fennetor.IO.Driver
             Name = this.nativePtr->ProcessName;
             Offset = this.nativePtr->Offset;
             
-            // This handle is used only for the size and is not closed here.
+            // This handle is used only for the size and is closed here.
             var handle = OpenProcessMemory(processInfo);
             if (handle != null)
             {
-                Size = __FileHandle.NativeSize(handle);
+                using (var sizeHandle = new FileHandle(handle))
+                {
+                    Size = __FileHandle.NativeSize(handle);
+                }
             }
         }
 
