@@ -44,6 +44,7 @@ namespace Fennetor.IO
         }
 
         private int isInitialized;
+        private readonly object initLock = new object();
         private IFileInfo cachedInfo;
         private readonly string name;
 
@@ -53,13 +54,32 @@ namespace Fennetor.IO
 
         private void InsureInfoCached()
         {
-            // Only the first caller moves the flag from 0 to 1 and resolves the path; every later
-            // caller returns at once. The flag is set before resolution, so a resolution that
-            // throws is not retried.
-            if (System.Threading.Interlocked.CompareExchange(ref isInitialized, 1, 0) == 1)
+            // Only the first caller resolves the path, under a lock that makes concurrent callers
+            // wait until it finishes; every later caller returns at once. The flag is set even when
+            // resolution throws, so a resolution that throws is not retried.
+            if (System.Threading.Thread.VolatileRead(ref isInitialized) == 1)
             {
                 return;
             }
+            lock (initLock)
+            {
+                if (isInitialized == 1)
+                {
+                    return;
+                }
+                try
+                {
+                    ResolveInfo();
+                }
+                finally
+                {
+                    System.Threading.Interlocked.Exchange(ref isInitialized, 1);
+                }
+            }
+        }
+
+        private void ResolveInfo()
+        {
             // Virtual paths are served only by VirtualFileInfo and never fall back to raw access.
             if (Utils.IsPathVirtual(FullPath))
             {
