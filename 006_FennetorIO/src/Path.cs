@@ -431,7 +431,8 @@ namespace Fennetor.IO
             rootDir = rootDir.Replace('/', DirectorySeparatorChar).TrimEnd(DirectorySeparatorChar);
             // Replace keeps the length and TrimEnd only touches the end, so rootDir.Length also
             // marks where the prefix ends in the original path.
-            if (stringTrim.StartsWith(rootDir, culture))
+            if (stringTrim.StartsWith(rootDir, culture) &&
+                (rootDir.Length == 0 || stringTrim.Length == rootDir.Length || stringTrim[rootDir.Length] == DirectorySeparatorChar))
             {
                 //Stripping the directory from the path
                 result = path.Remove(0, rootDir.Length);
