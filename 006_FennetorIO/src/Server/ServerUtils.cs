@@ -18,8 +18,8 @@ namespace Fennetor.IO.Server
         private static extern int SHChangeNotify(int eventId, uint flags, [In] [MarshalAs(UnmanagedType.LPStr)]
     string item1, IntPtr item2);
 
-        private const uint SHCNF_PATH = 0x00000005;
-        private const int SHCNE_DRIVEREMOVED = 0x08000000;
+        private const uint SHCNF_PATH = 0x00000001;
+        private const int SHCNE_DRIVEREMOVED = 0x00000080;
 
         /// <summary>
         /// Seeded from the current millisecond, so two processes started in the same millisecond
