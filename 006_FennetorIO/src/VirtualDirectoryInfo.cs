@@ -61,10 +61,10 @@ namespace Fennetor.IO
                 }
                 // The addresses are cleared and then re-read from the handle on every access. If
                 // no handle could be opened, NativeAddress and NativeParentAddress read 0.
-                addr = 0;
-                parAddr = 0;
                 if (handleInitializedEvent.WaitOne() == false)
                     return null;
+                addr = 0;
+                parAddr = 0;
 
                 if (internalHandle != null)
                 {
@@ -214,8 +214,8 @@ namespace Fennetor.IO
 
             try
             {
-                files = Handle.GetFiles().Select((file) => ToFileInfo(file, true)).ToList();
-                directories = Handle.GetDirectories().Select((dir) => ToDirectoryInfo(dir, true)).ToList();
+                files = Handle?.GetFiles().Select((file) => ToFileInfo(file, true)).ToList() ?? new List<FileInfo>();
+                directories = Handle?.GetDirectories().Select((dir) => ToDirectoryInfo(dir, true)).ToList() ?? new List<VirtualDirectoryInfo>();
             }
             finally
             {
