@@ -61,6 +61,8 @@ namespace EvidenceCenter.Tests.Start
                 Assert.Equal(new[] { "-noapk", "-noshared", "-all", "-system" }, usb.Phone.LastBackupArguments);
             }
             Assert.Equal(File.ReadAllBytes(backup), File.ReadAllBytes(output));
+            // The backup is recorded in a manifest beside it.
+            Assert.Contains("phone.ab", File.ReadAllText(Path.ChangeExtension(output, ".belkaml")));
         }
 
         [Fact]

@@ -56,8 +56,9 @@ namespace EvidenceCenter.Acquisition.MobileImager.AndroidAcquisition {
                     Backup backup = new Backup();
                     backup.Path = outputFileName;
                     backup.Type = BackupType.ADB;
-                    
-                    return new AcquisitionResult(null, AcquisitionResultStatus.Success);
+                    var image = new WelrafenImage();
+                    image.Backups.Add(backup);
+                    return new AcquisitionResult(image, AcquisitionResultStatus.Success);
                 }
             } finally {
                 UnsubscribeForDeviceEvents(androidDevice);
