@@ -101,7 +101,11 @@ namespace EvidenceCenter.Acquisition.MobileImager.AndroidAcquisition.RootAcquisi
 			catch
 			{
 				// Any exception, cancellation included, still yields a result from the partitions
-				// finished so far.
+				// finished so far, at best WithErrors since the run did not complete.
+				if ( statusAllDDImages.Values.Any( b => b ) )
+				{
+					return new AcquisitionResult( resultImage, AcquisitionResultStatus.WithErrors );
+				}
 				return GetAcquisitionResult( statusAllDDImages, resultImage );
 			}
 			finally
