@@ -168,12 +168,12 @@ namespace EvidenceCenter.Acquisition.MobileImager.AndroidAcquisition.Sync
 		public GettingFolderContentConnection(AndroidDevice device, string path)
 			: base(OpenMessage.OpenShellConnection(device), HeaderSize)
 		{
-			var hejder = new[] { FileSyncMessageId[FileSyncMessageType.List], path.Length }
+			var pathBytes = Encoding.UTF8.GetBytes(path);
+			var hejder = new[] { FileSyncMessageId[FileSyncMessageType.List], pathBytes.Length }
 				.SelectMany(BitConverter.GetBytes)
 				.ToArray();
-			// The length is counted in characters while the path is encoded as ASCII, so both only
-			// agree for ASCII paths.
-			SendBuffer = hejder.Concat(Encoding.ASCII.GetBytes(path)).ToArray();
+			// The length is counted in bytes of the UTF-8 encoded path.
+			SendBuffer = hejder.Concat(pathBytes).ToArray();
 		}
 
 		public IEnumerable<AndroidAdbFile> GetFiles()
