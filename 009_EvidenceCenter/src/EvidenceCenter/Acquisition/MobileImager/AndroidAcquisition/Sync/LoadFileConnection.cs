@@ -32,9 +32,8 @@ namespace EvidenceCenter.Acquisition.MobileImager.AndroidAcquisition.Sync
 
         public void LoadFile()
         {
-            // OpenWrite does not truncate, so a destination longer than the pulled data keeps its
-            // old tail bytes.
-            using (var fileStream = File.OpenWrite(destenationPath))
+            // FileMode.Create truncates an existing destination, so no old tail bytes remain.
+            using (var fileStream = new FileStream(destenationPath, FileMode.Create, FileAccess.Write))
             using (var writer = new BinaryWriter(fileStream))
             {
                 // Packets are written in arrival order until the Done message ends the stream.
