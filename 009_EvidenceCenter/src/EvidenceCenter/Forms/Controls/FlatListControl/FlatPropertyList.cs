@@ -385,6 +385,7 @@ namespace EvidenceCenter.Forms.Controls.FlatListControl
         return;
       // SetHeight below raises a resize event, which must not run a second layout.
       ignoreResizeEvent = true;
+      UpdateLabelsLocations();
       CalculateColumnAndLineCountAndSize();
 
       SuspendLayout();
