@@ -38,9 +38,9 @@ namespace EvidenceCenter.Forms.Controls
 
         int anchor = (int)control.Anchor;
 
-        if (IsAnchorBitSet(anchor, (int)AnchorStyles.Left))
+        if (IsAnchorBitSet(anchor, (int)AnchorStyles.Left) != IsAnchorBitSet(anchor, (int)AnchorStyles.Right))
         {
-          anchor = (anchor & ~(int)AnchorStyles.Left) | (int)AnchorStyles.Right;
+          anchor ^= (int)AnchorStyles.Left | (int)AnchorStyles.Right;
           control.Anchor = (AnchorStyles)anchor;
         }
       }
