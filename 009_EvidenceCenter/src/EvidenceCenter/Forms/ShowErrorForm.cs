@@ -136,10 +136,10 @@ namespace EvidenceCenter.Forms
                 "Dear Fennetor%0D%0A%0D%0AYour product {0} failed with the following error:" +
                 "%0D%0A%0D%0A{1}%0D%0A%0D%0A" +
                 "Please look at it.%0D%0A%0D%0A" +
-                "Regards,%0D%0A{2}.", Program.BrandManager.ProductName, errorText, shortUserName);
+                "Regards,%0D%0A{2}.", Program.BrandManager?.ProductName, errorText, shortUserName);
             mailBody = mailBody.Replace("\"", "%22");
 
-            string subject = string.Format("Error%20report%20for%20{0}", Program.BrandManager.ProductName);
+            string subject = string.Format("Error%20report%20for%20{0}", Program.BrandManager?.ProductName);
 
             // Any spaces still left become %20 before the mailto URI is started.
             ProcessStartHelper.Start(string.Format("mailto:{0}?subject={1}&body={2}", 
@@ -180,7 +180,7 @@ namespace EvidenceCenter.Forms
                     {
                         // The report header holds the product name and the registration key,
                         // followed by the details text as shown in the dialog.
-                        sw.WriteLine("Error report for {0}", Program.BrandManager.ProductName);
+                        sw.WriteLine("Error report for {0}", Program.BrandManager?.ProductName);
                         sw.WriteLine("My license key is: {0}", Program.FeaturesManager.RegistrationKey);
                         sw.WriteLine("The product failed with the following error");
                         sw.Write(tbExceptionText.Text);
