@@ -28,7 +28,6 @@ namespace EvidenceCenter.Helpers
 
             if (nextbatch.Count > 0)
             {
-                batchIndex++;
                 yield return new BatchInfo<T> {Items = nextbatch, Index = batchIndex, IsLast = true};
             }
         }
@@ -360,9 +359,9 @@ namespace EvidenceCenter.Helpers
 
         public static void Move<T>(this List<T> list, int oldIndex, int newIndex)
         {
-            var current = list[newIndex];
-            list[newIndex] = list[oldIndex];
-            list[oldIndex] = current;
+            var current = list[oldIndex];
+            list.RemoveAt(oldIndex);
+            list.Insert(newIndex, current);
         }
 
         public static void Move<T>(this List<T> list, T item, int newIndex)
