@@ -44,6 +44,7 @@ internal sealed class TaskManager : SingletonBase<TaskManager>, ITaskManager
 	private ManualResetEvent cancellAllInProgress = new ManualResetEvent(false);
 
 	private ConcurrentDictionary<int, CaseTaskPool> caseTaskPool = new ConcurrentDictionary<int, CaseTaskPool>();
+	private ConcurrentDictionary<ITask, int> taskCaseIds = new ConcurrentDictionary<ITask, int>();
 
 	public TaskManager()
 	{
@@ -64,6 +65,7 @@ internal sealed class TaskManager : SingletonBase<TaskManager>, ITaskManager
 		// A case id above zero carried in the task state wins over the current case; otherwise the
 		// task joins the current case, or case 0 when no case is open.
 		int caseId = GetCaseIdForTask(task);
+		taskCaseIds[task] = caseId;
 		// GetOrAdd creates the pool for a case on first use; ClearFinishedTasks removes it again.
 		CaseTaskPool pool = caseTaskPool.GetOrAdd(caseId, id => new CaseTaskPool(id, Logger));
 		// Schedule is called before the task is visible in the pool, so the dispatcher never sees
@@ -329,6 +331,10 @@ internal sealed class TaskManager : SingletonBase<TaskManager>, ITaskManager
 
 	private int GetCaseIdForTask(ITask task)
 	{
+		// A task keeps the case it was added for, even after the current case changes.
+		int addedForCaseId;
+		if (taskCaseIds.TryGetValue(task, out addedForCaseId))
+			return addedForCaseId;
 		int caseId = SingletonBase<TaskManager>.Instance.CurrentCaseIdSafe;
 
 		if (task.TaskState != null && task.TaskState.CaseId > 0)
@@ -498,6 +504,12 @@ internal sealed class TaskManager : SingletonBase<TaskManager>, ITaskManager
 		if (!caseTaskPool.TryRemove(caseId, out caseTasks))
 		{
 			TraceMessageSafe("No tasks registered for the CaseId: {0}", caseId);
+		}
+
+		foreach (KeyValuePair<ITask, int> pair in taskCaseIds.Where(p => p.Value == caseId).ToList())
+		{
+			int removedCaseId;
+			taskCaseIds.TryRemove(pair.Key, out removedCaseId);
 		}
 	}
 }
