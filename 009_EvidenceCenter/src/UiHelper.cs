@@ -288,8 +288,8 @@ internal static class UiHelper
         {
             // Two characters are removed per pass, which makes room for the one-character ellipsis
             // added below.
-            result = result.Substring(0, result.Length - 2);
-            if (addThreeDots)
+            result = result.Substring(0, Math.Max(0, result.Length - 2));
+            if (addThreeDots && result.Length > 0)
             {
                 result += "…";
             }
