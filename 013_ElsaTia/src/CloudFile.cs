@@ -23,7 +23,17 @@ namespace ElsaTia {
 		public string FilePath { get; set; }
 
 		[XmlAttribute()]
-		public int Id { get; set; }
+		public int Id {
+			get { return id; }
+			set {
+				id = value;
+				if (value >= idCounter) {
+					idCounter = value + 1;
+				}
+			}
+		}
+
+		private int id;
 
 		public void ConvertAllAbsolutePathsIntoRelative(string basePath) {
 			FilePath = PathHelper.GetRelativePath(FilePath, basePath);
