@@ -16,8 +16,11 @@ namespace ElsaTia {
 			if (!basePath.EndsWith(Path.DirectorySeparatorChar.ToString()))
 				basePath += Path.DirectorySeparatorChar;
 			var folderUri = new Uri(basePath);
+			var relativeUri = folderUri.MakeRelativeUri(pathUri);
+			if (relativeUri.IsAbsoluteUri)
+				return targetPath;
 			return Uri.UnescapeDataString(
-					folderUri.MakeRelativeUri(pathUri).ToString()
+					relativeUri.ToString()
 						.Replace('/', Path.DirectorySeparatorChar)
 				);
 		}
