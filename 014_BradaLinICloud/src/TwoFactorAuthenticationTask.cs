@@ -22,7 +22,7 @@ namespace BradaLin.ICloud
         {
             // Swaps in a fresh source before cancelling the old one, so callers still awaiting the
             // previous code see cancellation while new callers wait on the new source.
-            Interlocked.Exchange(ref verificationCodeCompletionSource, new TaskCompletionSource<string>())?.SetCanceled();
+            Interlocked.Exchange(ref verificationCodeCompletionSource, new TaskCompletionSource<string>())?.TrySetCanceled();
         }
 
         public static Task<string> GetVerificationCode(string login, string password)

@@ -153,13 +153,15 @@ namespace EvidenceCenter.Tests.Cloud
         [Fact]
         public void ICloudBackupListAfterTwoFactorCodeGivesEverySnapshotOfTheServer()
         {
-            var answers = new Queue<string>(new[] { "1", "424242" });
+            var answers = new Queue<string>(new[] { "1", "424242", "1", "424242" });
             Action<string, Action<string>, Action> handler = (appleId, entered, cancel) => entered(answers.Dequeue());
             GetVerificationCodeHelper.NeedEnterVerificationCode += handler;
             try
             {
-                var snapshots = new MobileBackupDownloader(CancellationToken.None)
-                    .DownloadBackupInfo(new BackupInfoDownloaderSettings { AppleId = "jane@example.com", Password = "correct horse" }).Result;
+                var settings = new BackupInfoDownloaderSettings { AppleId = "jane@example.com", Password = "correct horse" };
+                // A second sign-in in the same session asks for a fresh code in place of the one used before.
+                Assert.NotNull(new MobileBackupDownloader(CancellationToken.None).DownloadBackupInfo(settings).Result);
+                var snapshots = new MobileBackupDownloader(CancellationToken.None).DownloadBackupInfo(settings).Result;
 
                 Assert.Empty(answers);
                 var expected = Directory.GetDirectories(Path.Combine(jane, "backups"))
