@@ -23,11 +23,11 @@ namespace EvidenceCenter.Acquisition.MobileImager.AndroidAcquisition.Sync
         {
             this.destenationPath = destenationPath;
 
-            var srcPath = sourcePath.Trim('"', '\'');
+            var srcPath = System.Text.Encoding.UTF8.GetBytes(sourcePath.Trim('"', '\''));
             // Request is the Recv id and the path length as two 4-byte values from BitConverter,
-            // then the ASCII path; quotes are trimmed first so the length counts only what is
+            // then the UTF-8 path; quotes are trimmed first so the length counts only what is
             // sent.
-            SendBuffer = new[] { FileSyncMessageId[Recv], srcPath.Length }.SelectMany(BitConverter.GetBytes).ToArray().Concat(System.Text.Encoding.ASCII.GetBytes(srcPath)).ToArray();
+            SendBuffer = new[] { FileSyncMessageId[Recv], srcPath.Length }.SelectMany(BitConverter.GetBytes).ToArray().Concat(srcPath).ToArray();
         }
 
         public void LoadFile()
