@@ -105,7 +105,7 @@ namespace Fennetor.IO.Driver
             var handle = OpenProcessMemory(processInfo);
             if (handle != null)
             {
-                using (var sizeHandle = new FileHandle(handle))
+                using (new FileHandle(handle))
                 {
                     Size = __FileHandle.NativeSize(handle);
                 }
