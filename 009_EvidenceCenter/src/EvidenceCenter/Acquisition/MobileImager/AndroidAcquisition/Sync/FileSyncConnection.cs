@@ -169,11 +169,11 @@ namespace EvidenceCenter.Acquisition.MobileImager.AndroidAcquisition.Sync
 			: base(OpenMessage.OpenShellConnection(device), HeaderSize)
 		{
 			var pathBytes = Encoding.UTF8.GetBytes(path);
-			var hejder = new[] { FileSyncMessageId[FileSyncMessageType.List], pathBytes.Length }
+			var header = new[] { FileSyncMessageId[FileSyncMessageType.List], pathBytes.Length }
 				.SelectMany(BitConverter.GetBytes)
 				.ToArray();
 			// The length is counted in bytes of the UTF-8 encoded path.
-			SendBuffer = hejder.Concat(pathBytes).ToArray();
+			SendBuffer = header.Concat(pathBytes).ToArray();
 		}
 
 		public IEnumerable<AndroidAdbFile> GetFiles()
