@@ -35,12 +35,12 @@ internal struct __ProcessInfo
     /// </summary>
     [UnsafeValueType]
     [StructLayout(LayoutKind.Sequential, Size = MAX_PROCESS_NAME_LENGTH * 2, CharSet = CharSet.Unicode)]
-    public struct ae
+    public struct ProcessNameBuffer
     {
         public char FixedElementField;
     }
 
-    ae processName;
+    ProcessNameBuffer processName;
     ulong dtb;
     IntPtr ramImageInfo_;
 }
