@@ -105,7 +105,7 @@ namespace EvidenceCenter.Base.ArtifactPathes
                 char s;
                 if (c == ArtifactPath.PathSeparator || c == ArtifactPath.PropertySeparator)
                 {
-                    s = ArtifactPath.SuppogatedSeparator;
+                    s = ArtifactPath.SurrogateSeparator;
                 }
                 else
                 {

@@ -33,7 +33,7 @@ namespace EvidenceCenter.Base.ArtifactPathes
         /// Replaces '#' and ';' inside property values so that values cannot split segments or
         /// properties.
         /// </summary>
-        internal const char SuppogatedSeparator = '_';
+        internal const char SurrogateSeparator = '_';
 
         private readonly ArtifactPath parentPath;
         private int id;
