@@ -185,30 +185,30 @@ namespace BaseHelpers
 			Image image = originalImage;
 			int tWidth = image.Width;
 			int tHeight = image.Height;
-			int newHeight = width;
-			int newWidth = width;
-			double wtokratio = (double)tHeight / (double)tWidth;
+			int thumbWidth = width;
+			int thumbHeight = width;
+			double heightToWidthRatio = (double)tHeight / tWidth;
 
-			// In both branches the height is set from the ratio. Example: 100x200 at width 50
-			// gives newWidth 50, newHeight 100.
+			// The longer side gets the width argument and the other follows the ratio. Example: 100x200
+			// at width 50 gives a 25x50 thumbnail.
 			if (tHeight > tWidth)
 			{
-				newWidth = width;
-				newHeight = (int)((double)newWidth / wtokratio);
+				thumbHeight = width;
+				thumbWidth = (int)(thumbHeight / heightToWidthRatio);
 			}
 			else
 			{
-				newHeight = width;
-				newWidth = (int)((double)newHeight * wtokratio);
+				thumbWidth = width;
+				thumbHeight = (int)(thumbWidth * heightToWidthRatio);
 			}
 
-			newHeight = Math.Max(4, newHeight);
-			newWidth = Math.Max(4, newWidth);
+			thumbWidth = Math.Max(4, thumbWidth);
+			thumbHeight = Math.Max(4, thumbHeight);
 
 			if (!draw)
-				return originalImage.GetThumbnailImage(newHeight, newWidth, null, IntPtr.Zero);
+				return originalImage.GetThumbnailImage(thumbWidth, thumbHeight, null, IntPtr.Zero);
 
-			var bitmap = new System.Drawing.Bitmap(newHeight, newWidth);
+			var bitmap = new System.Drawing.Bitmap(thumbWidth, thumbHeight);
 
 			using (Graphics newGraphic = Graphics.FromImage(bitmap))
 			{
@@ -216,7 +216,7 @@ namespace BaseHelpers
 				newGraphic.CompositingQuality = compositingQuality;
 				newGraphic.InterpolationMode = interpolationMode;
 
-				var rectangle = new Rectangle(0, 0, newHeight, newWidth);
+				var rectangle = new Rectangle(0, 0, thumbWidth, thumbHeight);
 				newGraphic.DrawImage(image, rectangle, 0, 0, tWidth, tHeight, GraphicsUnit.Pixel);
 				return bitmap;
 			}
