@@ -25,7 +25,7 @@ namespace EvidenceCenter.Forms.Controls.FlatListControl
     /// the designer serializes the defaults as changes.
     /// </summary>
     private int listItemPadding = 18;
-    private int nameLabelWidth = 107;
+    private int nameLabelWidth = NameLabelDefaultWidth;
     private bool autoSizeNameLabelWidth = true;
     private int valueLabelVerticalOffset;
     private int labelsGap = 10;
