@@ -198,6 +198,7 @@ namespace Fennetor.IO.Driver
             while (bytesLeft > 0 && currentProcessIndex < this.processes.Count)
             {
                 int read = GetReaderByIndex(currentProcessIndex).Read(buffer, count - bytesLeft, bytesLeft);
+                // A read of 0 before the region ends stops reading, so Read returns what it has.
                 if (read == 0 && currentProcessOffset < memoryMap[currentProcessIndex].Item2)
                 {
                     break;
@@ -209,7 +210,6 @@ namespace Fennetor.IO.Driver
                     currentProcessOffset = 0;
                     ++currentProcessIndex;
                 }
-                // A read of 0 before the region ends stops the loop above.
                 bytesLeft -= read;
             }
             return count - bytesLeft;
