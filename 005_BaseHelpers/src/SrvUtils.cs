@@ -63,7 +63,7 @@ namespace BaseHelpers
 
 		/// <summary>
 		/// Returns the first folder shortDirName1, shortDirName2 and so on that is missing or has
-		/// fewer than maxFilesPerDir files; the loop is unbounded.
+		/// fewer than maxFilesPerDir files (0: no limit); the loop is unbounded.
 		/// </summary>
 		public static string GetSafeDirNameForN(string shortDirName, string parentFolder, int maxFilesPerDir)
 		{
@@ -80,9 +80,8 @@ namespace BaseHelpers
 		private static bool CanSaveTo(string dir, int maxFilesPerDir)
 		{
 			if (!Directory.Exists(dir)) return true;
-			// With maxFilesPerDir 0 an existing folder is never accepted, so the search moves on
-			// until it reaches a folder that does not exist yet.
-			return Directory.GetFiles(dir).Length < maxFilesPerDir;
+			// A maxFilesPerDir of 0, CreateSafeFileName's default, sets no limit on the files.
+			return maxFilesPerDir <= 0 || Directory.GetFiles(dir).Length < maxFilesPerDir;
 		}
 
 		public static string CreateSafeFileName(string folder, string shortName, bool startFromOne = false, int maxFilesInDirectory = 0)

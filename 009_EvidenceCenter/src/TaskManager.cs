@@ -140,7 +140,15 @@ internal sealed class TaskManager : SingletonBase<TaskManager>, ITaskManager
 		}
 		catch (Exception e)
 		{
-			ReportThreadException(e, name);
+			try
+			{
+				ReportThreadException(e, name);
+			}
+			catch (RecoverableException)
+			{
+				// Already logged. SafeWorker is the root of its thread, where a rethrow would end
+				// the whole process.
+			}
 		}
 	}
 
@@ -152,7 +160,7 @@ internal sealed class TaskManager : SingletonBase<TaskManager>, ITaskManager
 
 		RecoverableException recoverable = e as RecoverableException;
 		// Exceptions are always logged, but only rethrown when they are not recoverable or are
-		// marked visible to the user; on a worker thread the rethrow escapes the thread.
+		// marked visible to the user; SafeWorker stops the rethrow at the thread's root.
 		if (recoverable == null || recoverable.VisibleToTheUser)
 			throw new RecoverableException(String.Format("Error occurred in thread {0}.", name), e);
 	}

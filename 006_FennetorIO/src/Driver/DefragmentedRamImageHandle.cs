@@ -197,6 +197,9 @@ namespace Fennetor.IO.Driver
 
             while (bytesLeft > 0 && currentProcessIndex < this.processes.Count)
             {
+                // The process reader is put at this handle's offset first, as Seek and the move to
+                // the next region change only the offset kept here.
+                GetReaderByIndex(currentProcessIndex).Seek(currentProcessOffset);
                 int read = GetReaderByIndex(currentProcessIndex).Read(buffer, count - bytesLeft, bytesLeft);
                 // A read of 0 before the region ends stops reading, so Read returns what it has.
                 if (read == 0 && currentProcessOffset < memoryMap[currentProcessIndex].Item2)

@@ -155,7 +155,8 @@ namespace Fennetor.IO.Server
                 {
                     // The whole mount runs under the shared lock, so a slow helper reply blocks
                     // every other instance's ping, mount and unmount.
-                    if (!imdiskAgent.Mount(imagePath, partions))
+                    // Another instance may have dropped a dead helper since the check above.
+                    if (imdiskAgent == null || !imdiskAgent.Mount(imagePath, partions))
                     {
                         return false;
                     }

@@ -1,6 +1,7 @@
 using Fennetor.IO.Driver.Interface;
 using Fennetor.IO.Server;
 using System;
+using System.IO;
 using System.Net.Sockets;
 
 namespace ImdiskAgent
@@ -28,6 +29,10 @@ namespace ImdiskAgent
                 HandleClientComm(listener, tcpClient);
             }
             catch (ObjectDisposedException)
+            {
+            }
+            // The client went away while a reply was being written.
+            catch (IOException)
             {
             }
         }

@@ -28,6 +28,12 @@ namespace EvidenceCenter.Tests.Base
 		}
 
 		[Fact]
+		public void ReadsHexOfFileTimeBytesLittleEndian()
+		{
+			Assert.Equal(new DateTime(2012, 1, 15, 17, 37, 37, 289).AddTicks(2711), TimeHelper.FromHex16("27EA415FACD3CC01"));
+		}
+
+		[Fact]
 		public void DatesOutsideTheTimeLineHaveNoUnixTime()
 		{
 			double unixTime = TimeHelper.ConvertDateToUnixTime(new DateTime(1999, 12, 31));

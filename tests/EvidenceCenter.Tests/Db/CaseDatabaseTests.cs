@@ -67,6 +67,21 @@ namespace EvidenceCenter.Tests.Db
         }
 
         [Fact]
+        public void AChangeThatFailsPartWayLeavesNothingBehind()
+        {
+            using (var db = new CasesDatabaseInstance(new DummyLogger()))
+            {
+                Assert.Throws<InvalidOperationException>(() => db.DoDatabaseChangeOperation(tr =>
+                {
+                    db.ModelHelper.InsertItems(tr, new[] { new ProfileRow(1, 2) });
+                    throw new InvalidOperationException("failed after the first row");
+                }));
+
+                Assert.Empty(db.ModelHelper.FindAll<ProfileRow>(null));
+            }
+        }
+
+        [Fact]
         public void AWriteWaitsWhileAnotherInstanceWritesTheStore()
         {
             using (var first = new CasesDatabaseInstance(new DummyLogger()))
@@ -117,9 +132,12 @@ namespace EvidenceCenter.Tests.Db
                     MailCountItem.InsertCount(tr, 1, 2, 3, 5, 6);
                     MailCountItem.InsertCount(tr, 1, 4, 3, 1, 1);
                     BrowserCountItem.InsertCount(tr, 1, 2, BrowserArtifactType.Cookie, 7);
+                    RegistryCountItem.InsertCount(tr, 1, 2, 9, 4, 8);
+                    db.ModelHelper.InsertItems(tr, new[] { new RegistryCountItem { CaseId = 2, RegistryArtifactId = 9, ItemsCount = 50, ItemsCountRecursive = 50 } });
                 });
 
                 Assert.Equal(Tuple.Create(6, 7), MailCountItem.GetCountItem(3));
+                Assert.Equal(Tuple.Create(4, 8), RegistryCountItem.GetCountItem(9));
                 Assert.Equal(BrowserArtifactType.Cookie, BrowserCountItem.GetCounts(2).Single().BrowserArtifactType);
                 ApplicationEnvironment.AggregatedDataDbInstance = null;
             }

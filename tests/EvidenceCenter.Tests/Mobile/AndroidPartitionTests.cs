@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using AndroidPhone;
+using EvidenceCenter.Acquisition.MobileImager.AndroidAcquisition;
 using EvidenceCenter.Acquisition.MobileImager.AndroidAcquisition.RootAcquisition;
 using Xunit;
 
@@ -39,6 +40,14 @@ namespace EvidenceCenter.Tests.Mobile
             {
                 files.ForEach(File.Delete);
             }
+        }
+
+        [Fact]
+        public void NamesWithDigitRunsLongerThanAnIntSortByNumber()
+        {
+            var names = new List<string> { "IMG_20130101000000", "IMG_9", "IMG_20121231235959" };
+            names.Sort(new AndroidDeviceHelper.AlphaNumericComparer());
+            Assert.Equal(new[] { "IMG_9", "IMG_20121231235959", "IMG_20130101000000" }, names);
         }
 
         [Fact]

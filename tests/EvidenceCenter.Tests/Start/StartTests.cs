@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.Db;
@@ -160,6 +161,28 @@ namespace EvidenceCenter.Tests.Start
             string logFile = ((TaskLogger)Program.GlobalLog).LogFile;
             Program.DisposeLogEngine();
             return File.ReadAllText(logFile).Contains("reported before the wizard").ToString();
+        }
+
+        [Fact]
+        public void AnErrorOnABackgroundThreadIsLoggedAndTheProgramGoesOn()
+        {
+            Assert.Equal("True", Host(nameof(RunErrorOnABackgroundThread)).Trim());
+        }
+
+        /// <summary>
+        /// A worker queued through TaskManager throws: its error is logged, and the process lives on.
+        /// </summary>
+        public static string RunErrorOnABackgroundThread(string unused)
+        {
+            WizardHost.StartBehindTheGate();
+            var thread = new Thread[1];
+            TaskManager.QueueUserWorkItem(o => { thread[0] = Thread.CurrentThread; throw new IOException("failed in the background"); }, "Background");
+            while (thread[0] == null || thread[0].IsAlive)
+                Thread.Sleep(100);
+            Thread.Sleep(500);
+            string logFile = ((TaskLogger)Program.GlobalLog).LogFile;
+            Program.DisposeLogEngine();
+            return File.ReadAllText(logFile).Contains("failed in the background").ToString();
         }
 
         [Fact]

@@ -17,12 +17,12 @@ namespace EvidenceCenter.Acquisition
         }
 
         /// <summary>
-        /// Throws OperationCanceledException if cancellation was already requested; the handle
-        /// returned is never set inside this class.
+        /// Cancels the token; the handle returned is set once a worker polling ProcessCancel stops
+        /// on it.
         /// </summary>
         public ManualResetEvent RequestCancel()
         {
-            tokenSource.Token.ThrowIfCancellationRequested();
+            tokenSource.Cancel();
             return waitHandle;
         }
 
@@ -32,6 +32,7 @@ namespace EvidenceCenter.Acquisition
             // poll here.
             if (tokenSource.Token.IsCancellationRequested)
             {
+                waitHandle.Set();
                 throw new CancelRequestedException();
             }
         }

@@ -522,19 +522,13 @@ namespace EvidenceCenter.Base.Db
         using (new TimeBench("DoDatabaseOperation with transaction"))
         using (IDbTransaction transaction = this.OpenCRUDTransaction ())
         {
-          try
-          {
-            result = operation(transaction);
-            // The write timestamp is updated in the same transaction, so it commits only together
-            // with the change.
-            this.WriteTimeStamp(transaction);
-          }
-          finally
-          {
-            // This flow is done solely to commit all operations inside this scope 
-            // and signal to other threads that the operation has finished
-            transaction.Commit();
-          }
+          result = operation(transaction);
+          // The write timestamp is updated in the same transaction, so it commits only together
+          // with the change.
+          this.WriteTimeStamp(transaction);
+          // An operation that throws never gets here: disposing the transaction rolls back what
+          // it had written.
+          transaction.Commit();
         }
       }, null);
       
@@ -595,7 +589,8 @@ namespace EvidenceCenter.Base.Db
         
     private void Run()
     {
-      while (this.timeToStop == 0)
+      // Tasks queued before Dispose still run, so no caller is left waiting on them.
+      while (this.timeToStop == 0 || this.HasQueuedActions())
       {
         // The 100 ms timeout lets the loop see timeToStop even if no task is ever queued.
         this.newTaskQueued.WaitOne(100);
@@ -638,7 +633,7 @@ namespace EvidenceCenter.Base.Db
 
     public virtual void Dispose()
     {
-      // Stops the worker loop; tasks still queued after the current pass are never run.
+      // Stops the worker loop once the tasks already queued have run.
       Interlocked.Exchange (ref timeToStop, 1);
       // Waits at most one second for the current pass before closing connections under it.
       WaitDbQueueDrain (1000);

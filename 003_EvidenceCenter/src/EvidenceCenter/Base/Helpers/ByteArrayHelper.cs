@@ -213,19 +213,17 @@ namespace EvidenceCenter.Base.Helpers
             }
 
             startPos = (int)markerStart;
-            // endPos is the index of the end marker's last byte. endMarker.Length counts chars,
-            // which equals its byte count only in single-byte encodings such as ASCII.
-            endPos = (int)markerEnd + endMarker.Length - 1;//+end marker length
+            // endPos is the index of the end marker's last byte, counted in bytes of the encoding.
+            endPos = (int)markerEnd + end.Length - 1;//+end marker length
             if (excludeMarkers)
             {
                 startPos = startPos + (startMarkerLength + bytesToSkipAfterStartMarker);
                 if (startPos == markerEnd)
                     return String.Empty;
-                // The bytes are decoded with the system ANSI code page, not with the encoding used
-                // to find the markers.
-                return Encoding.Default.GetString(GetSubArray(sourceToSearchIn, startPos, endPos - endMarker.Length));
+                // The bytes are decoded with the encoding used to find the markers.
+                return encoding.GetString(GetSubArray(sourceToSearchIn, startPos, endPos - end.Length));
             }
-            return Encoding.Default.GetString(GetSubArray(sourceToSearchIn, startPos, endPos));
+            return encoding.GetString(GetSubArray(sourceToSearchIn, startPos, endPos));
         }
 
         public static string CutZeroes(string rawString)

@@ -315,9 +315,10 @@ namespace EvidenceCenter.Base.Time
 		/// <param name="hexString"></param>
 		public static DateTime FromHex16(string hexString)
 		{
-			// The hex value is read as raw DateTime ticks, with no epoch offset and no range
-			// clamping. Invalid hex throws.
-			return new DateTime(long.Parse(hexString, NumberStyles.AllowHexSpecifier));
+			// The hex digits are the eight bytes of a little-endian FILETIME (UTC), in the order of
+			// the example above. Invalid hex throws.
+			byte[] fileTime = Enumerable.Range(0, 8).Select(i => Convert.ToByte(hexString.Substring(i * 2, 2), 16)).ToArray();
+			return DateTime.FromFileTimeUtc(ByteHelper.Int64FromLE(fileTime, 0));
 		}
 
 		/// <summary>

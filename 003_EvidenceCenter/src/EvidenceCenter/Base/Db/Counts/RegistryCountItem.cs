@@ -99,13 +99,13 @@ namespace EvidenceCenter.Base.Db.Counts
 
 		#region Common methods
         /// <summary>
-        /// Returns (ItemsCount, ItemsCountRecursive) summed over all rows for the artifact id,
-        /// across all cases; the ArtifactCount columns are not read. No rows give (0, 0).
+        /// Returns (ItemsCount, ItemsCountRecursive) summed over the current case's rows for the
+        /// artifact id; the ArtifactCount columns are not read. No rows give (0, 0).
         /// </summary>
         public static Tuple<int,int> GetCountItem(int regArtifactId)
 		{
 			int cnt = 0, cntRec  = 0; 
-            var cntItems = ModelHelper.FindAll<RegistryCountItem>(SqlExpression.Eq("RegistryArtifactId", regArtifactId));
+            var cntItems = ModelHelper.FindAll<RegistryCountItem>(SqlExpression.And(SqlExpression.Eq("RegistryArtifactId", regArtifactId), SqlExpression.Eq("CaseId", ApplicationEnvironment.CurrentCaseId)));
 			foreach(var cntItem in cntItems)
             {
 				cnt += cntItem.ItemsCount;

@@ -37,9 +37,11 @@ using Path = Fennetor.IO.Path;
       using (var inputStream = file.OpenRead())
       {
         var data = new byte[file.Length];
-        // A single Read call fills the buffer; its return count is not checked against the file
-        // length.
-        inputStream.Read(data, 0, data.Length);
+        // A stream may return fewer bytes than asked, so reading goes on until the buffer is full
+        // or the stream ends.
+        for (int read = 0, count; read < data.Length && (count = inputStream.Read(data, read, data.Length - read)) > 0; read += count)
+        {
+        }
         return data;
       }
     }

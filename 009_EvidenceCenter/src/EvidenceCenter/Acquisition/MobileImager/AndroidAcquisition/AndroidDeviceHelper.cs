@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using System.Numerics;
 using System.Text;
 using EvidenceCenter.Acquisition.MobileImager.AndroidAcquisition.ContentRequest;
 using EvidenceCenter.Acquisition.MobileImager.AndroidAcquisition.Sync;
@@ -26,7 +27,8 @@ namespace EvidenceCenter.Acquisition.MobileImager.AndroidAcquisition
             androidDevice.CheckAuthorization(false, false);
 
             foreach (string folder in
-                ShellConnection.ReadUntilClose(androidDevice, String.Format("cd {0} && ls -d */", path))
+                // The path is one single-quoted shell word; a quote inside it is closed, escaped and reopened.
+                ShellConnection.ReadUntilClose(androidDevice, String.Format("cd '{0}' && ls -d */", path.Replace("'", @"'\''")))
                                .Select(array => Encoding.UTF8.GetString(array)))
             {
                 int lineStart = 0;
@@ -172,9 +174,9 @@ namespace EvidenceCenter.Acquisition.MobileImager.AndroidAcquisition
 
                     if (char.IsDigit(space1[0]) && char.IsDigit(space2[0]))
                     {
-                        // A digit run too long for an int makes int.Parse throw OverflowException.
-                        int thisNumericChunk = int.Parse(str1);
-                        int thatNumericChunk = int.Parse(str2);
+                        // BigInteger, as a digit run of a date stamp is too long for an int.
+                        BigInteger thisNumericChunk = BigInteger.Parse(str1);
+                        BigInteger thatNumericChunk = BigInteger.Parse(str2);
                         result = thisNumericChunk.CompareTo(thatNumericChunk);
                     }
                     else

@@ -68,6 +68,9 @@ namespace EvidenceCenter.Acquisition.MobileImager.AndroidAcquisition.Sync
 				yield return packet.Item2;
 			}
 			while (packet.Item1 != finishType);
+
+			// The request is answered in full, so its stream is closed for the device's next one.
+			connection.Dispose();
 		}
 
 		/// <summary>
